@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using XSharp;
 using XSharp.Internal;
 using static Global.Functions;
-using static UTILDZN.Functions;
+using static Utilities.Functions;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 #pragma warning disable 1591
@@ -44,7 +44,7 @@ namespace DANZNEH.Exe
 			cPrikaz += " and ltrim(RTrim(a.ULICA))<>ltrim(RTrim(b.ulica))";
 			// Rows pair on rodcis and keep only those whose trimmed street differs in the table
 			// named by G_FORMAT[0] and in evidpopl.
-			oServer = (VO.SQLSelect)(object)SQLSel(cPrikaz);
+			oServer = (VO.SQLSelect)__Usual.ToObject(SQLSel(cPrikaz));
 
 			if (oServer == null)
 			{

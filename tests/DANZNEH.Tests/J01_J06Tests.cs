@@ -1,0 +1,117 @@
+using System;
+using VO;
+using XSharp;
+using Xunit;
+using static Global.Functions;
+
+namespace DANZNEH.Tests
+{
+	/// <summary>Jobs J1–J6: the start and the 001 part's functions, reached through the shell's menu.</summary>
+	[Collection("Program")]
+	public class J01_J06Tests
+	{
+		[Fact]
+		public void J01_StartReadsIniConnectsAndOpensShellWithMenu()
+		{
+			Assert.NotNull(oShellOkno);
+			Assert.Equal(Program.Uzivatel, SQL_KOD_LOGIN);
+			Assert.Equal("samo", SQL_UCTZDROJ);
+			Assert.Equal(XSharp.RT.Functions.Year(XSharp.RT.Functions.Today()).ToString(), G_ROK);
+			Assert.True(oSpojenie1.Connected);
+		}
+
+		[Fact]
+		public void J01_SignInRefusesWrongPasswordAndArchivedUser()
+		{
+			Assert.False((bool)Utilities.Functions.kontrola_zakodovaneho_hesla(Program.Uzivatel, "zle"));
+			Sql.Prikaz("insert into samo.a_user (uzivatel, heslo, exe) values ('ARCHIV1', 'Heslo1', 'X')");
+			Assert.False((bool)Utilities.Functions.kontrola_zakodovaneho_hesla("ARCHIV1", "Heslo1"));
+			Assert.True((bool)Utilities.Functions.kontrola_zakodovaneho_hesla(Program.Uzivatel, Program.Heslo.ToLower()));
+		}
+
+		[Fact]
+		public void J01_HashedSignInChecksPasswordRulesAndMd5()
+		{
+			Sql.Prikaz("update samo.paramsam set hodnota='ANO' where kod='HASH_LOGIN'");
+			try
+			{
+				Sql.Prikaz("insert into samo.a_user (uzivatel, heslo) values ('HASH1', left(upper(md5('Tajne77')), 30))");
+				Assert.True((bool)Utilities.Functions.kontrola_zakodovaneho_hesla("HASH1", "Tajne77"));
+				Assert.False((bool)Utilities.Functions.kontrola_zakodovaneho_hesla("HASH1", "tajne77"));
+				Assert.False((bool)Utilities.Functions.KOHES("Kratke", "bez oznamu"));
+			}
+			finally
+			{
+				Sql.Prikaz("update samo.paramsam set hodnota='NIE' where kod='HASH_LOGIN'");
+			}
+		}
+
+		[Fact]
+		public void J02_StreetOfFeeTableFollowsPayerRegister()
+		{
+			Sql.Prikaz("insert into evidpopl (rodcis, ulica) values (201, 'Hlavná 1')");
+			Sql.Prikaz("insert into odpady (rodcis, ulica) values (201, 'Stará 9')");
+			Program.Odpoved = 6;
+			Assert.True((bool)Program.Menu("AktualizujUlicuZEvidpopl"));
+			Assert.Equal("Hlavná 1", (string)Sql.Hodnota("select ulica from odpady where rodcis=201"));
+		}
+
+		[Fact]
+		public void J03_LeaseDataGoesToSubLease()
+		{
+			Sql.Prikaz("insert into najom (tmst, rodcis, pov_ucel, cisbyt, poschodie) values (301, 31, 'B', 7, '2')");
+			Sql.Prikaz("insert into sub_najom (tmst) values (301)");
+			Assert.True((bool)Program.Menu("BytNajomDoSubNajom"));
+			Assert.Equal("B|7|2|31", Sql.Hodnota("select druh||'|'||splatka||'|'||ulavaperc||'|'||rodcis from sub_najom where tmst=301").ToString());
+		}
+
+		[Fact]
+		public void J04_FlatDesignationGoesToPayerRegister()
+		{
+			Sql.Prikaz("insert into evidpopl (rodcis) values (401), (402)");
+			Sql.Prikaz("insert into najom (tmst, rodcis, pov_ucel, cisbyt, poschodie) values (401, 401, 'B', 7, '2')");
+			Sql.Prikaz("insert into eskratka (rodcis, ks) values (402, '05')");
+			Assert.True((bool)Program.Menu("CisloBytuDoFaxp"));
+			Assert.Equal("B 72", (string)Sql.Hodnota("select fax from evidpopl where rodcis=401"));
+			Assert.Equal("X", (string)Sql.Hodnota("select fax from evidpopl where rodcis=402"));
+		}
+
+		[Fact]
+		public void J05_BirthDateFromBirthNumber()
+		{
+			Program.Dialogy.Enqueue(oOkno =>
+			{
+				VstupOkno oDlg = (VstupOkno)oOkno;
+				oDlg.oDCHodnota.Value = "755102/123";
+				oDlg.OK();
+			});
+			Assert.Equal("02.1.1975", (string)Program.Menu("DatumNarodenia"));
+			Assert.Equal("12.03.2005", (string)DANZNEH.Exe.Functions.DatumNarodeniazRC("050312/1234"));
+			Assert.Equal("", (string)DANZNEH.Exe.Functions.DatumNarodeniazRC(""));
+			Assert.Equal("ab   ", (string)DANZNEH.Exe.Functions.DoplnMedzery("ab", 5));
+			Assert.Equal("00042", (string)DANZNEH.Exe.Functions.DoplnNuly(42, 5));
+			Assert.Equal("   ", (string)DANZNEH.Exe.Functions.DoplnNuly(__Usual._NIL, 3));
+		}
+
+		[Fact]
+		public void J06_ServerNameFollowsDsnOnDeveloperMachine()
+		{
+			string cZdroj = SQL_ODBC_ZDROJ;
+			try
+			{
+				G_THINK = true;
+				SQL_ODBC_ZDROJ = "SqlDev2";
+				Assert.Equal("server\\sqldev", (string)Program.Menu("IbaPreThink"));
+				G_THINK = false;
+				GServerName = "";
+				Program.Menu("IbaPreThink");
+				Assert.Equal("", GServerName);
+			}
+			finally
+			{
+				SQL_ODBC_ZDROJ = cZdroj;
+				G_THINK = false;
+			}
+		}
+	}
+}
