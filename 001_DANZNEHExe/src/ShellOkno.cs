@@ -32,7 +32,9 @@ public partial class ShellOkno : ShellWindow
 		PridajMenu003(oMenu);
 		PridajMenu004(oMenu);
 		PridajMenuOkna(oMenu);
+		PridajMenuVs(oMenu);
 		PridajMenu005(oMenu);
+		PridajMenu005Okna(oMenu);
 		PridajMenu006(oMenu);
 		oMenu.AddPopup("Program");
 		oMenu.AddItem("Koniec", "Koniec");
@@ -44,7 +46,9 @@ public partial class ShellOkno : ShellWindow
 	partial void PridajMenu003(Menu oMenu);
 	partial void PridajMenu004(Menu oMenu);
 	partial void PridajMenuOkna(Menu oMenu);
+	partial void PridajMenuVs(Menu oMenu);
 	partial void PridajMenu005(Menu oMenu);
+	partial void PridajMenu005Okna(Menu oMenu);
 	partial void PridajMenu006(Menu oMenu);
 
 	/// <summary>Runs an SQL command on oSpojenie1; false on error, shown unless lShowErr is false.</summary>

@@ -57,6 +57,9 @@ namespace DANZNEH.Exe
 				return false;
 			}
 
+			GOLEAutoObjectTrimel = new OleAutoObject("vs2012lib.Trimel");
+			GOLEAutoObjectFenrevia = new OleAutoObject("vs2012lib.Fenrevia");
+
 			for (int nPokus = 1; nPokus <= 3; nPokus++)
 			{
 				PrihlasenieOkno oDlg = new PrihlasenieOkno(__Usual._NIL);

@@ -33,7 +33,7 @@ namespace VO
 		/// <summary>The Windows Forms form (created on first use).</summary>
 		public WF.Form Form { get { if (form == null) CreateForm(); return form; } }
 		internal bool Alive => form == null || !form.IsDisposed;
-		internal WF.Control Host => (WF.Control)host ?? Form;
+		internal WF.Control Host { get { var f = Form; return (WF.Control)host ?? f; } }
 
 		protected virtual WF.Form NewForm() => new WF.Form { Width = 760, Height = 540, AutoScroll = false, StartPosition = WF.FormStartPosition.WindowsDefaultLocation };
 
