@@ -53,3 +53,456 @@ create table samo.paramsam (
 );
 insert into samo.paramsam (kod, hodnota) values ('HASH_LOGIN', 'NIE'), ('KOHESDL', '6');
 insert into samo.a_user (uzivatel, heslo) values ('SPRAVCA', 'Start2026');
+
+-- vs (J24, DMS and ÚPVS): the DMS register in the accounting database, the link from a submission
+-- to its documents, and the submission columns of the fee table (G_FORMAT[0])
+create table if not exists samo.dms_metadata (
+  id integer primary key,
+  subor_fs varchar(200) default '',
+  cesta_fs varchar(254) default '',
+  zar_uzivatel varchar(20) default ''
+);
+create table if not exists samo.dms_metadata_ext (
+  iddms integer not null,
+  id_podanie varchar(50) not null
+);
+alter table odpady add column if not exists id_upvs varchar(50) default '';
+alter table odpady add column if not exists typ_ws varchar(50) default '';
+alter table odpady add column if not exists popis_ws varchar(254) default '';
+alter table odpady add column if not exists datumpodania date;
+alter table odpady add column if not exists caspodania varchar(8) default '';
+alter table odpady add column if not exists datumprevzatia date;
+
+-- 004 windows (okna): the fee table as the browse commands and the notification read it, the
+-- payer's name and kind, the code lists and the registry (posta) the 004 dialogs fill from
+alter table evidpopl add column if not exists priezvisko varchar(40) default '';
+alter table evidpopl add column if not exists prav varchar(3) default '';
+alter table odpady alter column tmst type varchar(24);
+-- tmst is the text the program makes (ZistiTimeStamp), not an identity; the default only numbers rows added without one
+alter table odpady alter column tmst set default nextval('odpady_tmst_seq')::text;
+alter table odpady add column if not exists rodcis1 integer default 0;
+alter table odpady add column if not exists priezvisko varchar(40) default '';
+alter table odpady add column if not exists prav varchar(3) default '';
+alter table odpady add column if not exists p_dan numeric(12,2) default 0;
+create table if not exists cisverej (popis varchar(60) default '');
+create table if not exists cisulic (
+  id serial primary key,
+  id_zaznam integer default 0,
+  ulica varchar(40) default '',
+  psc varchar(6) default '',
+  posta varchar(30) default '',
+  id_ulica integer default 0
+);
+create table if not exists kody (kod varchar(10) primary key);
+alter table kody add column if not exists chkzobrazuvodneupozornenie varchar(1) default 'T';
+create table if not exists preddef_posta (
+  typzasielky varchar(60) default '',
+  postovne numeric(10,2) default 0,
+  druhmedia varchar(40) default ''
+);
+create table if not exists cispristup (reg_plan_id varchar(10), a_rok varchar(4), format varchar(20));
+create schema if not exists posta;
+create table if not exists posta.r_dorucovatel (id integer primary key, popis varchar(40) default '');
+create table if not exists posta.druhmedia (value varchar(40) default '');
+create table if not exists posta.typzasielky (
+  value varchar(40) default '',
+  value1 numeric(10,2) default 0,
+  aktivny_dzn varchar(1) default 'A',
+  skupina_ph integer default 0
+);
+create table if not exists posta.r_reg_plan (id varchar(10) primary key, popis varchar(60) default '', znacka varchar(20) default '');
+create table if not exists posta.r_spis (reg_plan_id varchar(10), rok_dennik integer, zalozeny_popis varchar(60) default '', povodca_kto varchar(60) default '');
+
+-- 002_POMOCNE (J7-J10): the tables of the documents, penalty, instalment and interest windows
+-- The first 40 columns in the order of the original table: InsertIntoDoklady (004) and the
+-- W_Verej copy (005) write rows by position.
+create table if not exists doklady (
+  tmst varchar(30) primary key,
+  rodcis integer default 0,
+  priezv varchar(40) default '',
+  ks varchar(10) default '',
+  prav varchar(3) default '.F.',
+  datum varchar(10) default '',
+  datdor varchar(10) default '',
+  popis varchar(60) default '',
+  druhdokl varchar(10) default '',
+  cisdokl varchar(20) default '',
+  sumadokl numeric(12,2) default 0,
+  a_rok varchar(4) default '',
+  priezvisko varchar(40) default '',
+  prijata varchar(3) default '.F.',
+  cpodania varchar(20) default '',
+  rodcis1 integer default 0,
+  rodcis2 integer default 0,
+  cisposta varchar(20) default '',
+  datposta varchar(10) default '',
+  datpredpis varchar(10) default '',
+  datstorno varchar(10) default '',
+  tlactyp varchar(10) default '',
+  druhpredpisu varchar(10) default '',
+  pov_rodcis integer default 0,
+  id_mcasti integer default 0,
+  datprav varchar(10) default '',
+  typginis varchar(20) default '',
+  pidginis varchar(30) default '',
+  obalka varchar(20) default '',
+  kodobalka integer default 0,
+  datprav1 varchar(10) default '',
+  byty numeric(14,3) default 0,
+  stavby numeric(14,3) default 0,
+  pozemky numeric(14,3) default 0,
+  pes numeric(12,2) default 0,
+  autpred numeric(12,2) default 0,
+  autnevyh numeric(12,2) default 0,
+  sumauhr numeric(12,2) default 0,
+  sumazost numeric(12,2) default 0,
+  stavregzaznamu varchar(20) default '',
+  adresat varchar(60) default '',
+  idplatobnymodul varchar(40) default ''
+);
+create table if not exists penale (
+  tmst varchar(30) primary key,
+  rodcis integer default 0,
+  rodcis1 integer default 0,
+  pov_rodcis integer default 0,
+  priezvisko varchar(40) default '',
+  ks varchar(10) default '',
+  prav varchar(3) default '.F.',
+  datprep varchar(10) default '',
+  sumapen numeric(12,2) default 0,
+  uhrady numeric(12,2) default 0,
+  zvysok numeric(12,2) default 0,
+  zuhrady numeric(12,2) default 0,
+  pozn varchar(60) default ''
+);
+create table if not exists splatky (
+  tmst varchar(30) primary key,
+  rodcis integer default 0,
+  pov_rodcis integer default 0,
+  priezvisko varchar(40) default '',
+  ks varchar(10) default '',
+  suma numeric(12,2) default 0,
+  uhrady numeric(12,2) default 0,
+  splzvysok numeric(12,2) default 0
+);
+create table if not exists urok (
+  tmst varchar(30) primary key,
+  rodcis integer default 0,
+  rodcis1 integer default 0,
+  priezvisko varchar(40) default '',
+  ks varchar(10) default '',
+  i_splatka numeric(12,2) default 0,
+  datspl varchar(10) default '',
+  uhrspl numeric(12,2) default 0,
+  datuhr varchar(10) default '',
+  dni integer default 0,
+  urok numeric(12,2) default 0
+);
+
+-- 005_GardaFen (J27, J28): the overall contract reports and the NextForm import. The contract
+-- table (G_FORMAT[0] of the contract agenda), its code lists (ciszml/cispredmet + G_INDKS[0]),
+-- arrears, payments (G_DBUHRADY), fines, interest, later assessments, instalments, the
+-- assessment table G_VYMERC and the report table zmluvyzost; zmluvyzost<KS> the reports make.
+alter table evidpopl add column if not exists titul varchar(20) default '';
+create table if not exists zmluvy (
+  tmst varchar(30) primary key,
+  rodcis integer not null,
+  rodcis1 integer default 0,
+  priezvisko varchar(40) default '',
+  evc varchar(20) default '',
+  predmet varchar(60) default '',
+  spos_uhrady varchar(50) default '',
+  p_dan numeric(12,2) default 0,
+  spolu numeric(12,2) default 0,
+  platnod varchar(10) default '',
+  platndo varchar(10) default ''
+);
+create table if not exists ciszml05 (popis varchar(60) default '');
+create table if not exists cispredmet05 (popis varchar(60) default '');
+create table if not exists nedopl (
+  tmst varchar(30) primary key,
+  a_rok varchar(4) default '',
+  rodcis integer default 0,
+  rodcis1 integer default 0,
+  rodcis2 integer,
+  priezvisko varchar(40) default '',
+  ks varchar(10) default '',
+  nedopl numeric(12,2) default 0,
+  rok varchar(4) default '',
+  popis varchar(60) default '',
+  zvysok numeric(12,2) default 0,
+  chkdovyrub varchar(3) default '.F.'
+);
+create table if not exists uhrady (
+  tmst varchar(30) primary key,
+  id serial,
+  rodcis integer default 0,
+  rodcis1 integer default 0,
+  kspopl varchar(10) default '',
+  druh char(1) default ' ',
+  suma numeric(12,2) default 0,
+  datuhr varchar(10) default ''
+);
+create table if not exists pokuty (
+  tmst varchar(30) primary key,
+  a_rok varchar(4) default '',
+  rodcis integer default 0,
+  rodcis1 integer default 0,
+  ks varchar(10) default '',
+  pokuta numeric(12,2) default 0,
+  datpok varchar(10) default '',
+  zvysok numeric(12,2) default 0
+);
+alter table urok add column if not exists a_rok varchar(4) default '';
+alter table urok add column if not exists urokcelkom numeric(12,2) default 0;
+alter table urok add column if not exists datprep varchar(10) default '';
+alter table urok add column if not exists urokzvysok numeric(12,2) default 0;
+create table if not exists urok1 (
+  tmst varchar(30) primary key,
+  a_rok varchar(4) default '',
+  rodcis integer default 0,
+  ks varchar(10) default '',
+  sumapen numeric(12,2) default 0,
+  datprep varchar(10) default '',
+  zvysok numeric(12,2) default 0
+);
+create table if not exists dovpredpis (
+  tmst varchar(30) primary key,
+  a_rok varchar(4) default '',
+  rodcis integer default 0,
+  rodcis1 integer default 0,
+  rodcis2 varchar(10) default '',
+  ks varchar(10) default '',
+  dovpredpis numeric(12,2) default 0,
+  rok varchar(4) default '',
+  popis varchar(60) default '',
+  zvysok numeric(12,2) default 0
+);
+alter table splatky add column if not exists a_rok varchar(4) default '';
+alter table splatky add column if not exists pocet varchar(3) default '';
+alter table splatky add column if not exists datspl1 varchar(10) default '';
+alter table splatky add column if not exists datspl2 varchar(10) default '';
+alter table splatky add column if not exists datspl3 varchar(10) default '';
+alter table splatky add column if not exists datspl4 varchar(10) default '';
+alter table splatky add column if not exists datspl5 varchar(10) default '';
+alter table splatky add column if not exists datspl6 varchar(10) default '';
+alter table splatky add column if not exists datspl7 varchar(10) default '';
+alter table splatky add column if not exists datspl8 varchar(10) default '';
+alter table splatky add column if not exists datspl9 varchar(10) default '';
+alter table splatky add column if not exists datspl10 varchar(10) default '';
+alter table splatky add column if not exists datspl11 varchar(10) default '';
+alter table splatky add column if not exists datspl12 varchar(10) default '';
+alter table splatky add column if not exists spl1 numeric(12,2) default 0;
+alter table splatky add column if not exists spl2 numeric(12,2) default 0;
+alter table splatky add column if not exists spl3 numeric(12,2) default 0;
+alter table splatky add column if not exists spl4 numeric(12,2) default 0;
+alter table splatky add column if not exists spl5 numeric(12,2) default 0;
+alter table splatky add column if not exists spl6 numeric(12,2) default 0;
+alter table splatky add column if not exists spl7 numeric(12,2) default 0;
+alter table splatky add column if not exists spl8 numeric(12,2) default 0;
+alter table splatky add column if not exists spl9 numeric(12,2) default 0;
+alter table splatky add column if not exists spl10 numeric(12,2) default 0;
+alter table splatky add column if not exists spl11 numeric(12,2) default 0;
+alter table splatky add column if not exists spl12 numeric(12,2) default 0;
+alter table doklady add column if not exists a_rok varchar(4) default '';
+create table if not exists vymerc (rodcis integer default 0, saldo numeric(12,2) default 0);
+alter table vymerc add column if not exists saldo numeric(12,2) default 0;
+-- zmluvyzost: BuildContractStatement writes its 17 values by position (key, payer, varsym,
+-- name, evc, blank, prescribed, payment, date, remainder, item, amount, item payment, date,
+-- item remainder, balance as text, balance); ZmluvyZostavaPB the first 16 (no varsym), so the
+-- columns where the two differ take text.
+create table if not exists zmluvyzost (
+  por_cis integer,
+  rodcis integer,
+  varsym varchar(100),
+  poplatnik varchar(100),
+  evc varchar(50),
+  spos_uhrady varchar(50),
+  predpis numeric(14,2),
+  uhrada varchar(20),
+  datuhr varchar(10),
+  zvysok numeric(14,2),
+  polozka varchar(10),
+  suma_polozky numeric(14,2),
+  uhrada_polozky numeric(14,2),
+  datuhr_polozky varchar(10),
+  zvysok_polozky varchar(14),
+  saldo varchar(14),
+  saldo1 numeric(14,2) default 0
+);
+
+-- 003_Uctovnictvo (J11, J12): the monthly transfer of prescriptions to accounting. Its work table
+-- (the windows drop and create it again), the accounting database's fee codes of the year and the
+-- prescriptions with their items that the transfer posts (zapisFAK writes 48 values by position,
+-- zapPOLFAK 27; r31 and r39-r48 take the zero and the blanks zapisFAK writes without naming them).
+create table if not exists dbo.PrenosDoUctovnictva (
+  id integer generated by default as identity,
+  mesiac char(10),
+  suma numeric(10,2),
+  ks char(10),
+  kspopl integer,
+  popis char(40),
+  sumauct numeric(10,2),
+  evc char(10),
+  datumuct char(10),
+  popisuct char(60)
+);
+create table if not exists samo.cispopl (
+  rok varchar(4) default '',
+  ks varchar(20) default '',
+  kspopl varchar(2) default '',
+  popis varchar(40) default '',
+  p_udal varchar(10) default '',
+  p_umd varchar(10) default '',
+  pol varchar(10) default '',
+  zdroj varchar(10) default '',
+  prog varchar(10) default '',
+  hsro varchar(10) default '',
+  ana varchar(10) default ''
+);
+create table if not exists samo.predpisy (
+  idvl varchar(30), typ varchar(2), dd varchar(10), stavuhr varchar(2), evc varchar(20), objed varchar(20),
+  akcia varchar(20), varsym varchar(20), konsym varchar(20), dat_vys varchar(10), dat_spl varchar(10),
+  dat_pln varchar(10), textfa varchar(100), poznfa varchar(100), podnik varchar(30), ico varchar(12),
+  fu varchar(20), sk_total numeric(14,2), uhradene numeric(14,2), kuhrade numeric(14,2), bkod varchar(4),
+  banka varchar(40), bucet varchar(34), spesym varchar(20), tefa varchar(20), hs varchar(20),
+  dokuhr varchar(20), datuhr varchar(10), zal_total numeric(14,2), automat varchar(1), r31 numeric(14,2),
+  typ_fpz varchar(10), dat_prij varchar(10), valuta numeric(12,2), mena varchar(3), atext varchar(100),
+  neuct varchar(1), dat_hk varchar(10), r39 varchar(10), r40 varchar(10), r41 varchar(10), r42 varchar(10),
+  r43 varchar(10), r44 varchar(10), r45 varchar(10), r46 varchar(10), r47 varchar(10), r48 varchar(10)
+);
+create table if not exists samo.polozky (
+  typ varchar(2), idvl varchar(30), idpredp varchar(30), kod varchar(20), polozka varchar(40), dph varchar(5),
+  mnozstvo numeric(8,2), mj varchar(5), jed_cena numeric(12,2), celkom numeric(12,2), umd varchar(10),
+  udal varchar(10), poradie numeric(3), pozn varchar(60), suma_zret numeric(12,2), idpar varchar(30),
+  par varchar(30), hs_md varchar(20), hs_dal varchar(20), pocs numeric(8), kons numeric(8),
+  valuta numeric(12,2), mena varchar(3), akcia varchar(20), dphupl varchar(5), ico varchar(12), cispol varchar(20)
+);
+
+-- 004_Utilities (J13, J16-J22, J25): the services, street checks, address book, sums, register
+-- maintenance, documents, exports and code lists. The year tables (<name><year>) are made for the
+-- current year, the year the program starts in.
+alter table evidpopl add column if not exists obecp integer default 0;
+alter table evidpopl add column if not exists pom_ind varchar(10) default '';
+alter table evidpopl add column if not exists psc varchar(6) default '';
+alter table evidpopl add column if not exists mesto varchar(40) default '';
+alter table evidpopl add column if not exists rc varchar(12) default '';
+alter table odpady add column if not exists zvysp_dan numeric(12,2) default 0;
+alter table cispristup add column if not exists program varchar(20) default '';
+alter table cispristup add column if not exists popis varchar(60) default '';
+alter table cispristup add column if not exists ksymbol varchar(2) default '';
+alter table cispristup add column if not exists typ_ws varchar(10) default '';
+alter table uhrady add column if not exists byty numeric(14,3) default 0;
+alter table uhrady add column if not exists stavby numeric(14,3) default 0;
+alter table uhrady add column if not exists pozemky numeric(14,3) default 0;
+alter table uhrady add column if not exists pes numeric(12,2) default 0;
+alter table uhrady add column if not exists aup numeric(12,2) default 0;
+alter table uhrady add column if not exists aun numeric(12,2) default 0;
+alter table uhrady add column if not exists popis varchar(60) default '';
+alter table splatky add column if not exists id_mcasti varchar(10) default '';
+alter table penale add column if not exists a_rok varchar(4) default '';
+alter table nedopl add column if not exists uhrady numeric(12,2) default 0;
+alter table nedopl add column if not exists preplatok numeric(12,2) default 0;
+alter table nedopl add column if not exists id_mcasti integer default 0;
+alter table pokuty add column if not exists uhrady numeric(12,2) default 0;
+alter table dovpredpis add column if not exists uhrady numeric(12,2) default 0;
+alter table dovpredpis add column if not exists preplatok numeric(12,2) default 0;
+-- the overall assessment (G_VYMERC), as CreateVymer makes it
+alter table vymerc add column if not exists urok numeric(14,2) default 0;
+alter table vymerc add column if not exists dan numeric(14,2) default 0;
+alter table vymerc add column if not exists pozemky numeric(14,2) default 0;
+alter table vymerc add column if not exists stavby numeric(14,2) default 0;
+alter table vymerc add column if not exists byty numeric(14,2) default 0;
+alter table vymerc add column if not exists danpopl numeric(14,2) default 0;
+alter table vymerc add column if not exists dodvymer numeric(14,2) default 0;
+alter table vymerc add column if not exists penale numeric(14,2) default 0;
+alter table vymerc add column if not exists nedopl numeric(14,2) default 0;
+alter table vymerc add column if not exists nedopl_id_mcasti integer default 0;
+alter table vymerc add column if not exists pokuta numeric(14,2) default 0;
+alter table vymerc add column if not exists dovpredpis numeric(14,2) default 0;
+alter table vymerc add column if not exists uhradene numeric(14,2) default 0;
+alter table vymerc add column if not exists nedopl_sk numeric(14,2) default 0;
+do $$
+declare r text := extract(year from current_date)::text; t text;
+begin
+  -- the fee and tax tables of the year: waste (odpady), flats, buildings, land
+  execute format('create table if not exists %I (tmst varchar(30) primary key, rodcis integer default 0, ulica varchar(60) default '''', id_ulica integer default 0)', 'odpady' || r);
+  foreach t in array array['byt', 'stavby', 'pozemky'] loop
+    execute format('create table if not exists %I (tmst varchar(30) primary key, rodcis integer default 0, ulica varchar(60) default '''', ' ||
+      'id_ulica integer default 0, p_dan numeric(14,2) default 0, dop_vym varchar(3) default ''.F.'', pov_rodcis integer default 0, ' ||
+      'id_mcasti integer default 0, id_upvs varchar(50) default '''')', t || r);
+  end loop;
+  -- the work journal (P_Zurnal) and the fee rates (NaplnFillUsing)
+  execute format('create table if not exists %I (id serial primary key, tmst varchar(30) default '''', kod varchar(10) default '''', ' ||
+    'rodcis integer default 0, akcia varchar(1) default '''', druh varchar(1) default '''', tabulka varchar(30) default '''', ' ||
+    'suma numeric(14,2) default 0, suma_pred numeric(14,2) default 0, uzivatel varchar(20) default '''', datum timestamp)', 'p_zurnal' || r);
+  execute format('create table if not exists %I (tmst varchar(30) primary key, popis varchar(80) default '''', popis1 varchar(80) default '''', ' ||
+    'ks varchar(2) default '''', poplatok numeric(12,2) default 0, cspisu numeric(12,2) default 0)', 'spravpop_cisel' || r);
+end $$;
+-- the accounting address book: InsertAdresar writes its 52 columns by position
+create table if not exists samo.adresar (
+  id_adr integer primary key, druh varchar(1) default '', ico varchar(12) default '', stat varchar(3) default '',
+  c05 varchar(10) default '', typ varchar(1) default '', c07 varchar(10) default '', nazfir1 varchar(60) default '',
+  nazfir2 varchar(60) default '', ulica varchar(60) default '', pscmes varchar(60) default '', priezvisko varchar(40) default '',
+  meno varchar(30) default '', c14 varchar(10) default '', rodcis varchar(12) default '', c16 varchar(10) default '',
+  titul varchar(20) default '', c18 varchar(10) default '', ulica_nazov varchar(60) default '', or_cislo varchar(10) default '',
+  c21 varchar(10) default '', c22 varchar(10) default '', psc varchar(6) default '', mesto varchar(40) default '',
+  c25 varchar(10) default '', c26 varchar(10) default '', c27 varchar(10) default '', c28 varchar(10) default '',
+  c29 varchar(10) default '', c30 varchar(10) default '', c31 varchar(10) default '', ico_org varchar(12) default '',
+  dic varchar(14) default '', c34 varchar(10) default '', c35 varchar(10) default '', fax varchar(20) default '',
+  tel varchar(20) default '', email varchar(60) default '', pozn varchar(80) default '', b_ucet varchar(34) default '',
+  c41 varchar(10) default '', c42 varchar(10) default '', c43 varchar(10) default '', zdroj varchar(10) default '',
+  doplnil varchar(20) default '', c46 varchar(10) default '', c47 varchar(10) default '', c48 varchar(10) default '',
+  vs integer default 0, c50 integer default 0, c51 varchar(10) default '', c52 varchar(10) default ''
+);
+create table if not exists samo.kirt (kiri integer primary key, ulica varchar(60) default '', ulica_nazov varchar(60) default '');
+
+-- 005_GardaFen windows (okna005, J30-J35): the alcohol and tobacco fee, the public-space fees (W_Verej,
+-- W_VerejZB) and the property tax of flats (VyrubOkno on G_DBBYT = byt<year>). SQL Server reads the
+-- program's 'dd.mm.yyyy' date texts day first (Slovak dateformat dmy); the database does the same.
+do $$ begin execute format('alter database %I set datestyle = %L', current_database(), 'ISO, DMY'); end $$;
+create table if not exists alkohol (
+  tmst varchar(30) primary key,
+  rodcis integer default 0, rodcis1 integer default 0, priezvisko varchar(40) default '', ks varchar(10) default '',
+  prav varchar(3) default '.F.', datumod date, datumdo date, nazov1 varchar(60) default '', nazov2 varchar(60) default '',
+  typ_lok varchar(40) default '', ulica varchar(60) default '', psc integer default 0, cis_kon varchar(20) default '',
+  splatnost varchar(10) default '', datuhrady varchar(10) default '', regal varchar(20) default '', telefon varchar(20) default '',
+  predcena numeric(14,2) default 0, alk_10 numeric(14,2) default 0, tabak numeric(14,2) default 0, tabak_10 numeric(14,2) default 0,
+  ulava_perc integer default 0, ulava numeric(14,2) default 0, zaloha numeric(14,2) default 0, p_dan numeric(14,2) default 0,
+  spolu numeric(14,2) default 0, pokuty numeric(14,2) default 0, uhrp_dan numeric(14,2) default 0, uhrpok numeric(14,2) default 0,
+  zvysp_dan numeric(14,2) default 0, zvyspok numeric(14,2) default 0, pozn varchar(250) default ''
+);
+create table if not exists verej (
+  tmst varchar(30) primary key,
+  rodcis integer default 0, rodcis1 integer default 0, priezvisko varchar(40) default '', ks varchar(10) default '',
+  prav varchar(3) default '.F.', korekcia varchar(3) default '.F.', druh varchar(60) default '', vyuzitie varchar(20) default '',
+  datumod date, datumdo date, dni integer default 0, vymera numeric(12,2) default 0, sadzba numeric(12,4) default 0,
+  ma_dat numeric(14,2) default 0, fyz_sadzba numeric(12,4) default 0, fyz_ma_dat numeric(14,2) default 0, perc numeric(6,2) default 0,
+  ulava numeric(14,2) default 0, p_dan numeric(14,2) default 0, uhrp_dan numeric(14,2) default 0, zvysp_dan numeric(14,2) default 0,
+  pokuty numeric(14,2) default 0, uhrpok numeric(14,2) default 0, zvyspok numeric(14,2) default 0, spolu numeric(14,2) default 0
+);
+create table if not exists verejzb (like verej including all);
+do $$
+declare r text := extract(year from current_date)::text;
+begin
+  execute format('alter table %I add column if not exists rodcis1 integer default 0, add column if not exists priezvisko varchar(40) default '''', ' ||
+    'add column if not exists ks varchar(10) default '''', add column if not exists prav varchar(3) default ''.F.'', ' ||
+    'add column if not exists supis varchar(9) default '''', add column if not exists cisku varchar(6) default '''', ' ||
+    'add column if not exists nazku varchar(40) default '''', add column if not exists parcela numeric(9) default 0, ' ||
+    'add column if not exists cisbytu varchar(10) default '''', add column if not exists popis varchar(60) default '''', ' ||
+    'add column if not exists parcela1 varchar(20) default '''', add column if not exists r15a numeric(12,2) default 0, ' ||
+    'add column if not exists r15b numeric(12,2) default 0, add column if not exists r16a numeric(12,2) default 0, ' ||
+    'add column if not exists r16b numeric(12,2) default 0, add column if not exists r23a numeric(14,2) default 0, ' ||
+    'add column if not exists podielbyt integer default 0, add column if not exists podielbyt1 integer default 0, ' ||
+    'add column if not exists podielbytspoluvl integer default 0, add column if not exists podielnebyt numeric(7) default 0, ' ||
+    'add column if not exists podielnebyt1 numeric(7) default 0, add column if not exists podielnebytspoluvl numeric(7) default 0, ' ||
+    'add column if not exists perc_znizenie numeric(6,2) default 0, add column if not exists poc_mesiacov integer default 0, ' ||
+    'add column if not exists zvysp_dan numeric(14,2) default 0, add column if not exists uhrp_dan numeric(14,2) default 0, ' ||
+    'add column if not exists spolu numeric(14,2) default 0, add column if not exists lv integer default 0, ' ||
+    'add column if not exists el integer default 0, add column if not exists roknadobud integer default 0, ' ||
+    'add column if not exists dovulavy varchar(20) default '''', add column if not exists dat_osl_od varchar(10) default '''', ' ||
+    'add column if not exists oslob varchar(20) default '''', add column if not exists druh varchar(10) default '''', ' ||
+    'add column if not exists osl_roky integer default 0, add column if not exists dat_oslob date, ' ||
+    'add column if not exists pocosl integer default 0, add column if not exists exp_doba date, ' ||
+    'add column if not exists pozn varchar(250) default '''', add column if not exists a_ins varchar(4) default ''''', 'byt' || r);
+end $$;

@@ -72,7 +72,7 @@ namespace DANZNEH.Exe
 				{
 					SQL_KOD_LOGIN = oDlg.cUzivatel;
 					G_PocetStartov++;
-					oShellOkno = new ShellOkno(new App());
+					oShellOkno = new ShellOkno_external_class(new App());
 					oShellOkno.Show();
 					return true;
 				}

@@ -475,9 +475,9 @@ public partial class DokladOkno : VO.DataWindow {
 	}
 	[XSharp.Internal.ClipperCallingConventionAttribute(new string[] { })]
 	public virtual XSharp.__Usual _Dopredu(params XSharp.__Usual[] x) {
-		XSharp.__Usual hodinyOkno = (XSharp.__Usual)((object)(Global.Functions.oHodinyOkno));
-		// The progress window shows a direction marker while the move runs. Every path that
-		// reaches the skip hides it again, but the early return on failed checks leaves it shown.
+		XSharp.__Usual hodinyOkno = new XSharp.__Usual((object)(Global.Functions.oHodinyOkno));
+		// The progress window shows a direction marker while the move runs. Every path hides it
+		// again, the early return on failed checks too.
 		XSharp.RT.Functions.__InternalSend(hodinyOkno, "Info", new XSharp.__Usual [] { (XSharp.__Usual)("     >>"), (XSharp.__Usual)(" ") });
 		
 		// Changes are validated and saved before moving. If KontrolyOk fails, the method returns
@@ -487,6 +487,7 @@ public partial class DokladOkno : VO.DataWindow {
 		{
 			if (!(bool)KontrolyOk())
 			{
+				XSharp.RT.Functions.__InternalSend(hodinyOkno, "Hide", new XSharp.__Usual [0]);
 				return XSharp.__Usual._NIL;
 			}
 			// UpdateOkno runs before the commit so that the values from the controls are in the
@@ -507,7 +508,7 @@ public partial class DokladOkno : VO.DataWindow {
 		// browser's order and filter, not the server bound to this form.
 		XSharp.RT.Functions.__InternalSend(XSharp.RT.Functions.IVarGet(oAktBrowser, "server"), "skip", new XSharp.__Usual [0]);
 		
-		XSharp.RT.Functions.__InternalSend((XSharp.__Usual)((object)(Global.Functions.oHodinyOkno)), "Hide", new XSharp.__Usual [0]);
+		XSharp.RT.Functions.__InternalSend(new XSharp.__Usual((object)(Global.Functions.oHodinyOkno)), "Hide", new XSharp.__Usual [0]);
 		
 		// EOF is read after the forward skip. When the skip runs past the last document, the
 		// server is moved back one record so the browser is again on a valid row, and the window
@@ -527,18 +528,19 @@ public partial class DokladOkno : VO.DataWindow {
 		// The window is refilled and the status line updated only after a successful move, so the
 		// form and the browser stay on the same record.
 		NaplnOkno();
-		StavRiadok((XSharp.__Usual)(oAktBrowser));
+		StavRiadok(new XSharp.__Usual(oAktBrowser));
 		return XSharp.__Usual._NIL;
 	}
 	[XSharp.Internal.ClipperCallingConventionAttribute(new string[] { })]
 	public virtual XSharp.__Usual _Späť(params XSharp.__Usual[] x) {
-		XSharp.__Usual hodinyOkno = (XSharp.__Usual)((object)(Global.Functions.oHodinyOkno));
+		XSharp.__Usual hodinyOkno = new XSharp.__Usual((object)(Global.Functions.oHodinyOkno));
 		XSharp.RT.Functions.__InternalSend(hodinyOkno, "Info", new XSharp.__Usual [] { (XSharp.__Usual)("     <<"), (XSharp.__Usual)(" ") });
 		
 		if (BolaZmena)
 		{
 			if (!(bool)KontrolyOk())
 			{
+				XSharp.RT.Functions.__InternalSend(hodinyOkno, "Hide", new XSharp.__Usual [0]);
 				return XSharp.__Usual._NIL;
 			}
 			UpdateOkno();
@@ -551,7 +553,7 @@ public partial class DokladOkno : VO.DataWindow {
 		XSharp.__Usual server = XSharp.RT.Functions.IVarGet(oAktBrowser, "server");
 		XSharp.RT.Functions.__InternalSend(server, "skip", new XSharp.__Usual [] { (XSharp.__Usual)(-1) });
 		
-		XSharp.RT.Functions.__InternalSend((XSharp.__Usual)((object)(Global.Functions.oHodinyOkno)), "hide", new XSharp.__Usual [0]);
+		XSharp.RT.Functions.__InternalSend(new XSharp.__Usual((object)(Global.Functions.oHodinyOkno)), "hide", new XSharp.__Usual [0]);
 		
 		// BOF is read after the skip(-1): when the cursor was already on the first document, the
 		// window keeps the current contents and only beeps, because NaplnOkno is never reached.
@@ -562,7 +564,7 @@ public partial class DokladOkno : VO.DataWindow {
 			return XSharp.__Usual._NIL;
 		}
 		NaplnOkno();
-		StavRiadok((XSharp.__Usual)(oAktBrowser));
+		StavRiadok(new XSharp.__Usual(oAktBrowser));
 		return XSharp.__Usual._NIL;
 	}
 	[XSharp.Internal.ClipperCallingConventionAttribute(new string[] { })]
@@ -586,14 +588,14 @@ public partial class DokladOkno : VO.DataWindow {
 		// therefore sees the same set of documents as the form, but as a separate cursor that does
 		// not move the form's own record.
 		cSql = (string)XSharp.RT.Functions.IVarGet(XSharp.__Usual.ToObject(Server), "SQLString");
-		oSelect = new VO.SQLSelect(new XSharp.__Usual [] { (XSharp.__Usual)(cSql), (XSharp.__Usual)((object)(Global.Functions.oSpojenie1)) });
+		oSelect = new VO.SQLSelect(new XSharp.__Usual [] { (XSharp.__Usual)(cSql), new XSharp.__Usual((object)(Global.Functions.oSpojenie1)) });
 		oSelect.Execute();
 		// ShowSelError_xide returns a true value when the select succeeded. Its negation marks a
 		// failed select, and the SQL text is shown with the message.
-		bool chybaVyberu = !(bool)UTILDZN.Functions.ShowSelError_xide(new XSharp.__Usual [] { (XSharp.__Usual)(false), (XSharp.__Usual)(false), (XSharp.__Usual)((object)(oSelect)) });
+		bool chybaVyberu = !(bool)Utilities.Functions.ShowSelError_xide(new XSharp.__Usual [] { (XSharp.__Usual)(false), (XSharp.__Usual)(false), new XSharp.__Usual((object)(oSelect)) });
 		if (chybaVyberu)
 		{
-			UTILDZN.Functions.OZT(new XSharp.__Usual [] { (XSharp.__Usual)("Chyba pri výbere dokumentov."), (XSharp.__Usual)(cSql) });
+			Utilities.Functions.OZT(new XSharp.__Usual [] { (XSharp.__Usual)("Chyba pri výbere dokumentov."), (XSharp.__Usual)(cSql) });
 			return XSharp.__Usual._NIL;
 		}
 		// BoF and EoF together mean the result set is empty. The user gets a notice and no
@@ -601,7 +603,7 @@ public partial class DokladOkno : VO.DataWindow {
 		bool prazdny = (bool)oSelect.BoF && (bool)oSelect.EoF;
 		if (prazdny)
 		{
-			UTILDZN.Functions.OZT(new XSharp.__Usual [] { (XSharp.__Usual)("Oznam"), (XSharp.__Usual)("Žiadny dokument pre export.") });
+			Utilities.Functions.OZT(new XSharp.__Usual [] { (XSharp.__Usual)("Oznam"), (XSharp.__Usual)("Žiadny dokument pre export.") });
 			return XSharp.__Usual._NIL;
 		}
 		aZaznamy = new XSharp.__Array(new XSharp.__Usual [0]);
@@ -644,10 +646,10 @@ public partial class DokladOkno : VO.DataWindow {
 				// stop the rest.
 				if (XSharp.RT.Functions.IVarGet(oOdpoved, "ErrorCode") != (XSharp.__Usual)0)
 				{
-					UTILDZN.Functions.OZT(new XSharp.__Usual [] { (XSharp.__Usual)"Chyba GOLEAutoObjectFenrevia:O_DaP:CAVO_ZapisRegistraturnyZaznam_Doklad(" + aZaznamy[nIndex - 1] + (XSharp.__Usual)")", (XSharp.__Usual)("oResponse:ErrorMessage:" + XSharp.Core.Functions.AllTrim((string)XSharp.RT.Functions.IVarGet(oOdpoved, "ErrorMessage"))) });
+					Utilities.Functions.OZT(new XSharp.__Usual [] { (XSharp.__Usual)"Chyba GOLEAutoObjectFenrevia:O_DaP:CAVO_ZapisRegistraturnyZaznam_Doklad(" + aZaznamy[nIndex - 1] + (XSharp.__Usual)")", (XSharp.__Usual)("oResponse:ErrorMessage:" + XSharp.Core.Functions.AllTrim((string)XSharp.RT.Functions.IVarGet(oOdpoved, "ErrorMessage"))) });
 				}
 				// A debug line is written for every record, whether or not the call succeeded.
-				UTILDZN.Functions.debugwrite(new XSharp.__Usual [] { XSharp.__Usual._NIL, (XSharp.__Usual)("DEBUG_TLAČ"), (XSharp.__Usual)("btnExportReg()"), (XSharp.__Usual)"GOLEAutoObjectFenrevia:O_DaP:CAVO_ZapisRegistraturnyZaznam_Doklad(" + aZaznamy[nIndex - 1] + (XSharp.__Usual)")" });
+				Utilities.Functions.debugwrite(new XSharp.__Usual [] { XSharp.__Usual._NIL, (XSharp.__Usual)("DEBUG_TLAČ"), (XSharp.__Usual)("btnExportReg()"), (XSharp.__Usual)"GOLEAutoObjectFenrevia:O_DaP:CAVO_ZapisRegistraturnyZaznam_Doklad(" + aZaznamy[nIndex - 1] + (XSharp.__Usual)")" });
 			}
 		}
 		return XSharp.__Usual._NIL;

@@ -1,7 +1,7 @@
 using XSharp;
 using XSharp.Internal;
 using VO;
-using static UTILDZN.Functions;
+using static Utilities.Functions;
 
 public partial class W_MesPredpisSub : DataWindow
 {

@@ -17,7 +17,7 @@ public partial class W_MesPredpisSub : VO.DataWindow
 		// Nothing to post when all three quarter lists are empty.
 		if (XSharp.__Usual.__InexactEquals(oDCListViewDan4.ItemCount, 0) && XSharp.__Usual.__InexactEquals(oDCListViewDan5.ItemCount, 0) && XSharp.__Usual.__InexactEquals(oDCListViewDan6.ItemCount, 0))
 		{
-			UTILDZN.Functions.OZT("Upozornenie", "Žiadny predpis pre II. kvartál");
+			Utilities.Functions.OZT("Upozornenie", "Žiadny predpis pre II. kvartál");
 			return XSharp.__Usual._NIL;
 		}
 		else
@@ -71,7 +71,7 @@ public partial class W_MesPredpisSub : VO.DataWindow
 			{
 				if (oDCListViewDan4.ItemCount > 1 || oDCListViewDan5.ItemCount > 1 || oDCListViewDan6.ItemCount > 1)
 				{
-					UTILDZN.Functions.OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
+					Utilities.Functions.OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
 					return XSharp.__Usual._NIL;
 				}
 			}
@@ -81,17 +81,17 @@ public partial class W_MesPredpisSub : VO.DataWindow
 			// different kinds would be added into one total.
 			if (XSharp.RT.Functions.Empty(cAkaPredpis2) && XSharp.RT.Functions.Len(aMesacData) == 1 && XSharp.RT.Functions.Len(aKvartalData) == 1 && XSharp.__Usual.__InexactNotEquals(XSharp.RT.Functions.Send(aMesacData[0], "GetValue", ListColumns.ConstantSymbol), XSharp.RT.Functions.Send(aKvartalData[0], "GetValue", ListColumns.ConstantSymbol)))
 			{
-				UTILDZN.Functions.OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
+				Utilities.Functions.OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
 				return XSharp.__Usual._NIL;
 			}
 			else if (XSharp.RT.Functions.Empty(cAkaPredpis2) && XSharp.RT.Functions.Len(aMesacData) == 1 && XSharp.RT.Functions.Len(aRocnyData) == 1 && XSharp.__Usual.__InexactNotEquals(XSharp.RT.Functions.Send(aMesacData[0], "GetValue", ListColumns.ConstantSymbol), XSharp.RT.Functions.Send(aRocnyData[0], "GetValue", ListColumns.ConstantSymbol)))
 			{
-				UTILDZN.Functions.OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
+				Utilities.Functions.OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
 				return XSharp.__Usual._NIL;
 			}
 			else if (XSharp.RT.Functions.Empty(cAkaPredpis2) && XSharp.RT.Functions.Len(aKvartalData) == 1 && XSharp.RT.Functions.Len(aRocnyData) == 1 && XSharp.__Usual.__InexactNotEquals(XSharp.RT.Functions.Send(aKvartalData[0], "GetValue", ListColumns.ConstantSymbol), XSharp.RT.Functions.Send(aRocnyData[0], "GetValue", ListColumns.ConstantSymbol)))
 			{
-				UTILDZN.Functions.OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
+				Utilities.Functions.OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
 				return XSharp.__Usual._NIL;
 			}
 			nTemp = (XSharp.__Float)0;
@@ -144,7 +144,7 @@ public partial class W_MesPredpisSub : VO.DataWindow
 			// A zero total stops here. This includes a selected symbol whose entries sum to zero.
 			if (nTemp == (XSharp.__Float)0)
 			{
-				UTILDZN.Functions.OZT("Upozornenie", "Žiadny predpis pre II. kvartál");
+				Utilities.Functions.OZT("Upozornenie", "Žiadny predpis pre II. kvartál");
 				return XSharp.__Usual._NIL;
 			}
 			else
@@ -178,7 +178,7 @@ public partial class W_MesPredpisSub : VO.DataWindow
 							// Only the difference is posted. For example, a total of 1200 against
 							// 1000 already posted posts 200; a total of 800 posts -200.
 							nTemp = nTemp - UCT_POKUTA_KV2;
-							if (!UTILDZN.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA_KV2)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nTemp)) + " ?"))
+							if (!Utilities.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA_KV2)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nTemp)) + " ?"))
 							{
 								// Declining the prompt returns without posting anything.
 								return new XSharp.__Usual((object)this);
@@ -188,7 +188,7 @@ public partial class W_MesPredpisSub : VO.DataWindow
 						{
 							// Equal amounts block posting, so the same quarter cannot be posted
 							// twice.
-							UTILDZN.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA_KV2)) + ", zaúčtovanie je blokované.");
+							Utilities.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA_KV2)) + ", zaúčtovanie je blokované.");
 							return new XSharp.__Usual((object)this);
 						}
 					}
@@ -201,14 +201,14 @@ public partial class W_MesPredpisSub : VO.DataWindow
 						if (nTemp != UCT_PENALE_KV2)
 						{
 							nTemp = nTemp - UCT_PENALE_KV2;
-							if (!UTILDZN.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_PENALE_KV2)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nTemp)) + " ?"))
+							if (!Utilities.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_PENALE_KV2)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nTemp)) + " ?"))
 							{
 								return new XSharp.__Usual((object)this);
 							}
 						}
 						else
 						{
-							UTILDZN.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_PENALE_KV2)) + ", zaúčtovanie je blokované.");
+							Utilities.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_PENALE_KV2)) + ", zaúčtovanie je blokované.");
 							return new XSharp.__Usual((object)this);
 						}
 					}
@@ -221,14 +221,14 @@ public partial class W_MesPredpisSub : VO.DataWindow
 						if (nTemp != UCT_SUMA_KV2)
 						{
 							nTemp = nTemp - UCT_SUMA_KV2;
-							if (!UTILDZN.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_SUMA_KV2)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nTemp)) + " ?"))
+							if (!Utilities.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_SUMA_KV2)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nTemp)) + " ?"))
 							{
 								return new XSharp.__Usual((object)this);
 							}
 						}
 						else
 						{
-							UTILDZN.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_SUMA_KV2)) + ", zaúčtovanie je blokované.");
+							Utilities.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_SUMA_KV2)) + ", zaúčtovanie je blokované.");
 							return new XSharp.__Usual((object)this);
 						}
 					}

@@ -18,7 +18,7 @@ public partial class W_MesPredpisSub : VO.DataWindow
 
 		if (oDCListViewDan10.ItemCount == 0 && oDCListViewDan11.ItemCount == 0 && oDCListViewDan12.ItemCount == 0)
 		{
-			UTILDZN.Functions.OZT("Upozornenie", "Žiadny predpis pre IV. kvartál");
+			Utilities.Functions.OZT("Upozornenie", "Žiadny predpis pre IV. kvartál");
 			return XSharp.__Usual._NIL;
 		}
 
@@ -74,35 +74,33 @@ public partial class W_MesPredpisSub : VO.DataWindow
 		{
 			if (oDCListViewDan10.ItemCount > 1 || oDCListViewDan11.ItemCount > 1 || oDCListViewDan12.ItemCount > 1)
 			{
-				UTILDZN.Functions.OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
+				Utilities.Functions.OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
 				return XSharp.__Usual._NIL;
 			}
 		}
 
-		// With at most one row per list, the rows from two lists must share a constant symbol.
-		// Only the first matching pair of lists is compared, so when all three lists hold one row
-		// each, the third row is never checked against the others.
+		// With at most one row per list, the rows from every two lists must share a constant symbol.
 		if (XSharp.RT.Functions.Empty(cKsZap) && XSharp.RT.Functions.Len(aPred) == 1 && XSharp.RT.Functions.Len(aPred9) == 1)
 		{
 			if (XSharp.__Usual.__InexactNotEquals(XSharp.RT.Functions.Send(aPred[0], "GetValue", ListColumns.ConstantSymbol), XSharp.RT.Functions.Send(aPred9[0], "GetValue", ListColumns.ConstantSymbol)))
 			{
-				UTILDZN.Functions.OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
+				Utilities.Functions.OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
 				return XSharp.__Usual._NIL;
 			}
 		}
-		else if (XSharp.RT.Functions.Empty(cKsZap) && XSharp.RT.Functions.Len(aPred) == 1 && XSharp.RT.Functions.Len(aPred12) == 1)
+		if (XSharp.RT.Functions.Empty(cKsZap) && XSharp.RT.Functions.Len(aPred) == 1 && XSharp.RT.Functions.Len(aPred12) == 1)
 		{
 			if (XSharp.__Usual.__InexactNotEquals(XSharp.RT.Functions.Send(aPred[0], "GetValue", ListColumns.ConstantSymbol), XSharp.RT.Functions.Send(aPred12[0], "GetValue", ListColumns.ConstantSymbol)))
 			{
-				UTILDZN.Functions.OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
+				Utilities.Functions.OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
 				return XSharp.__Usual._NIL;
 			}
 		}
-		else if (XSharp.RT.Functions.Empty(cKsZap) && XSharp.RT.Functions.Len(aPred9) == 1 && XSharp.RT.Functions.Len(aPred12) == 1)
+		if (XSharp.RT.Functions.Empty(cKsZap) && XSharp.RT.Functions.Len(aPred9) == 1 && XSharp.RT.Functions.Len(aPred12) == 1)
 		{
 			if (XSharp.__Usual.__InexactNotEquals(XSharp.RT.Functions.Send(aPred9[0], "GetValue", ListColumns.ConstantSymbol), XSharp.RT.Functions.Send(aPred12[0], "GetValue", ListColumns.ConstantSymbol)))
 			{
-				UTILDZN.Functions.OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
+				Utilities.Functions.OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
 				return XSharp.__Usual._NIL;
 			}
 		}
@@ -158,7 +156,7 @@ public partial class W_MesPredpisSub : VO.DataWindow
 		// A zero total also covers a selected kind whose rows all carry zero amounts.
 		if (nSuma == 0)
 		{
-			UTILDZN.Functions.OZT("Upozornenie", "Žiadny predpis pre IV. kvartál");
+			Utilities.Functions.OZT("Upozornenie", "Žiadny predpis pre IV. kvartál");
 			return XSharp.__Usual._NIL;
 		}
 
@@ -189,14 +187,14 @@ public partial class W_MesPredpisSub : VO.DataWindow
 					// From here on, nSuma holds only the difference to post. For example, a total
 					// of 150 against 100 already posted gives 50, and a total of 80 gives -30.
 					nSuma -= UCT_POKUTA_KV4;
-					if (!UTILDZN.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA_KV4)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nSuma)) + " ?"))
+					if (!Utilities.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA_KV4)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nSuma)) + " ?"))
 					{
 						return this;
 					}
 				}
 				else
 				{
-					UTILDZN.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA_KV4)) + ", zaúčtovanie je blokované.");
+					Utilities.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA_KV4)) + ", zaúčtovanie je blokované.");
 					return this;
 				}
 			}
@@ -211,14 +209,14 @@ public partial class W_MesPredpisSub : VO.DataWindow
 					if (nSuma != UCT_PENALE_KV4)
 					{
 						nSuma -= UCT_PENALE_KV4;
-						if (!UTILDZN.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_PENALE_KV4)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nSuma)) + " ?"))
+						if (!Utilities.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_PENALE_KV4)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nSuma)) + " ?"))
 						{
 							return this;
 						}
 					}
 					else
 					{
-						UTILDZN.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_PENALE_KV4)) + ", zaúčtovanie je blokované.");
+						Utilities.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_PENALE_KV4)) + ", zaúčtovanie je blokované.");
 						return this;
 					}
 				}
@@ -231,14 +229,14 @@ public partial class W_MesPredpisSub : VO.DataWindow
 					if (nSuma != UCT_SUMA_KV4)
 					{
 						nSuma -= UCT_SUMA_KV4;
-						if (!UTILDZN.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_SUMA_KV4)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nSuma)) + " ?"))
+						if (!Utilities.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_SUMA_KV4)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nSuma)) + " ?"))
 						{
 							return this;
 						}
 					}
 					else
 					{
-						UTILDZN.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_SUMA_KV4)) + ", zaúčtovanie je blokované.");
+						Utilities.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_SUMA_KV4)) + ", zaúčtovanie je blokované.");
 						return this;
 					}
 				}

@@ -10,15 +10,15 @@ public virtual XSharp.__Usual btnMaj(params XSharp.__Usual[] g) {
     string uct_popis = "";
     VO.ListViewItem lvi;
     if (this.oDCListViewDan5.ItemCount == 0) {
-        UTILDZN.Functions.OZT(new XSharp.__Usual[] {
+        Utilities.Functions.OZT(new XSharp.__Usual[] {
             "Upozornenie",
             "Žiadny predpis pre máj"
         });
         return XSharp.__Usual._NIL;
     }
-    lvi = (VO.ListViewItem)(object)this.oDCListViewDan5.GetSelectedItem();
+    lvi = (VO.ListViewItem)XSharp.__Usual.ToObject(this.oDCListViewDan5.GetSelectedItem());
     if (lvi == null) {
-        UTILDZN.Functions.OZT(new XSharp.__Usual[] {
+        Utilities.Functions.OZT(new XSharp.__Usual[] {
             "Upozornenie",
             "Vyber konkrétnu položku pre prenos"
         });
@@ -40,7 +40,7 @@ public virtual XSharp.__Usual btnMaj(params XSharp.__Usual[] g) {
                 // exports 20. A booked value above the item gives a negative amount: 80 against
                 // 100 exports -20.
                 UCT_SUMA = UCT_SUMA - this.UCT_POKUTA5;
-                if (!(bool)UTILDZN.Functions.OznamOtazka(new XSharp.__Usual[] {
+                if (!(bool)Utilities.Functions.OznamOtazka(new XSharp.__Usual[] {
                     "Chceš pokračovať ?",
                     "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lvi.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(this.UCT_POKUTA5)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_SUMA)) + " ?"
                 })) {
@@ -49,7 +49,7 @@ public virtual XSharp.__Usual btnMaj(params XSharp.__Usual[] g) {
             }
             else {
                 // Equal amounts block the transfer, so nothing is exported.
-                UTILDZN.Functions.OZT(new XSharp.__Usual[] {
+                Utilities.Functions.OZT(new XSharp.__Usual[] {
                     "Upozornenie",
                     "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lvi.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(this.UCT_POKUTA5)) + ", zaúčtovanie je blokované."
                 });
@@ -63,7 +63,7 @@ public virtual XSharp.__Usual btnMaj(params XSharp.__Usual[] g) {
             if (this.UCT_PENALE5 != 0) {
                 if (UCT_SUMA != this.UCT_PENALE5) {
                     UCT_SUMA = UCT_SUMA - this.UCT_PENALE5;
-                    if (!(bool)UTILDZN.Functions.OznamOtazka(new XSharp.__Usual[] {
+                    if (!(bool)Utilities.Functions.OznamOtazka(new XSharp.__Usual[] {
                         "Chceš pokračovať ?",
                         "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lvi.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(this.UCT_PENALE5)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_SUMA)) + " ?"
                     })) {
@@ -71,7 +71,7 @@ public virtual XSharp.__Usual btnMaj(params XSharp.__Usual[] g) {
                     }
                 }
                 else {
-                    UTILDZN.Functions.OZT(new XSharp.__Usual[] {
+                    Utilities.Functions.OZT(new XSharp.__Usual[] {
                         "Upozornenie",
                         "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lvi.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(this.UCT_PENALE5)) + ", zaúčtovanie je blokované."
                     });
@@ -83,7 +83,7 @@ public virtual XSharp.__Usual btnMaj(params XSharp.__Usual[] g) {
             if (this.UCT_SUMA5 != 0) {
                 if (UCT_SUMA != this.UCT_SUMA5) {
                     UCT_SUMA = UCT_SUMA - this.UCT_SUMA5;
-                    if (!(bool)UTILDZN.Functions.OznamOtazka(new XSharp.__Usual[] {
+                    if (!(bool)Utilities.Functions.OznamOtazka(new XSharp.__Usual[] {
                         "Chceš pokračovať ?",
                         "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lvi.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(this.UCT_SUMA5)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_SUMA)) + " ?"
                     })) {
@@ -91,7 +91,7 @@ public virtual XSharp.__Usual btnMaj(params XSharp.__Usual[] g) {
                     }
                 }
                 else {
-                    UTILDZN.Functions.OZT(new XSharp.__Usual[] {
+                    Utilities.Functions.OZT(new XSharp.__Usual[] {
                         "Upozornenie",
                         "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lvi.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(this.UCT_SUMA5)) + ", zaúčtovanie je blokované."
                     });
@@ -122,15 +122,15 @@ public virtual XSharp.__Usual btnMarec(params XSharp.__Usual[] g) {
     string uct_popis = "";
     VO.ListViewItem lvi;
     if (this.oDCListViewDan3.ItemCount == 0) {
-        UTILDZN.Functions.OZT(new XSharp.__Usual[] {
+        Utilities.Functions.OZT(new XSharp.__Usual[] {
             "Upozornenie",
             "Žiadny predpis pre marec"
         });
         return XSharp.__Usual._NIL;
     }
-    lvi = (VO.ListViewItem)(object)this.oDCListViewDan3.GetSelectedItem();
+    lvi = (VO.ListViewItem)XSharp.__Usual.ToObject(this.oDCListViewDan3.GetSelectedItem());
     if (lvi == null) {
-        UTILDZN.Functions.OZT(new XSharp.__Usual[] {
+        Utilities.Functions.OZT(new XSharp.__Usual[] {
             "Upozornenie",
             "Vyber konkrétnu položku pre prenos"
         });
@@ -146,7 +146,7 @@ public virtual XSharp.__Usual btnMarec(params XSharp.__Usual[] g) {
             if (UCT_SUMA != this.UCT_POKUTA3) {
                 // The exported amount becomes item minus booked, so it can be negative.
                 UCT_SUMA = UCT_SUMA - this.UCT_POKUTA3;
-                if (!(bool)UTILDZN.Functions.OznamOtazka(new XSharp.__Usual[] {
+                if (!(bool)Utilities.Functions.OznamOtazka(new XSharp.__Usual[] {
                     "Chceš pokračovať ?",
                     "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lvi.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(this.UCT_POKUTA3)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_SUMA)) + " ?"
                 })) {
@@ -154,7 +154,7 @@ public virtual XSharp.__Usual btnMarec(params XSharp.__Usual[] g) {
                 }
             }
             else {
-                UTILDZN.Functions.OZT(new XSharp.__Usual[] {
+                Utilities.Functions.OZT(new XSharp.__Usual[] {
                     "Upozornenie",
                     "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lvi.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(this.UCT_POKUTA3)) + ", zaúčtovanie je blokované."
                 });
@@ -167,7 +167,7 @@ public virtual XSharp.__Usual btnMarec(params XSharp.__Usual[] g) {
             if (this.UCT_PENALE3 != 0) {
                 if (UCT_SUMA != this.UCT_PENALE3) {
                     UCT_SUMA = UCT_SUMA - this.UCT_PENALE3;
-                    if (!(bool)UTILDZN.Functions.OznamOtazka(new XSharp.__Usual[] {
+                    if (!(bool)Utilities.Functions.OznamOtazka(new XSharp.__Usual[] {
                         "Chceš pokračovať ?",
                         "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lvi.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(this.UCT_PENALE3)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_SUMA)) + " ?"
                     })) {
@@ -175,7 +175,7 @@ public virtual XSharp.__Usual btnMarec(params XSharp.__Usual[] g) {
                     }
                 }
                 else {
-                    UTILDZN.Functions.OZT(new XSharp.__Usual[] {
+                    Utilities.Functions.OZT(new XSharp.__Usual[] {
                         "Upozornenie",
                         "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lvi.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(this.UCT_PENALE3)) + ", zaúčtovanie je blokované."
                     });
@@ -187,7 +187,7 @@ public virtual XSharp.__Usual btnMarec(params XSharp.__Usual[] g) {
             if (this.UCT_SUMA3 != 0) {
                 if (UCT_SUMA != this.UCT_SUMA3) {
                     UCT_SUMA = UCT_SUMA - this.UCT_SUMA3;
-                    if (!(bool)UTILDZN.Functions.OznamOtazka(new XSharp.__Usual[] {
+                    if (!(bool)Utilities.Functions.OznamOtazka(new XSharp.__Usual[] {
                         "Chceš pokračovať ?",
                         "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lvi.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(this.UCT_SUMA3)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_SUMA)) + " ?"
                     })) {
@@ -195,7 +195,7 @@ public virtual XSharp.__Usual btnMarec(params XSharp.__Usual[] g) {
                     }
                 }
                 else {
-                    UTILDZN.Functions.OZT(new XSharp.__Usual[] {
+                    Utilities.Functions.OZT(new XSharp.__Usual[] {
                         "Upozornenie",
                         "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lvi.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(this.UCT_SUMA3)) + ", zaúčtovanie je blokované."
                     });

@@ -17,11 +17,11 @@ public partial class W_MesPredpisSub : DataWindow {
 			string lcPopis = "";
 			ListViewItem loItem;
 			if (__Usual.__InexactEquals(oDCListViewDan11.ItemCount, 0))
-				UTILDZN.Functions.OZT(new __Usual[] {"Upozornenie", "\u017Diadny predpis pre november"});
+				Utilities.Functions.OZT(new __Usual[] {"Upozornenie", "\u017Diadny predpis pre november"});
 			else {
 				loItem = (ListViewItem)__Usual.ToObject(oDCListViewDan11.GetSelectedItem());
 				if (loItem == null)
-					UTILDZN.Functions.OZT(new __Usual[] {"Upozornenie", "Vyber konkr\u00E9tnu polo\u017Eku pre prenos"});
+					Utilities.Functions.OZT(new __Usual[] {"Upozornenie", "Vyber konkr\u00E9tnu polo\u017Eku pre prenos"});
 				else {
 					lnSuma = (__Float)loItem.GetValue(ListColumns.Amount);
 					lcKS = (string)loItem.GetValue(ListColumns.ConstantSymbol);
@@ -40,12 +40,12 @@ public partial class W_MesPredpisSub : DataWindow {
 								// The message reads Amount from the item again because lnSuma
 								// already holds the difference. Declining returns this without
 								// exporting anything.
-								if (!UTILDZN.Functions.OznamOtazka(new __Usual[] {"Chce\u0161 pokra\u010Dova\u0165 ?", "Suma dokladov dane/poplatku " + AllTrim(Str(loItem.GetValue(ListColumns.Amount))) + " sa nerovn\u00E1 zau\u010Dtovanej sume " + AllTrim(Str(UCT_POKUTA11)) + ", chce\u0161 zau\u010Dtova\u0165 rozdiel " + AllTrim(Str(lnSuma)) + " ?"}))
+								if (!Utilities.Functions.OznamOtazka(new __Usual[] {"Chce\u0161 pokra\u010Dova\u0165 ?", "Suma dokladov dane/poplatku " + AllTrim(Str(loItem.GetValue(ListColumns.Amount))) + " sa nerovn\u00E1 zau\u010Dtovanej sume " + AllTrim(Str(UCT_POKUTA11)) + ", chce\u0161 zau\u010Dtova\u0165 rozdiel " + AllTrim(Str(lnSuma)) + " ?"}))
 									return this;
 							} else {
 								// An equal amount would book the same sum twice, so the export is
 								// blocked.
-								UTILDZN.Functions.OZT(new __Usual[] {"Upozornenie", "Suma dokladov dane/poplatku " + AllTrim(Str(loItem.GetValue(ListColumns.Amount))) + " sa rovn\u00E1 zau\u010Dtovanej sume " + AllTrim(Str(UCT_POKUTA11)) + ", zau\u010Dtovanie je blokovan\u00E9."});
+								Utilities.Functions.OZT(new __Usual[] {"Upozornenie", "Suma dokladov dane/poplatku " + AllTrim(Str(loItem.GetValue(ListColumns.Amount))) + " sa rovn\u00E1 zau\u010Dtovanej sume " + AllTrim(Str(UCT_POKUTA11)) + ", zau\u010Dtovanie je blokovan\u00E9."});
 								return this;
 							}
 						}
@@ -53,10 +53,10 @@ public partial class W_MesPredpisSub : DataWindow {
 						if (UCT_PENALE11 != 0) {
 							if (lnSuma != UCT_PENALE11) {
 								lnSuma -= UCT_PENALE11;
-								if (!UTILDZN.Functions.OznamOtazka(new __Usual[] {"Chce\u0161 pokra\u010Dova\u0165 ?", "Suma dokladov dane/poplatku " + AllTrim(Str(loItem.GetValue(ListColumns.Amount))) + " sa nerovn\u00E1 zau\u010Dtovanej sume " + AllTrim(Str(UCT_PENALE11)) + ", chce\u0161 zau\u010Dtova\u0165 rozdiel " + AllTrim(Str(lnSuma)) + " ?"}))
+								if (!Utilities.Functions.OznamOtazka(new __Usual[] {"Chce\u0161 pokra\u010Dova\u0165 ?", "Suma dokladov dane/poplatku " + AllTrim(Str(loItem.GetValue(ListColumns.Amount))) + " sa nerovn\u00E1 zau\u010Dtovanej sume " + AllTrim(Str(UCT_PENALE11)) + ", chce\u0161 zau\u010Dtova\u0165 rozdiel " + AllTrim(Str(lnSuma)) + " ?"}))
 									return this;
 							} else {
-								UTILDZN.Functions.OZT(new __Usual[] {"Upozornenie", "Suma dokladov dane/poplatku " + AllTrim(Str(loItem.GetValue(ListColumns.Amount))) + " sa rovn\u00E1 zau\u010Dtovanej sume " + AllTrim(Str(UCT_PENALE11)) + ", zau\u010Dtovanie je blokovan\u00E9."});
+								Utilities.Functions.OZT(new __Usual[] {"Upozornenie", "Suma dokladov dane/poplatku " + AllTrim(Str(loItem.GetValue(ListColumns.Amount))) + " sa rovn\u00E1 zau\u010Dtovanej sume " + AllTrim(Str(UCT_PENALE11)) + ", zau\u010Dtovanie je blokovan\u00E9."});
 								return this;
 							}
 						}
@@ -64,10 +64,10 @@ public partial class W_MesPredpisSub : DataWindow {
 						if (UCT_SUMA11 != 0) {
 							if (lnSuma != UCT_SUMA11) {
 								lnSuma -= UCT_SUMA11;
-								if (!UTILDZN.Functions.OznamOtazka(new __Usual[] {"Chce\u0161 pokra\u010Dova\u0165 ?", "Suma dokladov dane/poplatku " + AllTrim(Str(loItem.GetValue(ListColumns.Amount))) + " sa nerovn\u00E1 zau\u010Dtovanej sume " + AllTrim(Str(UCT_SUMA11)) + ", chce\u0161 zau\u010Dtova\u0165 rozdiel " + AllTrim(Str(lnSuma)) + " ?"}))
+								if (!Utilities.Functions.OznamOtazka(new __Usual[] {"Chce\u0161 pokra\u010Dova\u0165 ?", "Suma dokladov dane/poplatku " + AllTrim(Str(loItem.GetValue(ListColumns.Amount))) + " sa nerovn\u00E1 zau\u010Dtovanej sume " + AllTrim(Str(UCT_SUMA11)) + ", chce\u0161 zau\u010Dtova\u0165 rozdiel " + AllTrim(Str(lnSuma)) + " ?"}))
 									return this;
 							} else {
-								UTILDZN.Functions.OZT(new __Usual[] {"Upozornenie", "Suma dokladov dane/poplatku " + AllTrim(Str(loItem.GetValue(ListColumns.Amount))) + " sa rovn\u00E1 zau\u010Dtovanej sume " + AllTrim(Str(UCT_SUMA11)) + ", zau\u010Dtovanie je blokovan\u00E9."});
+								Utilities.Functions.OZT(new __Usual[] {"Upozornenie", "Suma dokladov dane/poplatku " + AllTrim(Str(loItem.GetValue(ListColumns.Amount))) + " sa rovn\u00E1 zau\u010Dtovanej sume " + AllTrim(Str(UCT_SUMA11)) + ", zau\u010Dtovanie je blokovan\u00E9."});
 								return this;
 							}
 						}
@@ -99,11 +99,11 @@ public partial class W_MesPredpisSub : DataWindow {
 			string lcPopis = "";
 			ListViewItem loItem;
 			if (__Usual.__InexactEquals(oDCListViewDan10.ItemCount, 0))
-				UTILDZN.Functions.OZT(new __Usual[] {"Upozornenie", "\u017Diadny predpis pre okt\u00F3ber"});
+				Utilities.Functions.OZT(new __Usual[] {"Upozornenie", "\u017Diadny predpis pre okt\u00F3ber"});
 			else {
 				loItem = (ListViewItem)__Usual.ToObject(oDCListViewDan10.GetSelectedItem());
 				if (loItem == null)
-					UTILDZN.Functions.OZT(new __Usual[] {"Upozornenie", "Vyber konkr\u00E9tnu polo\u017Eku pre prenos"});
+					Utilities.Functions.OZT(new __Usual[] {"Upozornenie", "Vyber konkr\u00E9tnu polo\u017Eku pre prenos"});
 				else {
 					lnSuma = (__Float)loItem.GetValue(ListColumns.Amount);
 					lcKS = (string)loItem.GetValue(ListColumns.ConstantSymbol);
@@ -112,10 +112,10 @@ public partial class W_MesPredpisSub : DataWindow {
 						if (UCT_POKUTA10 != 0) {
 							if (lnSuma != UCT_POKUTA10) {
 								lnSuma -= UCT_POKUTA10;
-								if (!UTILDZN.Functions.OznamOtazka(new __Usual[] {"Chce\u0161 pokra\u010Dova\u0165 ?", "Suma dokladov dane/poplatku " + AllTrim(Str(loItem.GetValue(ListColumns.Amount))) + " sa nerovn\u00E1 zau\u010Dtovanej sume " + AllTrim(Str(UCT_POKUTA10)) + ", chce\u0161 zau\u010Dtova\u0165 rozdiel " + AllTrim(Str(lnSuma)) + " ?"}))
+								if (!Utilities.Functions.OznamOtazka(new __Usual[] {"Chce\u0161 pokra\u010Dova\u0165 ?", "Suma dokladov dane/poplatku " + AllTrim(Str(loItem.GetValue(ListColumns.Amount))) + " sa nerovn\u00E1 zau\u010Dtovanej sume " + AllTrim(Str(UCT_POKUTA10)) + ", chce\u0161 zau\u010Dtova\u0165 rozdiel " + AllTrim(Str(lnSuma)) + " ?"}))
 									return this;
 							} else {
-								UTILDZN.Functions.OZT(new __Usual[] {"Upozornenie", "Suma dokladov dane/poplatku " + AllTrim(Str(loItem.GetValue(ListColumns.Amount))) + " sa rovn\u00E1 zau\u010Dtovanej sume " + AllTrim(Str(UCT_POKUTA10)) + ", zau\u010Dtovanie je blokovan\u00E9."});
+								Utilities.Functions.OZT(new __Usual[] {"Upozornenie", "Suma dokladov dane/poplatku " + AllTrim(Str(loItem.GetValue(ListColumns.Amount))) + " sa rovn\u00E1 zau\u010Dtovanej sume " + AllTrim(Str(UCT_POKUTA10)) + ", zau\u010Dtovanie je blokovan\u00E9."});
 								return this;
 							}
 						}
@@ -123,10 +123,10 @@ public partial class W_MesPredpisSub : DataWindow {
 						if (UCT_PENALE10 != 0) {
 							if (lnSuma != UCT_PENALE10) {
 								lnSuma -= UCT_PENALE10;
-								if (!UTILDZN.Functions.OznamOtazka(new __Usual[] {"Chce\u0161 pokra\u010Dova\u0165 ?", "Suma dokladov dane/poplatku " + AllTrim(Str(loItem.GetValue(ListColumns.Amount))) + " sa nerovn\u00E1 zau\u010Dtovanej sume " + AllTrim(Str(UCT_PENALE10)) + ", chce\u0161 zau\u010Dtova\u0165 rozdiel " + AllTrim(Str(lnSuma)) + " ?"}))
+								if (!Utilities.Functions.OznamOtazka(new __Usual[] {"Chce\u0161 pokra\u010Dova\u0165 ?", "Suma dokladov dane/poplatku " + AllTrim(Str(loItem.GetValue(ListColumns.Amount))) + " sa nerovn\u00E1 zau\u010Dtovanej sume " + AllTrim(Str(UCT_PENALE10)) + ", chce\u0161 zau\u010Dtova\u0165 rozdiel " + AllTrim(Str(lnSuma)) + " ?"}))
 									return this;
 							} else {
-								UTILDZN.Functions.OZT(new __Usual[] {"Upozornenie", "Suma dokladov dane/poplatku " + AllTrim(Str(loItem.GetValue(ListColumns.Amount))) + " sa rovn\u00E1 zau\u010Dtovanej sume " + AllTrim(Str(UCT_PENALE10)) + ", zau\u010Dtovanie je blokovan\u00E9."});
+								Utilities.Functions.OZT(new __Usual[] {"Upozornenie", "Suma dokladov dane/poplatku " + AllTrim(Str(loItem.GetValue(ListColumns.Amount))) + " sa rovn\u00E1 zau\u010Dtovanej sume " + AllTrim(Str(UCT_PENALE10)) + ", zau\u010Dtovanie je blokovan\u00E9."});
 								return this;
 							}
 						}
@@ -135,10 +135,10 @@ public partial class W_MesPredpisSub : DataWindow {
 							if (lnSuma != UCT_SUMA10) {
 								// Example: an amount of 120 against 100 booked exports 20.
 								lnSuma -= UCT_SUMA10;
-								if (!UTILDZN.Functions.OznamOtazka(new __Usual[] {"Chce\u0161 pokra\u010Dova\u0165 ?", "Suma dokladov dane/poplatku " + AllTrim(Str(loItem.GetValue(ListColumns.Amount))) + " sa nerovn\u00E1 zau\u010Dtovanej sume " + AllTrim(Str(UCT_SUMA10)) + ", chce\u0161 zau\u010Dtova\u0165 rozdiel " + AllTrim(Str(lnSuma)) + " ?"}))
+								if (!Utilities.Functions.OznamOtazka(new __Usual[] {"Chce\u0161 pokra\u010Dova\u0165 ?", "Suma dokladov dane/poplatku " + AllTrim(Str(loItem.GetValue(ListColumns.Amount))) + " sa nerovn\u00E1 zau\u010Dtovanej sume " + AllTrim(Str(UCT_SUMA10)) + ", chce\u0161 zau\u010Dtova\u0165 rozdiel " + AllTrim(Str(lnSuma)) + " ?"}))
 									return this;
 							} else {
-								UTILDZN.Functions.OZT(new __Usual[] {"Upozornenie", "Suma dokladov dane/poplatku " + AllTrim(Str(loItem.GetValue(ListColumns.Amount))) + " sa rovn\u00E1 zau\u010Dtovanej sume " + AllTrim(Str(UCT_SUMA10)) + ", zau\u010Dtovanie je blokovan\u00E9."});
+								Utilities.Functions.OZT(new __Usual[] {"Upozornenie", "Suma dokladov dane/poplatku " + AllTrim(Str(loItem.GetValue(ListColumns.Amount))) + " sa rovn\u00E1 zau\u010Dtovanej sume " + AllTrim(Str(UCT_SUMA10)) + ", zau\u010Dtovanie je blokovan\u00E9."});
 								return this;
 							}
 						}

@@ -15,12 +15,12 @@ using VO;
 			// Both guards return NIL, unlike the blocked and cancelled paths, which return the
 			// window.
 			if (__Usual.__InexactEquals(oDCListViewDan9.ItemCount, (__Usual) 0)) {
-				UTILDZN.Functions.OZT((__Usual) "Upozornenie", (__Usual) "Žiadny predpis pre september");
+				Utilities.Functions.OZT((__Usual) "Upozornenie", (__Usual) "Žiadny predpis pre september");
 				return __Usual._NIL;
 			}
 			ItemListaSelected8 = (ListViewItem) __Usual.ToObject(oDCListViewDan9.GetSelectedItem());
 			if (ItemListaSelected8 == null) {
-				UTILDZN.Functions.OZT((__Usual) "Upozornenie", (__Usual) "Vyber konkrétnu položku pre prenos");
+				Utilities.Functions.OZT((__Usual) "Upozornenie", (__Usual) "Vyber konkrétnu položku pre prenos");
 				return __Usual._NIL;
 			}
 			nSuma8 = (__Float) ItemListaSelected8.GetValue((__Usual) ListColumns.Amount);
@@ -37,12 +37,12 @@ using VO;
 						// dialog still shows the original listed amount, read again from the item,
 						// not nSuma8.
 						nSuma8 -= UCT_POKUTA9;
-						if (!(UTILDZN.Functions.OznamOtazka((__Usual) "Chceš pokračovať ?", (__Usual)"Suma dokladov dane/poplatku " + XSharp.RT.Functions.Str(ItemListaSelected8.GetValue((__Usual) ListColumns.Amount)).Trim() + " sa nerovná zaúčtovanej sume " + XSharp.RT.Functions.Str(((__Usual) UCT_POKUTA9)).Trim() + ", chceš zaúčtovať rozdiel " + XSharp.RT.Functions.Str(((__Usual) nSuma8)).Trim() +" ?")
+						if (!(Utilities.Functions.OznamOtazka((__Usual) "Chceš pokračovať ?", (__Usual)"Suma dokladov dane/poplatku " + XSharp.RT.Functions.Str(ItemListaSelected8.GetValue((__Usual) ListColumns.Amount)).Trim() + " sa nerovná zaúčtovanej sume " + XSharp.RT.Functions.Str(((__Usual) UCT_POKUTA9)).Trim() + ", chceš zaúčtovať rozdiel " + XSharp.RT.Functions.Str(((__Usual) nSuma8)).Trim() +" ?")
 						)) {
 							return new __Usual(this);
 						}
 					} else {
-						UTILDZN.Functions.OZT((__Usual) "Upozornenie", (__Usual)"Suma dokladov dane/poplatku " + XSharp.RT.Functions.Str(ItemListaSelected8.GetValue((__Usual) ListColumns.Amount)).Trim() + " sa rovná zaúčtovanej sume " + XSharp.RT.Functions.Str(((__Usual) UCT_POKUTA9)).Trim() + ", zaúčtovanie je blokované.");
+						Utilities.Functions.OZT((__Usual) "Upozornenie", (__Usual)"Suma dokladov dane/poplatku " + XSharp.RT.Functions.Str(ItemListaSelected8.GetValue((__Usual) ListColumns.Amount)).Trim() + " sa rovná zaúčtovanej sume " + XSharp.RT.Functions.Str(((__Usual) UCT_POKUTA9)).Trim() + ", zaúčtovanie je blokované.");
 						// An equal amount blocks posting entirely, so the same September entry
 						// cannot be posted twice.
 						return new __Usual(this);
@@ -52,24 +52,24 @@ using VO;
 				if (UCT_PENALE9 != 0) {
 					if (nSuma8 != UCT_PENALE9) {
 						nSuma8 -= UCT_PENALE9;
-						if (!(UTILDZN.Functions.OznamOtazka((__Usual) "Chceš pokračovať ?", (__Usual)"Suma dokladov dane/poplatku " + XSharp.RT.Functions.Str(ItemListaSelected8.GetValue((__Usual) ListColumns.Amount)).Trim() + " sa nerovná zaúčtovanej sume " + XSharp.RT.Functions.Str(((__Usual) UCT_PENALE9)).Trim() + ", chceš zaúčtovať rozdiel " + XSharp.RT.Functions.Str(((__Usual) nSuma8)).Trim() +" ?")
+						if (!(Utilities.Functions.OznamOtazka((__Usual) "Chceš pokračovať ?", (__Usual)"Suma dokladov dane/poplatku " + XSharp.RT.Functions.Str(ItemListaSelected8.GetValue((__Usual) ListColumns.Amount)).Trim() + " sa nerovná zaúčtovanej sume " + XSharp.RT.Functions.Str(((__Usual) UCT_PENALE9)).Trim() + ", chceš zaúčtovať rozdiel " + XSharp.RT.Functions.Str(((__Usual) nSuma8)).Trim() +" ?")
 						)) {
 							return new __Usual(this);
 						}
 					} else {
-						UTILDZN.Functions.OZT((__Usual) "Upozornenie", (__Usual)"Suma dokladov dane/poplatku " + XSharp.RT.Functions.Str(ItemListaSelected8.GetValue((__Usual) ListColumns.Amount)).Trim() + " sa rovná zaúčtovanej sume " + XSharp.RT.Functions.Str(((__Usual) UCT_PENALE9)).Trim() + ", zaúčtovanie je blokované.");
+						Utilities.Functions.OZT((__Usual) "Upozornenie", (__Usual)"Suma dokladov dane/poplatku " + XSharp.RT.Functions.Str(ItemListaSelected8.GetValue((__Usual) ListColumns.Amount)).Trim() + " sa rovná zaúčtovanej sume " + XSharp.RT.Functions.Str(((__Usual) UCT_PENALE9)).Trim() + ", zaúčtovanie je blokované.");
 						return new __Usual(this);
 					}
 				}
 			} else if (UCT_SUMA9 != 0) {
 				if (nSuma8 != UCT_SUMA9) {
 					nSuma8 -= UCT_SUMA9;
-					if (!(UTILDZN.Functions.OznamOtazka((__Usual) "Chceš pokračovať ?", (__Usual)"Suma dokladov dane/poplatku " + XSharp.RT.Functions.Str(ItemListaSelected8.GetValue((__Usual) ListColumns.Amount)).Trim() + " sa nerovná zaúčtovanej sume " + XSharp.RT.Functions.Str(((__Usual) UCT_SUMA9)).Trim() + ", chceš zaúčtovať rozdiel " + XSharp.RT.Functions.Str(((__Usual) nSuma8)).Trim() +" ?")
+					if (!(Utilities.Functions.OznamOtazka((__Usual) "Chceš pokračovať ?", (__Usual)"Suma dokladov dane/poplatku " + XSharp.RT.Functions.Str(ItemListaSelected8.GetValue((__Usual) ListColumns.Amount)).Trim() + " sa nerovná zaúčtovanej sume " + XSharp.RT.Functions.Str(((__Usual) UCT_SUMA9)).Trim() + ", chceš zaúčtovať rozdiel " + XSharp.RT.Functions.Str(((__Usual) nSuma8)).Trim() +" ?")
 					)) {
 						return new __Usual(this);
 					}
 				} else	{
-					UTILDZN.Functions.OZT((__Usual) "Upozornenie", (__Usual)"Suma dokladov dane/poplatku " + XSharp.RT.Functions.Str(ItemListaSelected8.GetValue((__Usual) ListColumns.Amount)).Trim() + " sa rovná zaúčtovanej sume " + XSharp.RT.Functions.Str(((__Usual) UCT_SUMA9)).Trim() + ", zaúčtovanie je blokované.");
+					Utilities.Functions.OZT((__Usual) "Upozornenie", (__Usual)"Suma dokladov dane/poplatku " + XSharp.RT.Functions.Str(ItemListaSelected8.GetValue((__Usual) ListColumns.Amount)).Trim() + " sa rovná zaúčtovanej sume " + XSharp.RT.Functions.Str(((__Usual) UCT_SUMA9)).Trim() + ", zaúčtovanie je blokované.");
 					return new __Usual(this);
 				}
 			}

@@ -5,7 +5,7 @@ using XSharp.RT;
 using VO;
 using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
-using Util = UTILDZN.Functions;
+using Util = Utilities.Functions;
 using Glob = Global.Functions;
 using App = Uctovnictvo.Functions;
 /// <summary>
@@ -261,7 +261,7 @@ public partial class W_MesPredpisSub : DataWindow
 			{
 				if (__Usual.__InexactEquals(Glob.G_FORMAT_BEZ_ROK[0], "VEREJ") && RT.__StringEquals(Core.AllTrim(oSelect.FIELDGET(ListColumns.ConstantSymbol)), "34"))
 				{
-					nCount = Util.SelectPocet(Glob.SQL_UCTZDROJ + ".DBO.cispopl", "rok='" + Glob.G_ROK + "' and kspopl=" + Core.AllTrim(oSelect.FIELDGET(ListColumns._kspopl)) + " and ks like ('penále%')");
+					nCount = (int)Util.SelectPocet(Glob.SQL_UCTZDROJ + ".DBO.cispopl", "rok='" + Glob.G_ROK + "' and kspopl=" + Core.AllTrim(oSelect.FIELDGET(ListColumns._kspopl)) + " and ks like ('penále%')");
 					// The extra entry is added only when the year has no 'penále…' row for this
 					// KSPOPL, so an existing row is never listed twice.
 					if (nCount == 0)
@@ -278,7 +278,7 @@ public partial class W_MesPredpisSub : DataWindow
 						RT.AAdd(P_A_HS, oSelect.FIELDGET(ListColumns._hsro));
 						RT.AAdd(P_A_ANA, oSelect.FIELDGET(ListColumns._ana));
 					}
-					nCount = Util.SelectPocet(Glob.SQL_UCTZDROJ + ".DBO.cispopl", "rok='" + Glob.G_ROK + "' and kspopl=" + Core.AllTrim(oSelect.FIELDGET(ListColumns._kspopl)) + " and ks like ('pokuta%')");
+					nCount = (int)Util.SelectPocet(Glob.SQL_UCTZDROJ + ".DBO.cispopl", "rok='" + Glob.G_ROK + "' and kspopl=" + Core.AllTrim(oSelect.FIELDGET(ListColumns._kspopl)) + " and ks like ('pokuta%')");
 					// Same rule for 'pokuta…' rows: the extra entry is added only when none exists
 					// for this KSPOPL.
 					if (nCount == 0)
@@ -298,7 +298,7 @@ public partial class W_MesPredpisSub : DataWindow
 				}
 				if (__Usual.__InexactEquals(Glob.G_FORMAT_BEZ_ROK[0], "ROZVOJ") && RT.__StringEquals(Core.AllTrim(oSelect.FIELDGET(ListColumns.ConstantSymbol)), "29"))
 				{
-					nCount = Util.SelectPocet(Glob.SQL_UCTZDROJ + ".DBO.cispopl", "rok='" + Glob.G_ROK + "' and kspopl=" + Core.AllTrim(oSelect.FIELDGET(ListColumns._kspopl)) + " and ks like ('penále%')");
+					nCount = (int)Util.SelectPocet(Glob.SQL_UCTZDROJ + ".DBO.cispopl", "rok='" + Glob.G_ROK + "' and kspopl=" + Core.AllTrim(oSelect.FIELDGET(ListColumns._kspopl)) + " and ks like ('penále%')");
 					if (nCount == 0)
 					{
 						RT.AAdd(P_A_KS, "penále 29");
@@ -313,7 +313,7 @@ public partial class W_MesPredpisSub : DataWindow
 						RT.AAdd(P_A_HS, oSelect.FIELDGET(ListColumns._hsro));
 						RT.AAdd(P_A_ANA, oSelect.FIELDGET(ListColumns._ana));
 					}
-					nCount = Util.SelectPocet(Glob.SQL_UCTZDROJ + ".DBO.cispopl", "rok='" + Glob.G_ROK + "' and kspopl=" + Core.AllTrim(oSelect.FIELDGET(ListColumns._kspopl)) + " and ks like ('pokuta%')");
+					nCount = (int)Util.SelectPocet(Glob.SQL_UCTZDROJ + ".DBO.cispopl", "rok='" + Glob.G_ROK + "' and kspopl=" + Core.AllTrim(oSelect.FIELDGET(ListColumns._kspopl)) + " and ks like ('pokuta%')");
 					if (nCount == 0)
 					{
 						RT.AAdd(P_A_KS, "pokuta 29");
@@ -356,8 +356,8 @@ public partial class W_MesPredpisSub : DataWindow
 		for (i = 1; i <= 12; i++)
 		{
 			// Str pads the number, so AllTrim turns month 3 into '3' to match the stored text.
-			nSumadan = Util.SelectValueNumeric("PrenosDoUctovnictva", "sum(suma) as sumadan", "mesiac='" + Core.AllTrim(RT.Str(i)) + "'");
-			nSumauct = Util.SelectValueNumeric("PrenosDoUctovnictva", "sum(sumauct) as sumauct", "mesiac='" + Core.AllTrim(RT.Str(i)) + "'");
+			nSumadan = (__Float)Util.SelectValueNumeric("PrenosDoUctovnictva", "sum(suma) as sumadan", "mesiac='" + Core.AllTrim(RT.Str(i)) + "'");
+			nSumauct = (__Float)Util.SelectValueNumeric("PrenosDoUctovnictva", "sum(sumauct) as sumauct", "mesiac='" + Core.AllTrim(RT.Str(i)) + "'");
 			
 			// A positive value means more was assessed than posted. For example, 120.50 assessed
 			// and 100.00 posted gives 20.50.

@@ -490,13 +490,13 @@ public partial class W_MesPredpisSub : VO.DataWindow
         VO.ListViewItem oDataItem;
         if (XSharp.__Usual.__InexactEquals(oDCListViewDan4.ItemCount, (XSharp.__Usual)0))
         {
-            UTILDZN.Functions.OZT("Upozornenie", "Žiadny predpis pre apríl");
+            Utilities.Functions.OZT("Upozornenie", "Žiadny predpis pre apríl");
             return XSharp.__Usual._NIL;
         }
         oDataItem = (VO.ListViewItem)XSharp.__Usual.ToObject(oDCListViewDan4.GetSelectedItem());
         if (oDataItem == null)
         {
-            UTILDZN.Functions.OZT("Upozornenie", "Vyber konkrétnu položku pre prenos");
+            Utilities.Functions.OZT("Upozornenie", "Vyber konkrétnu položku pre prenos");
             return XSharp.__Usual._NIL;
         }
         P_SUMA = (XSharp.__Float)oDataItem.GetValue(ListColumns._suma);
@@ -517,7 +517,7 @@ public partial class W_MesPredpisSub : VO.DataWindow
                         ", chceš zaúčtovať rozdiel ",
                         XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(P_SUMA)),
                         " ?");
-                    if ((bool)!UTILDZN.Functions.OznamOtazka("Chceš pokračovať ?", otazka))
+                    if ((bool)!Utilities.Functions.OznamOtazka("Chceš pokračovať ?", otazka))
                     {
                         return new XSharp.__Usual((object)this);
                     }
@@ -530,7 +530,7 @@ public partial class W_MesPredpisSub : VO.DataWindow
                         " sa rovná zaúčtovanej sume ",
                         XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA4)),
                         ", zaúčtovanie je blokované.");
-                    UTILDZN.Functions.OZT("Upozornenie", oznam);
+                    Utilities.Functions.OZT("Upozornenie", oznam);
                     return new XSharp.__Usual((object)this);
                 }
             }
@@ -550,7 +550,7 @@ public partial class W_MesPredpisSub : VO.DataWindow
                         ", chceš zaúčtovať rozdiel ",
                         XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(P_SUMA)),
                         " ?");
-                    if ((bool)!UTILDZN.Functions.OznamOtazka("Chceš pokračovať ?", otazka))
+                    if ((bool)!Utilities.Functions.OznamOtazka("Chceš pokračovať ?", otazka))
                     {
                         return new XSharp.__Usual((object)this);
                     }
@@ -563,7 +563,7 @@ public partial class W_MesPredpisSub : VO.DataWindow
                         " sa rovná zaúčtovanej sume ",
                         XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_PENALE4)),
                         ", zaúčtovanie je blokované.");
-                    UTILDZN.Functions.OZT("Upozornenie", oznam);
+                    Utilities.Functions.OZT("Upozornenie", oznam);
                     return new XSharp.__Usual((object)this);
                 }
             }
@@ -583,7 +583,7 @@ public partial class W_MesPredpisSub : VO.DataWindow
                         ", chceš zaúčtovať rozdiel ",
                         XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(P_SUMA)),
                         " ?");
-                    if ((bool)!UTILDZN.Functions.OznamOtazka("Chceš pokračovať ?", otazka))
+                    if ((bool)!Utilities.Functions.OznamOtazka("Chceš pokračovať ?", otazka))
                     {
                         return new XSharp.__Usual((object)this);
                     }
@@ -596,7 +596,7 @@ public partial class W_MesPredpisSub : VO.DataWindow
                         " sa rovná zaúčtovanej sume ",
                         XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_SUMA4)),
                         ", zaúčtovanie je blokované.");
-                    UTILDZN.Functions.OZT("Upozornenie", oznam);
+                    Utilities.Functions.OZT("Upozornenie", oznam);
                     return new XSharp.__Usual((object)this);
                 }
             }

@@ -23,7 +23,7 @@ public partial class W_MesPredpisSub : DataWindow
         // All three lists empty means there is nothing to book for the quarter.
         if (oDCListViewDan7.ItemCount == 0 && oDCListViewDan8.ItemCount == 0 && oDCListViewDan9.ItemCount == 0)
         {
-            UTILDZN.Functions.OZT("Upozornenie", "Žiadny predpis pre III. kvartál");
+            Utilities.Functions.OZT("Upozornenie", "Žiadny predpis pre III. kvartál");
             return __Usual._NIL;
         }
 
@@ -75,7 +75,7 @@ public partial class W_MesPredpisSub : DataWindow
         // each list holds at most one item.
         if (RT.Empty(cKsY) && (oDCListViewDan7.ItemCount > 1 || oDCListViewDan8.ItemCount > 1 || oDCListViewDan9.ItemCount > 1))
         {
-            UTILDZN.Functions.OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
+            Utilities.Functions.OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
             return __Usual._NIL;
         }
 
@@ -84,19 +84,19 @@ public partial class W_MesPredpisSub : DataWindow
         if (RT.Empty(cKsY) && RT.Len(aListViewItemsDan) == 1 && RT.Len(aListViewItemsPoh) == 1
             && __Usual.__InexactNotEquals(ItemValue(aListViewItemsDan[0], ListColumns.ConstantSymbol), ItemValue(aListViewItemsPoh[0], ListColumns.ConstantSymbol)))
         {
-            UTILDZN.Functions.OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
+            Utilities.Functions.OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
             return __Usual._NIL;
         }
         if (RT.Empty(cKsY) && RT.Len(aListViewItemsDan) == 1 && RT.Len(aListViewItemsPen) == 1
             && __Usual.__InexactNotEquals(ItemValue(aListViewItemsDan[0], ListColumns.ConstantSymbol), ItemValue(aListViewItemsPen[0], ListColumns.ConstantSymbol)))
         {
-            UTILDZN.Functions.OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
+            Utilities.Functions.OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
             return __Usual._NIL;
         }
         if (RT.Empty(cKsY) && RT.Len(aListViewItemsPoh) == 1 && RT.Len(aListViewItemsPen) == 1
             && __Usual.__InexactNotEquals(ItemValue(aListViewItemsPoh[0], ListColumns.ConstantSymbol), ItemValue(aListViewItemsPen[0], ListColumns.ConstantSymbol)))
         {
-            UTILDZN.Functions.OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
+            Utilities.Functions.OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
             return __Usual._NIL;
         }
 
@@ -152,7 +152,7 @@ public partial class W_MesPredpisSub : DataWindow
         // empty entry is exported.
         if (nSuma == (__Float)0)
         {
-            UTILDZN.Functions.OZT("Upozornenie", "Žiadny predpis pre III. kvartál");
+            Utilities.Functions.OZT("Upozornenie", "Žiadny predpis pre III. kvartál");
             return __Usual._NIL;
         }
 
@@ -185,7 +185,7 @@ public partial class W_MesPredpisSub : DataWindow
                     // already booked give 200; a total below the booked amount gives a negative
                     // difference.
                     nSuma = nSuma - UCT_POKUTA_KV3;
-                    if (!(bool)UTILDZN.Functions.OznamOtazka(new __Usual[] { "Chceš pokračovať ?", "Suma dokladov dane/poplatku " + Core.AllTrim(RT.Str(nSumaP)) + " sa nerovná zaúčtovanej sume " + Core.AllTrim(RT.Str(UCT_POKUTA_KV3)) + ", chceš zaúčtovať rozdiel " + Core.AllTrim(RT.Str(nSuma)) + " ?" }))
+                    if (!(bool)Utilities.Functions.OznamOtazka(new __Usual[] { "Chceš pokračovať ?", "Suma dokladov dane/poplatku " + Core.AllTrim(RT.Str(nSumaP)) + " sa nerovná zaúčtovanej sume " + Core.AllTrim(RT.Str(UCT_POKUTA_KV3)) + ", chceš zaúčtovať rozdiel " + Core.AllTrim(RT.Str(nSuma)) + " ?" }))
                     {
                         return new __Usual(this);
                     }
@@ -194,7 +194,7 @@ public partial class W_MesPredpisSub : DataWindow
                 {
                     // Equal totals mean the quarter is already fully booked, so booking is blocked
                     // rather than exporting a zero entry.
-                    UTILDZN.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + Core.AllTrim(RT.Str(nSumaP)) + " sa rovná zaúčtovanej sume " + Core.AllTrim(RT.Str(UCT_POKUTA_KV3)) + ", zaúčtovanie je blokované.");
+                    Utilities.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + Core.AllTrim(RT.Str(nSumaP)) + " sa rovná zaúčtovanej sume " + Core.AllTrim(RT.Str(UCT_POKUTA_KV3)) + ", zaúčtovanie je blokované.");
                     return new __Usual(this);
                 }
             }
@@ -207,14 +207,14 @@ public partial class W_MesPredpisSub : DataWindow
                 if (nSuma != UCT_PENALE_KV3)
                 {
                     nSuma = nSuma - UCT_PENALE_KV3;
-                    if (!(bool)UTILDZN.Functions.OznamOtazka(new __Usual[] { "Chceš pokračovať ?", "Suma dokladov dane/poplatku " + Core.AllTrim(RT.Str(nSumaP)) + " sa nerovná zaúčtovanej sume " + Core.AllTrim(RT.Str(UCT_PENALE_KV3)) + ", chceš zaúčtovať rozdiel " + Core.AllTrim(RT.Str(nSuma)) + " ?" }))
+                    if (!(bool)Utilities.Functions.OznamOtazka(new __Usual[] { "Chceš pokračovať ?", "Suma dokladov dane/poplatku " + Core.AllTrim(RT.Str(nSumaP)) + " sa nerovná zaúčtovanej sume " + Core.AllTrim(RT.Str(UCT_PENALE_KV3)) + ", chceš zaúčtovať rozdiel " + Core.AllTrim(RT.Str(nSuma)) + " ?" }))
                     {
                         return new __Usual(this);
                     }
                 }
                 else
                 {
-                    UTILDZN.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + Core.AllTrim(RT.Str(nSumaP)) + " sa rovná zaúčtovanej sume " + Core.AllTrim(RT.Str(UCT_PENALE_KV3)) + ", zaúčtovanie je blokované.");
+                    Utilities.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + Core.AllTrim(RT.Str(nSumaP)) + " sa rovná zaúčtovanej sume " + Core.AllTrim(RT.Str(UCT_PENALE_KV3)) + ", zaúčtovanie je blokované.");
                     return new __Usual(this);
                 }
             }
@@ -227,14 +227,14 @@ public partial class W_MesPredpisSub : DataWindow
                 if (nSuma != UCT_SUMA_KV3)
                 {
                     nSuma = nSuma - UCT_SUMA_KV3;
-                    if (!(bool)UTILDZN.Functions.OznamOtazka(new __Usual[] { "Chceš pokračovať ?", "Suma dokladov dane/poplatku " + Core.AllTrim(RT.Str(nSumaP)) + " sa nerovná zaúčtovanej sume " + Core.AllTrim(RT.Str(UCT_SUMA_KV3)) + ", chceš zaúčtovať rozdiel " + Core.AllTrim(RT.Str(nSuma)) + " ?" }))
+                    if (!(bool)Utilities.Functions.OznamOtazka(new __Usual[] { "Chceš pokračovať ?", "Suma dokladov dane/poplatku " + Core.AllTrim(RT.Str(nSumaP)) + " sa nerovná zaúčtovanej sume " + Core.AllTrim(RT.Str(UCT_SUMA_KV3)) + ", chceš zaúčtovať rozdiel " + Core.AllTrim(RT.Str(nSuma)) + " ?" }))
                     {
                         return new __Usual(this);
                     }
                 }
                 else
                 {
-                    UTILDZN.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + Core.AllTrim(RT.Str(nSumaP)) + " sa rovná zaúčtovanej sume " + Core.AllTrim(RT.Str(UCT_SUMA_KV3)) + ", zaúčtovanie je blokované.");
+                    Utilities.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + Core.AllTrim(RT.Str(nSumaP)) + " sa rovná zaúčtovanej sume " + Core.AllTrim(RT.Str(UCT_SUMA_KV3)) + ", zaúčtovanie je blokované.");
                     return new __Usual(this);
                 }
             }

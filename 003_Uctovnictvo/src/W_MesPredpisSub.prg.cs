@@ -17,13 +17,13 @@ public partial class W_MesPredpisSub : DataWindow
         ListViewItem item;
         if (oDCListViewDan2.ItemCount == 0)
         {
-            UTILDZN.Functions.OZT("Upozornenie", "Žiadny predpis pre február");
+            Utilities.Functions.OZT("Upozornenie", "Žiadny predpis pre február");
             return __Usual._NIL;
         }
         item = (ListViewItem)__Usual.ToObject(oDCListViewDan2.GetSelectedItem());
         if (item == null)
         {
-            UTILDZN.Functions.OZT("Upozornenie", "Vyber konkrétnu položku pre prenos");
+            Utilities.Functions.OZT("Upozornenie", "Vyber konkrétnu položku pre prenos");
             return __Usual._NIL;
         }
         amount = (__Float)item.GetValue(ListColumns.Amount);
@@ -62,7 +62,7 @@ public partial class W_MesPredpisSub : DataWindow
                 // 100 exports -20.
                 amount = amount - booked;
                 string question = "Suma dokladov dane/poplatku " + documentSum + " sa nerovná zaúčtovanej sume " + bookedSum + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(amount)) + " ?";
-                if (!(bool)UTILDZN.Functions.OznamOtazka("Chceš pokračovať ?", question))
+                if (!(bool)Utilities.Functions.OznamOtazka("Chceš pokračovať ?", question))
                 {
                     return new __Usual((object)this);
                 }
@@ -70,7 +70,7 @@ public partial class W_MesPredpisSub : DataWindow
             else
             {
                 // Equal sums mean the item is fully posted, so a second export is refused.
-                UTILDZN.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + documentSum + " sa rovná zaúčtovanej sume " + bookedSum + ", zaúčtovanie je blokované.");
+                Utilities.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + documentSum + " sa rovná zaúčtovanej sume " + bookedSum + ", zaúčtovanie je blokované.");
                 return new __Usual((object)this);
             }
         }
@@ -96,13 +96,13 @@ public partial class W_MesPredpisSub : DataWindow
         ListViewItem item;
         if (oDCListViewDan1.ItemCount == 0)
         {
-            UTILDZN.Functions.OZT("Upozornenie", "Žiadny predpis pre január");
+            Utilities.Functions.OZT("Upozornenie", "Žiadny predpis pre január");
             return __Usual._NIL;
         }
         item = (ListViewItem)__Usual.ToObject(oDCListViewDan1.GetSelectedItem());
         if (item == null)
         {
-            UTILDZN.Functions.OZT("Upozornenie", "Vyber konkrétnu položku pre prenos");
+            Utilities.Functions.OZT("Upozornenie", "Vyber konkrétnu položku pre prenos");
             return __Usual._NIL;
         }
         amount = (__Float)item.GetValue(ListColumns.Amount);
@@ -131,14 +131,14 @@ public partial class W_MesPredpisSub : DataWindow
             {
                 amount = amount - booked;
                 string question = "Suma dokladov dane/poplatku " + documentSum + " sa nerovná zaúčtovanej sume " + bookedSum + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(amount)) + " ?";
-                if (!(bool)UTILDZN.Functions.OznamOtazka("Chceš pokračovať ?", question))
+                if (!(bool)Utilities.Functions.OznamOtazka("Chceš pokračovať ?", question))
                 {
                     return new __Usual((object)this);
                 }
             }
             else
             {
-                UTILDZN.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + documentSum + " sa rovná zaúčtovanej sume " + bookedSum + ", zaúčtovanie je blokované.");
+                Utilities.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + documentSum + " sa rovná zaúčtovanej sume " + bookedSum + ", zaúčtovanie je blokované.");
                 return new __Usual((object)this);
             }
         }

@@ -23,14 +23,14 @@ public partial class W_MesPredpisSub2013 : DataWindow
 
         if (oDCListViewDan7.ItemCount == 0)
         {
-            UTILDZN.Functions.OZT(new __Usual[] { "Upozornenie", "Žiadny predpis pre marec" });
+            Utilities.Functions.OZT(new __Usual[] { "Upozornenie", "Žiadny predpis pre júl" });
             return __Usual._NIL;
         }
 
         oItem = (ListViewItem)__Usual.ToObject(oDCListViewDan7.GetSelectedItem());
         if (oItem == null)
         {
-            UTILDZN.Functions.OZT(new __Usual[] { "Upozornenie", "Vyber konkrétnu položku pre prenos" });
+            Utilities.Functions.OZT(new __Usual[] { "Upozornenie", "Vyber konkrétnu položku pre prenos" });
             return __Usual._NIL;
         }
 
@@ -54,7 +54,7 @@ public partial class W_MesPredpisSub2013 : DataWindow
                     // This is the same difference rule as for fees. For example, a fine of 300
                     // against 250 already posted exports 50.
                     USuma = USuma - UCT_POKUTA7;
-                    if (!(bool)UTILDZN.Functions.OznamOtazka(new __Usual[] { "Chceš pokračovať ?", "Suma dokladov pokuty " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oItem.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " +
+                    if (!(bool)Utilities.Functions.OznamOtazka(new __Usual[] { "Chceš pokračovať ?", "Suma dokladov pokuty " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oItem.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " +
                                                                    XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA7)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(USuma)) + " ?" }))
                     {
                         // Declining leaves everything unposted. It returns the window, not NIL,
@@ -64,7 +64,7 @@ public partial class W_MesPredpisSub2013 : DataWindow
                 }
                 else
                 {
-                    UTILDZN.Functions.OZT(new __Usual[] { "Upozornenie", "Suma dokladov pokuty " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oItem.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " +
+                    Utilities.Functions.OZT(new __Usual[] { "Upozornenie", "Suma dokladov pokuty " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oItem.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " +
                                                                   XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA7)) + ", zaúčtovanie je blokované." });
                     return new __Usual((object)this);
                 }
@@ -98,7 +98,7 @@ public partial class W_MesPredpisSub2013 : DataWindow
                     // Only the difference is exported. For example, a list amount of 150 against
                     // 100 already posted exports 50. A list amount of 80 against 100 exports -20.
                     USuma = USuma - UUctSuma;
-                    if (!(bool)UTILDZN.Functions.OznamOtazka(new __Usual[] { "Chceš pokračovať ?", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oItem.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " +
+                    if (!(bool)Utilities.Functions.OznamOtazka(new __Usual[] { "Chceš pokračovať ?", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oItem.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " +
                                                                    XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UUctSuma)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(USuma)) + " ?" }))
                     {
                         return new __Usual((object)this);
@@ -108,7 +108,7 @@ public partial class W_MesPredpisSub2013 : DataWindow
                 {
                     // Equal amounts would export a zero difference, so the posting is blocked here
                     // and nothing further runs.
-                    UTILDZN.Functions.OZT(new __Usual[] { "Upozornenie", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oItem.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " +
+                    Utilities.Functions.OZT(new __Usual[] { "Upozornenie", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oItem.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " +
                                                                   XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UUctSuma)) + ", zaúčtovanie je blokované." });
                     return new __Usual((object)this);
                 }
@@ -148,14 +148,14 @@ public partial class W_MesPredpisSub2013 : DataWindow
 
         if (oDCListViewDan6.ItemCount == 0)
         {
-            UTILDZN.Functions.OZT(new __Usual[] { "Upozornenie", "Žiadny predpis pre marec" });
+            Utilities.Functions.OZT(new __Usual[] { "Upozornenie", "Žiadny predpis pre jún" });
             return __Usual._NIL;
         }
 
         oItem = (ListViewItem)__Usual.ToObject(oDCListViewDan6.GetSelectedItem());
         if (oItem == null)
         {
-            UTILDZN.Functions.OZT(new __Usual[] { "Upozornenie", "Vyber konkrétnu položku pre prenos" });
+            Utilities.Functions.OZT(new __Usual[] { "Upozornenie", "Vyber konkrétnu položku pre prenos" });
             return __Usual._NIL;
         }
 
@@ -173,7 +173,7 @@ public partial class W_MesPredpisSub2013 : DataWindow
                 if (USuma != UCT_POKUTA6)
                 {
                     USuma = USuma - UCT_POKUTA6;
-                    if (!(bool)UTILDZN.Functions.OznamOtazka(new __Usual[] { "Chceš pokračovať ?", "Suma dokladov pokuty " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oItem.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " +
+                    if (!(bool)Utilities.Functions.OznamOtazka(new __Usual[] { "Chceš pokračovať ?", "Suma dokladov pokuty " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oItem.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " +
                                                                    XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA6)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(USuma)) + " ?" }))
                     {
                         return new __Usual((object)this);
@@ -181,7 +181,7 @@ public partial class W_MesPredpisSub2013 : DataWindow
                 }
                 else
                 {
-                    UTILDZN.Functions.OZT(new __Usual[] { "Upozornenie", "Suma dokladov pokuty " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oItem.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " +
+                    Utilities.Functions.OZT(new __Usual[] { "Upozornenie", "Suma dokladov pokuty " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oItem.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " +
                                                                   XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA6)) + ", zaúčtovanie je blokované." });
                     return new __Usual((object)this);
                 }
@@ -214,7 +214,7 @@ public partial class W_MesPredpisSub2013 : DataWindow
                     // Only the difference against the June posted total is exported. The result
                     // can be negative when the list amount is lower.
                     USuma = USuma - UUctSuma;
-                    if (!(bool)UTILDZN.Functions.OznamOtazka(new __Usual[] { "Chceš pokračovať ?", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oItem.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " +
+                    if (!(bool)Utilities.Functions.OznamOtazka(new __Usual[] { "Chceš pokračovať ?", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oItem.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " +
                                                                    XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UUctSuma)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(USuma)) + " ?" }))
                     {
                         return new __Usual((object)this);
@@ -222,7 +222,7 @@ public partial class W_MesPredpisSub2013 : DataWindow
                 }
                 else
                 {
-                    UTILDZN.Functions.OZT(new __Usual[] { "Upozornenie", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oItem.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " +
+                    Utilities.Functions.OZT(new __Usual[] { "Upozornenie", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oItem.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " +
                                                                   XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UUctSuma)) + ", zaúčtovanie je blokované." });
                     return new __Usual((object)this);
                 }

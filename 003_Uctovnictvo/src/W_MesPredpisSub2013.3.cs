@@ -2,7 +2,7 @@ using VO;
 using XSharp;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static UTILDZN.Functions;
+using static Utilities.Functions;
 using static Global.Functions;
 
 public partial class W_MesPredpisSub2013 : DataWindow

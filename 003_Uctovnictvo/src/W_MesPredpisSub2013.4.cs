@@ -2,7 +2,7 @@ using XSharp;
 using XSharp.Internal;
 using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
-using Util = UTILDZN.Functions;
+using Util = Utilities.Functions;
 
 public partial class W_MesPredpisSub2013 : VO.DataWindow
 {
@@ -180,7 +180,7 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow
 								hSuma = hSuma - UCT_POKUTA_KV2;
 								if (!(bool)Util.OznamOtazka("Chceš pokračovať ?", "Suma dokladov dane/poplatku " + Core.AllTrim(RT.Str(cPokuta)) + " sa nerovná zaúčtovanej sume " + Core.AllTrim(RT.Str(UCT_POKUTA_KV2)) + ", chceš zaúčtovať rozdiel " + Core.AllTrim(RT.Str(hSuma)) + " ?"))
 								{
-									return (__Usual)(object)this;
+									return (__Usual)this;
 								}
 							}
 							else
@@ -188,7 +188,7 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow
 								// An exact match means the quarter is already posted, so posting
 								// again is refused.
 								Util.OZT("Upozornenie", "Suma dokladov dane/poplatku " + Core.AllTrim(RT.Str(cPokuta)) + " sa rovná zaúčtovanej sume " + Core.AllTrim(RT.Str(UCT_POKUTA_KV2)) + ", zaúčtovanie je blokované.");
-								return (__Usual)(object)this;
+								return (__Usual)this;
 							}
 						}
 					}
@@ -202,13 +202,13 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow
 								hSuma = hSuma - UCT_SUMA_KV2;
 								if (!(bool)Util.OznamOtazka("Chceš pokračovať ?", "Suma dokladov dane/poplatku " + Core.AllTrim(RT.Str(cPokuta)) + " sa nerovná zaúčtovanej sume " + Core.AllTrim(RT.Str(UCT_SUMA_KV2)) + ", chceš zaúčtovať rozdiel " + Core.AllTrim(RT.Str(hSuma)) + " ?"))
 								{
-									return (__Usual)(object)this;
+									return (__Usual)this;
 								}
 							}
 							else
 							{
 								Util.OZT("Upozornenie", "Suma dokladov dane/poplatku " + Core.AllTrim(RT.Str(cPokuta)) + " sa rovná zaúčtovanej sume " + Core.AllTrim(RT.Str(UCT_SUMA_KV2)) + ", zaúčtovanie je blokované.");
-								return (__Usual)(object)this;
+								return (__Usual)this;
 							}
 						}
 					}
@@ -223,7 +223,7 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow
 
 					this.CreatePrenosDoUctovnictva();
 					this.NastavRozdiel();
-					return (__Usual)(object)this;
+					return (__Usual)this;
 				}
 			}
 		}

@@ -1,7 +1,7 @@
 using XSharp;
 
 using static XSharp.RT.Functions;
-using static UTILDZN.Functions;
+using static Utilities.Functions;
 
 public partial class W_MesPredpisSub2013 : VO.DataWindow
 {
@@ -26,7 +26,7 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow
 			var ar3 = (__Array)this.oDCListViewDan9.GetAllItems();
 			// The kind is taken from the first month list that has a selected row, in month order
 			// 7, 8, 9, and the description always comes from that same row.
-			var oSel = (VO.ListViewItem)(object)this.oDCListViewDan7.GetSelectedItem();
+			var oSel = (VO.ListViewItem)__Usual.ToObject(this.oDCListViewDan7.GetSelectedItem());
 			if (oSel == null)
 			{
 				cKs = "";
@@ -38,7 +38,7 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow
 			}
 			if (Empty(cKs))
 			{
-				oSel = (VO.ListViewItem)(object)this.oDCListViewDan8.GetSelectedItem();
+				oSel = (VO.ListViewItem)__Usual.ToObject(this.oDCListViewDan8.GetSelectedItem());
 				if (oSel == null)
 				{
 					cKs = "";
@@ -51,7 +51,7 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow
 			}
 			if (Empty(cKs))
 			{
-				oSel = (VO.ListViewItem)(object)this.oDCListViewDan9.GetSelectedItem();
+				oSel = (VO.ListViewItem)__Usual.ToObject(this.oDCListViewDan9.GetSelectedItem());
 				if (oSel == null)
 				{
 					cKs = "";
@@ -72,17 +72,17 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow
 			// With nothing selected and each month holding one row, the months are compared in
 			// pairs. A month with no rows drops out of its pairs, so two months can still be
 			// summed together.
-			if (Empty(cKs) && Len(ar1) == 1 && Len(ar2) == 1 && __Usual.__InexactNotEquals(((VO.ListViewItem)(object)ar1[0]).GetValue((__Usual)ListColumns.ConstantSymbol), ((VO.ListViewItem)(object)ar2[0]).GetValue((__Usual)ListColumns.ConstantSymbol)))
+			if (Empty(cKs) && Len(ar1) == 1 && Len(ar2) == 1 && __Usual.__InexactNotEquals(((VO.ListViewItem)__Usual.ToObject(ar1[0])).GetValue((__Usual)ListColumns.ConstantSymbol), ((VO.ListViewItem)__Usual.ToObject(ar2[0])).GetValue((__Usual)ListColumns.ConstantSymbol)))
 			{
 				OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
 				return __Usual._NIL;
 			}
-			if (Empty(cKs) && Len(ar1) == 1 && Len(ar3) == 1 && __Usual.__InexactNotEquals(((VO.ListViewItem)(object)ar1[0]).GetValue((__Usual)ListColumns.ConstantSymbol), ((VO.ListViewItem)(object)ar3[0]).GetValue((__Usual)ListColumns.ConstantSymbol)))
+			if (Empty(cKs) && Len(ar1) == 1 && Len(ar3) == 1 && __Usual.__InexactNotEquals(((VO.ListViewItem)__Usual.ToObject(ar1[0])).GetValue((__Usual)ListColumns.ConstantSymbol), ((VO.ListViewItem)__Usual.ToObject(ar3[0])).GetValue((__Usual)ListColumns.ConstantSymbol)))
 			{
 				OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
 				return __Usual._NIL;
 			}
-			if (Empty(cKs) && Len(ar2) == 1 && Len(ar3) == 1 && __Usual.__InexactNotEquals(((VO.ListViewItem)(object)ar2[0]).GetValue((__Usual)ListColumns.ConstantSymbol), ((VO.ListViewItem)(object)ar3[0]).GetValue((__Usual)ListColumns.ConstantSymbol)))
+			if (Empty(cKs) && Len(ar2) == 1 && Len(ar3) == 1 && __Usual.__InexactNotEquals(((VO.ListViewItem)__Usual.ToObject(ar2[0])).GetValue((__Usual)ListColumns.ConstantSymbol), ((VO.ListViewItem)__Usual.ToObject(ar3[0])).GetValue((__Usual)ListColumns.ConstantSymbol)))
 			{
 				OZT("Upozornenie", "Kvartál obsahuje viac druhov predpisov - je nutné označiť jeden druh predpisu");
 				return __Usual._NIL;
@@ -94,13 +94,13 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow
 			{
 				if (Empty(cKs))
 				{
-					sum_ks += (__Float)((VO.ListViewItem)(object)ar1[i - 1]).GetValue((__Usual)ListColumns.Amount);
+					sum_ks += (__Float)((VO.ListViewItem)__Usual.ToObject(ar1[i - 1])).GetValue((__Usual)ListColumns.Amount);
 				}
 				else
 				{
-					if (__Usual.__InexactEquals(cKs, ((VO.ListViewItem)(object)ar1[i - 1]).GetValue((__Usual)ListColumns.ConstantSymbol)))
+					if (__Usual.__InexactEquals(cKs, ((VO.ListViewItem)__Usual.ToObject(ar1[i - 1])).GetValue((__Usual)ListColumns.ConstantSymbol)))
 					{
-						sum_ks += (__Float)((VO.ListViewItem)(object)ar1[i - 1]).GetValue((__Usual)ListColumns.Amount);
+						sum_ks += (__Float)((VO.ListViewItem)__Usual.ToObject(ar1[i - 1])).GetValue((__Usual)ListColumns.Amount);
 					}
 				}
 			}
@@ -108,13 +108,13 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow
 			{
 				if (Empty(cKs))
 				{
-					sum_ks += (__Float)((VO.ListViewItem)(object)ar2[i - 1]).GetValue((__Usual)ListColumns.Amount);
+					sum_ks += (__Float)((VO.ListViewItem)__Usual.ToObject(ar2[i - 1])).GetValue((__Usual)ListColumns.Amount);
 				}
 				else
 				{
-					if (__Usual.__InexactEquals(cKs, ((VO.ListViewItem)(object)ar2[i - 1]).GetValue((__Usual)ListColumns.ConstantSymbol)))
+					if (__Usual.__InexactEquals(cKs, ((VO.ListViewItem)__Usual.ToObject(ar2[i - 1])).GetValue((__Usual)ListColumns.ConstantSymbol)))
 					{
-						sum_ks += (__Float)((VO.ListViewItem)(object)ar2[i - 1]).GetValue((__Usual)ListColumns.Amount);
+						sum_ks += (__Float)((VO.ListViewItem)__Usual.ToObject(ar2[i - 1])).GetValue((__Usual)ListColumns.Amount);
 					}
 				}
 			}
@@ -122,13 +122,13 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow
 			{
 				if (Empty(cKs))
 				{
-					sum_ks += (__Float)((VO.ListViewItem)(object)ar3[i - 1]).GetValue((__Usual)ListColumns.Amount);
+					sum_ks += (__Float)((VO.ListViewItem)__Usual.ToObject(ar3[i - 1])).GetValue((__Usual)ListColumns.Amount);
 				}
 				else
 				{
-					if (__Usual.__InexactEquals(cKs, ((VO.ListViewItem)(object)ar3[i - 1]).GetValue((__Usual)ListColumns.ConstantSymbol)))
+					if (__Usual.__InexactEquals(cKs, ((VO.ListViewItem)__Usual.ToObject(ar3[i - 1])).GetValue((__Usual)ListColumns.ConstantSymbol)))
 					{
-						sum_ks += (__Float)((VO.ListViewItem)(object)ar3[i - 1]).GetValue((__Usual)ListColumns.Amount);
+						sum_ks += (__Float)((VO.ListViewItem)__Usual.ToObject(ar3[i - 1])).GetValue((__Usual)ListColumns.Amount);
 					}
 				}
 			}

@@ -11,13 +11,13 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow {
 		VO.ListViewItem selected;
 
 		if (XSharp.__Usual.__InexactEquals(oDCListViewDan9.ItemCount, (XSharp.__Usual)0)) {
-			UTILDZN.Functions.OZT("Upozornenie", "Žiadny predpis pre september");
+			Utilities.Functions.OZT("Upozornenie", "Žiadny predpis pre september");
 			return XSharp.__Usual._NIL;
 		}
 
 		selected = (VO.ListViewItem)XSharp.__Usual.ToObject(oDCListViewDan9.GetSelectedItem());
 		if ((object)selected == null) {
-			UTILDZN.Functions.OZT("Upozornenie", "Vyber konkrétnu položku pre prenos");
+			Utilities.Functions.OZT("Upozornenie", "Vyber konkrétnu položku pre prenos");
 			return XSharp.__Usual._NIL;
 		}
 
@@ -59,8 +59,8 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow {
 					", chceš zaúčtovať rozdiel ",
 					XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str((XSharp.__Usual)amount)),
 					" ?" });
-				if (!(bool)UTILDZN.Functions.OznamOtazka("Chceš pokračovať ?", question)) {
-					return XSharp.__Usual.op_Implicit((object)this);
+				if (!(bool)Utilities.Functions.OznamOtazka("Chceš pokračovať ?", question)) {
+					return new XSharp.__Usual((object)this);
 				}
 			} else {
 				// An equal booked amount means the assessment is already fully in the accounts; a
@@ -69,15 +69,15 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow {
 					"Suma dokladov ", kind, " ", listedAmount,
 					" sa rovná zaúčtovanej sume ", bookedText,
 					", zaúčtovanie je blokované." });
-				UTILDZN.Functions.OZT("Upozornenie", warning);
-				return XSharp.__Usual.op_Implicit((object)this);
+				Utilities.Functions.OZT("Upozornenie", warning);
+				return new XSharp.__Usual((object)this);
 			}
 		}
 
 		// Month 9 is passed because this handler serves the September list only; a failed export
 		// rolls back the shell connection so no partial transfer stays.
 		if (!(bool)ExportPredpisuMes(9, amount, constantSymbol, popis)) {
-			XSharp.RT.Functions.__InternalSend(XSharp.__Usual.op_Implicit((object)Global.Functions.oShellOkno), "Rollback", new XSharp.__Usual[0]);
+			XSharp.RT.Functions.__InternalSend(new XSharp.__Usual((object)Global.Functions.oShellOkno), "Rollback", new XSharp.__Usual[0]);
 			return XSharp.__Usual._NIL;
 		}
 
@@ -85,7 +85,7 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow {
 		// difference display is refreshed.
 		CreatePrenosDoUctovnictva();
 		NastavRozdiel();
-		return XSharp.__Usual.op_Implicit((object)this);
+		return new XSharp.__Usual((object)this);
 	}
 
 	[XSharp.Internal.ClipperCallingConventionAttribute(new string[] {})]
@@ -98,17 +98,17 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow {
 		// The drop runs without a result check so that a missing table on first use does not stop
 		// the rebuild.
 		statement = "drop table dbo.PrenosDoUctovnictva";
-		XSharp.RT.Functions.__InternalSend(XSharp.__Usual.op_Implicit((object)Global.Functions.oShellOkno), "StmtExec", statement, false);
+		XSharp.RT.Functions.__InternalSend(new XSharp.__Usual((object)Global.Functions.oShellOkno), "StmtExec", statement, false);
 
 		statement = "create table dbo.PrenosDoUctovnictva (id int identity,mesiac char(10),suma numeric(10,2),ks char(10),kspopl int,popis char(40)";
 		statement = string.Concat(statement, ",sumauct numeric(10,2),evc char(10),datumuct char(10),popisuct char(60))");
 		// If the create fails, the work is rolled back and the code arrays keep their previous
 		// contents.
-		if (!(bool)XSharp.RT.Functions.__InternalSend(XSharp.__Usual.op_Implicit((object)Global.Functions.oShellOkno), "StmtExec", statement)) {
-			XSharp.RT.Functions.__InternalSend(XSharp.__Usual.op_Implicit((object)Global.Functions.oShellOkno), "Rollback", new XSharp.__Usual[0]);
-			return XSharp.__Usual.op_Implicit((object)this);
+		if (!(bool)XSharp.RT.Functions.__InternalSend(new XSharp.__Usual((object)Global.Functions.oShellOkno), "StmtExec", statement)) {
+			XSharp.RT.Functions.__InternalSend(new XSharp.__Usual((object)Global.Functions.oShellOkno), "Rollback", new XSharp.__Usual[0]);
+			return new XSharp.__Usual((object)this);
 		}
-		XSharp.RT.Functions.__InternalSend(XSharp.__Usual.op_Implicit((object)Global.Functions.oShellOkno), "commit", new XSharp.__Usual[0]);
+		XSharp.RT.Functions.__InternalSend(new XSharp.__Usual((object)Global.Functions.oShellOkno), "commit", new XSharp.__Usual[0]);
 
 		// All eleven arrays are reset together and filled in the same order, so one index refers
 		// to the same fee code in each of them.
@@ -162,11 +162,11 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow {
 		}
 		sql = string.Concat(sql, " order by kspopl");
 
-		select = new VO.SQLSelect(sql, XSharp.__Usual.op_Implicit((object)Global.Functions.oSpojenie1));
+		select = new VO.SQLSelect(sql, new XSharp.__Usual((object)Global.Functions.oSpojenie1));
 		select.Execute();
 		// On a query error nothing further is loaded, and the arrays stay empty or hold only the
 		// blank entry.
-		if (!(bool)UTILDZN.Functions.ShowSelError_xide(false, false, XSharp.__Usual.op_Implicit((object)select))) {
+		if (!(bool)Utilities.Functions.ShowSelError_xide(false, false, new XSharp.__Usual((object)select))) {
 			return XSharp.__Usual._NIL;
 		}
 
@@ -174,7 +174,7 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow {
 		// An empty codebook for the year is reported together with the SQL used, and the list
 		// views are not refilled.
 		if ((bool)server.EoF) {
-			UTILDZN.Functions.OZT("Neexistujúci CISPOPL", sql);
+			Utilities.Functions.OZT("Neexistujúci CISPOPL", sql);
 			server.Close();
 			return XSharp.__Usual._NIL;
 		}
@@ -211,6 +211,6 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow {
 		// The list views are filled last because they read the arrays built above.
 		NaplnListViewDan();
 		NaplnListViewUct();
-		return XSharp.__Usual.op_Implicit((object)this);
+		return new XSharp.__Usual((object)this);
 	}
 }

@@ -27,7 +27,7 @@ public partial class W_MesPredpisSub2013 : DataWindow
         SQLSelect objSQLSel = new SQLSelect(text, Global.Functions.oSpojenie1);
         objSQLSel.Execute();
         bool isNowrite = false;
-        if ((bool)!UTILDZN.Functions.ShowSelError_xide(isNowrite, false, objSQLSel))
+        if ((bool)!Utilities.Functions.ShowSelError_xide(isNowrite, false, objSQLSel))
         {
             // A query error leaves the lookup lists exactly as they were.
             return __Usual._NIL;
@@ -86,13 +86,13 @@ public partial class W_MesPredpisSub2013 : DataWindow
             {
                 // Each month costs two separate aggregate queries, 24 in all for the year, against
                 // PrenosDoUctovnictva.
-                __Float obj = (__Float)UTILDZN.Functions.SelectValueNumeric(new __Usual[]
+                __Float obj = (__Float)Utilities.Functions.SelectValueNumeric(new __Usual[]
                 {
                     "PrenosDoUctovnictva",
                     "sum(suma) as sumadan",
                     "mesiac='" + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(s)) + "'"
                 });
-                __Float obj2 = (__Float)UTILDZN.Functions.SelectValueNumeric(new __Usual[]
+                __Float obj2 = (__Float)Utilities.Functions.SelectValueNumeric(new __Usual[]
                 {
                     "PrenosDoUctovnictva",
                     "sum(sumauct) as sumauct",

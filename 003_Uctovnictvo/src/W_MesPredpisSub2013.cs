@@ -2,7 +2,7 @@ using System;
 using XSharp;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static UTILDZN.Functions;
+using static Utilities.Functions;
 
 public partial class W_MesPredpisSub2013 : VO.DataWindow
 {
@@ -22,7 +22,7 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow
             OZT("Upozornenie", "Žiadny predpis pre august");
             return __Usual._NIL;
         }
-        oLVI = (VO.ListViewItem)(object)oDCListViewDan8.GetSelectedItem();
+        oLVI = (VO.ListViewItem)__Usual.ToObject(oDCListViewDan8.GetSelectedItem());
         if (oLVI == null)
         {
             OZT("Upozornenie", "Vyber konkrétnu položku pre prenos");
@@ -151,7 +151,7 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow
             OZT("Upozornenie", "Žiadny predpis pre december");
             return __Usual._NIL;
         }
-        oLVI = (VO.ListViewItem)(object)oDCListViewDan12.GetSelectedItem();
+        oLVI = (VO.ListViewItem)__Usual.ToObject(oDCListViewDan12.GetSelectedItem());
         if (oLVI == null)
         {
             OZT("Upozornenie", "Vyber konkrétnu položku pre prenos");

@@ -3,7 +3,7 @@ using XSharp.Internal;
 using VO;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
-using static UTILDZN.Functions;
+using static Utilities.Functions;
 
 public partial class W_MesPredpisSub2013 : DataWindow
 {

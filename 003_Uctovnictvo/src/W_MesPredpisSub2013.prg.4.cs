@@ -13,14 +13,14 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow
         string cPopis = "";
         if (__Usual.__InexactEquals(oDCListViewDan11.ItemCount, 0))
         {
-            UTILDZN.Functions.OZT("Upozornenie", "Žiadny predpis pre november");
+            Utilities.Functions.OZT("Upozornenie", "Žiadny predpis pre november");
             return __Usual._NIL;
         }
         VO.ListViewItem lw;
         lw = (VO.ListViewItem)__Usual.ToObject(oDCListViewDan11.GetSelectedItem());
         if (lw == null)
         {
-            UTILDZN.Functions.OZT("Upozornenie", "Vyber konkrétnu položku pre prenos");
+            Utilities.Functions.OZT("Upozornenie", "Vyber konkrétnu položku pre prenos");
             return __Usual._NIL;
         }
         h = (__Float)lw.GetValue(ListColumns.Amount);
@@ -43,7 +43,7 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow
                     // the Amount column to show the original. Example: documents 150, booked 100,
                     // so h becomes 50 and only 50 is posted.
                     h -= UCT_POKUTA11;
-                    if (!(bool)UTILDZN.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov pokuty " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lw.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA11)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(h)) + " ?"))
+                    if (!(bool)Utilities.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov pokuty " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lw.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA11)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(h)) + " ?"))
                     {
                         // Declining the prompt returns this without exporting, so nothing is
                         // posted and no rollback is sent.
@@ -53,7 +53,7 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow
                 else
                 {
                     // Equal amounts block posting outright; there is no option to post again.
-                    UTILDZN.Functions.OZT("Upozornenie", "Suma dokladov pokuty " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lw.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA11)) + ", zaúčtovanie je blokované.");
+                    Utilities.Functions.OZT("Upozornenie", "Suma dokladov pokuty " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lw.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA11)) + ", zaúčtovanie je blokované.");
                     return this;
                 }
             }
@@ -101,14 +101,14 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow
                     h -= i;
                     // Exact __Float comparison decides the branch, so any tiny difference in the
                     // stored totals counts as unequal and triggers this prompt.
-                    if (!(bool)UTILDZN.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lw.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(h)) + " ?"))
+                    if (!(bool)Utilities.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lw.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(h)) + " ?"))
                     {
                         return this;
                     }
                 }
                 else
                 {
-                    UTILDZN.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lw.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + ", zaúčtovanie je blokované.");
+                    Utilities.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lw.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + ", zaúčtovanie je blokované.");
                     return this;
                 }
             }
@@ -140,14 +140,14 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow
         // posting.
         if (__Usual.__InexactEquals(oDCListViewDan10.ItemCount, 0))
         {
-            UTILDZN.Functions.OZT("Upozornenie", "Žiadny predpis pre október");
+            Utilities.Functions.OZT("Upozornenie", "Žiadny predpis pre október");
             return __Usual._NIL;
         }
         VO.ListViewItem lw;
         lw = (VO.ListViewItem)__Usual.ToObject(oDCListViewDan10.GetSelectedItem());
         if (lw == null)
         {
-            UTILDZN.Functions.OZT("Upozornenie", "Vyber konkrétnu položku pre prenos");
+            Utilities.Functions.OZT("Upozornenie", "Vyber konkrétnu položku pre prenos");
             return __Usual._NIL;
         }
         h = (__Float)lw.GetValue(ListColumns.Amount);
@@ -165,14 +165,14 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow
                     // h now holds only the difference between the October documents and the booked
                     // fines.
                     h -= UCT_POKUTA10;
-                    if (!(bool)UTILDZN.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov pokuty " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lw.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA10)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(h)) + " ?"))
+                    if (!(bool)Utilities.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov pokuty " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lw.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA10)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(h)) + " ?"))
                     {
                         return this;
                     }
                 }
                 else
                 {
-                    UTILDZN.Functions.OZT("Upozornenie", "Suma dokladov pokuty " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lw.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA10)) + ", zaúčtovanie je blokované.");
+                    Utilities.Functions.OZT("Upozornenie", "Suma dokladov pokuty " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lw.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA10)) + ", zaúčtovanie je blokované.");
                     return this;
                 }
             }
@@ -211,14 +211,14 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow
                 if (h != i)
                 {
                     h -= i;
-                    if (!(bool)UTILDZN.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lw.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(h)) + " ?"))
+                    if (!(bool)Utilities.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lw.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(h)) + " ?"))
                     {
                         return this;
                     }
                 }
                 else
                 {
-                    UTILDZN.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lw.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + ", zaúčtovanie je blokované.");
+                    Utilities.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(lw.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(i)) + ", zaúčtovanie je blokované.");
                     return this;
                 }
             }

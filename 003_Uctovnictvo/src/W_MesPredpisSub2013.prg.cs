@@ -392,13 +392,13 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow
         // touching the ledger.
         if (oDCListViewDan4.ItemCount == 0)
         {
-            UTILDZN.Functions.OZT("Upozornenie", "Žiadny predpis pre apríl");
+            Utilities.Functions.OZT("Upozornenie", "Žiadny predpis pre apríl");
             return XSharp.__Usual._NIL;
         }
         oItem = (VO.ListViewItem)XSharp.__Usual.ToObject(oDCListViewDan4.GetSelectedItem());
         if (oItem == null)
         {
-            UTILDZN.Functions.OZT("Upozornenie", "Vyber konkrétnu položku pre prenos");
+            Utilities.Functions.OZT("Upozornenie", "Vyber konkrétnu položku pre prenos");
             return XSharp.__Usual._NIL;
         }
         // The amount, code, description and payment code are read from the selected row's columns;
@@ -424,7 +424,7 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow
                     nPredSuma = nPredSuma - UCT_POKUTA4;
                     // The prompt shows the item's original amount, the posted total and the
                     // difference; declining returns before anything is exported.
-                    if (!UTILDZN.Functions.OznamOtazka("Chceš pokračovať ?",
+                    if (!Utilities.Functions.OznamOtazka("Chceš pokračovať ?",
                         "Suma dokladov pokuty " +
                         XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oItem.GetValue(ListColumns._suma))) +
                         " sa nerovná zaúčtovanej sume " +
@@ -437,7 +437,7 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow
                 {
                     // Equal amounts mean the fine is fully posted; posting again would duplicate
                     // it, so the method stops here.
-                    UTILDZN.Functions.OZT("Upozornenie",
+                    Utilities.Functions.OZT("Upozornenie",
                         "Suma dokladov pokuty " +
                         XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oItem.GetValue(ListColumns._suma))) +
                         " sa rovná zaúčtovanej sume " +
@@ -487,7 +487,7 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow
                 {
                     // Example: 200 assessed with 120 posted under code 02 sends 80.
                     nPredSuma = nPredSuma - nUctSuma;
-                    if (!UTILDZN.Functions.OznamOtazka("Chceš pokračovať ?",
+                    if (!Utilities.Functions.OznamOtazka("Chceš pokračovať ?",
                         "Suma dokladov dane/poplatku " +
                         XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oItem.GetValue(ListColumns._suma))) +
                         " sa nerovná zaúčtovanej sume " +
@@ -498,7 +498,7 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow
                 }
                 else
                 {
-                    UTILDZN.Functions.OZT("Upozornenie",
+                    Utilities.Functions.OZT("Upozornenie",
                         "Suma dokladov dane/poplatku " +
                         XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oItem.GetValue(ListColumns._suma))) +
                         " sa rovná zaúčtovanej sume " +

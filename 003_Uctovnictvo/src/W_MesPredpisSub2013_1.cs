@@ -21,13 +21,13 @@ public partial class W_MesPredpisSub2013 : DataWindow
 		string cPopis;
 		if (oDCListViewDan5.ItemCount == 0)
 		{
-			UTILDZN.Functions.OZT("Upozornenie", "Žiadny predpis pre máj");
+			Utilities.Functions.OZT("Upozornenie", "Žiadny predpis pre máj");
 			return XSharp.__Usual._NIL;
 		}
-		oLVI = (ListViewItem)(object)oDCListViewDan5.GetSelectedItem();
+		oLVI = (ListViewItem)__Usual.ToObject(oDCListViewDan5.GetSelectedItem());
 		if (oLVI == null)
 		{
-			UTILDZN.Functions.OZT("Upozornenie", "Vyber konkrétnu položku pre prenos");
+			Utilities.Functions.OZT("Upozornenie", "Vyber konkrétnu položku pre prenos");
 			return XSharp.__Usual._NIL;
 		}
 		nSuma = (XSharp.__Float)oLVI.GetValue(ListColumns.Amount);
@@ -47,7 +47,7 @@ public partial class W_MesPredpisSub2013 : DataWindow
 					// Example: row 120.00 with 100.00 already booked posts 20.00; row 80.00 posts
 					// -20.00, so a lower row amount yields a negative correction.
 					nSuma = nSuma - UCT_POKUTA5;
-					if (!(bool)UTILDZN.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov pokuty " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oLVI.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA5)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nSuma)) + " ?"))
+					if (!(bool)Utilities.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov pokuty " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oLVI.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA5)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nSuma)) + " ?"))
 					{
 						return this;
 					}
@@ -56,7 +56,7 @@ public partial class W_MesPredpisSub2013 : DataWindow
 				{
 					// Equal amounts mean the row was already fully booked, so posting again would
 					// duplicate it.
-					UTILDZN.Functions.OZT("Upozornenie", "Suma dokladov pokuty " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oLVI.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA5)) + ", zaúčtovanie je blokované.");
+					Utilities.Functions.OZT("Upozornenie", "Suma dokladov pokuty " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oLVI.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA5)) + ", zaúčtovanie je blokované.");
 					return this;
 				}
 			}
@@ -100,14 +100,14 @@ public partial class W_MesPredpisSub2013 : DataWindow
 				if (nSuma != nSumaMajeN)
 				{
 					nSuma = nSuma - nSumaMajeN;
-					if (!(bool)UTILDZN.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oLVI.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nSumaMajeN)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nSuma)) + " ?"))
+					if (!(bool)Utilities.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oLVI.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nSumaMajeN)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nSuma)) + " ?"))
 					{
 						return this;
 					}
 				}
 				else
 				{
-					UTILDZN.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oLVI.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nSumaMajeN)) + ", zaúčtovanie je blokované.");
+					Utilities.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oLVI.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nSumaMajeN)) + ", zaúčtovanie je blokované.");
 					return this;
 				}
 			}
@@ -137,13 +137,13 @@ public partial class W_MesPredpisSub2013 : DataWindow
 		string cPopis;
 		if (oDCListViewDan3.ItemCount == 0)
 		{
-			UTILDZN.Functions.OZT("Upozornenie", "Žiadny predpis pre marec");
+			Utilities.Functions.OZT("Upozornenie", "Žiadny predpis pre marec");
 			return XSharp.__Usual._NIL;
 		}
-		oLVI = (ListViewItem)(object)oDCListViewDan3.GetSelectedItem();
+		oLVI = (ListViewItem)__Usual.ToObject(oDCListViewDan3.GetSelectedItem());
 		if (oLVI == null)
 		{
-			UTILDZN.Functions.OZT("Upozornenie", "Vyber konkrétnu položku pre prenos");
+			Utilities.Functions.OZT("Upozornenie", "Vyber konkrétnu položku pre prenos");
 			return XSharp.__Usual._NIL;
 		}
 		nSuma = (XSharp.__Float)oLVI.GetValue(ListColumns.Amount);
@@ -158,14 +158,14 @@ public partial class W_MesPredpisSub2013 : DataWindow
 				if (nSuma != UCT_POKUTA3)
 				{
 					nSuma = nSuma - UCT_POKUTA3;
-					if (!(bool)UTILDZN.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov pokuty " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oLVI.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA3)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nSuma)) + " ?"))
+					if (!(bool)Utilities.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov pokuty " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oLVI.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA3)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nSuma)) + " ?"))
 					{
 						return this;
 					}
 				}
 				else
 				{
-					UTILDZN.Functions.OZT("Upozornenie", "Suma dokladov pokuty " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oLVI.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA3)) + ", zaúčtovanie je blokované.");
+					Utilities.Functions.OZT("Upozornenie", "Suma dokladov pokuty " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oLVI.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(UCT_POKUTA3)) + ", zaúčtovanie je blokované.");
 					return this;
 				}
 			}
@@ -203,14 +203,14 @@ public partial class W_MesPredpisSub2013 : DataWindow
 				if (nSuma != nSumaMajeN)
 				{
 					nSuma = nSuma - nSumaMajeN;
-					if (!(bool)UTILDZN.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oLVI.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nSumaMajeN)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nSuma)) + " ?"))
+					if (!(bool)Utilities.Functions.OznamOtazka("Chceš pokračovať ?", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oLVI.GetValue(ListColumns.Amount))) + " sa nerovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nSumaMajeN)) + ", chceš zaúčtovať rozdiel " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nSuma)) + " ?"))
 					{
 						return this;
 					}
 				}
 				else
 				{
-					UTILDZN.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oLVI.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nSumaMajeN)) + ", zaúčtovanie je blokované.");
+					Utilities.Functions.OZT("Upozornenie", "Suma dokladov dane/poplatku " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(oLVI.GetValue(ListColumns.Amount))) + " sa rovná zaúčtovanej sume " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nSumaMajeN)) + ", zaúčtovanie je blokované.");
 					return this;
 				}
 			}

@@ -2,7 +2,7 @@ using XSharp;
 using VO;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using Util = UTILDZN.Functions;
+using Util = Utilities.Functions;
 
 public partial class W_MesPredpisSub : DataWindow
 {

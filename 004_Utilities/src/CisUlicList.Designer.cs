@@ -17,6 +17,22 @@ public class CisUlicList : VO.DataWindow
 	protected   VO.SingleLineEdit oDCid_ulica ;
 	protected   VO.SingleLineEdit oDCid ;
 
+	public CisUlicList(params __Usual[] x) : base(x)
+	{
+		oDCUlica = new VO.SingleLineEdit(this, Utilities.StreetLookupDialogIds.CISULICLIST_ULICA, "Ulica");
+		oDCpsc = new VO.SingleLineEdit(this, Utilities.StreetLookupDialogIds.CISULICLIST_PSC, "psc");
+		oDCposta = new VO.SingleLineEdit(this, Utilities.StreetLookupDialogIds.CISULICLIST_POSTA, "posta");
+		oDCID_zaznam = new VO.SingleLineEdit(this, Utilities.StreetLookupDialogIds.CISULICLIST_ID_ZAZNAM, "ID_zaznam");
+		oDCid_ulica = new VO.SingleLineEdit(this, Utilities.StreetLookupDialogIds.CISULICLIST_ID_ULICA, "id_ulica");
+		oDCid = new VO.SingleLineEdit(this, Utilities.StreetLookupDialogIds.CISULICLIST_ID, "id");
+		oDBULICA = new VO.DataColumn(this, "ULICA", "Ulica");
+		oDBPSC = new VO.DataColumn(this, "PSC", "PSČ");
+		oDBPOSTA = new VO.DataColumn(this, "POSTA", "Pošta");
+		oDBID_ULICA = new VO.DataColumn(this, "ID_ULICA", "Id ulice");
+		oDBID = new VO.DataColumn(this, "ID", "Id");
+		PostInit(x);
+	}
+
     public virtual __Usual id
     {
         get

@@ -45,6 +45,34 @@ public class DialogPosta : DialogWindow
     public string E_REG_ID;
     public string E_REG_ZNACKA;
 
+    public DialogPosta(params __Usual[] x) : base(x)
+    {
+        Caption = "Pošta";
+        oDCtxtDorucovatel = new FixedText(this, Utilities.PostDialogIds.DIALOGPOSTA_TXTDORUCOVATEL, "txtDorucovatel", "Doručovateľ");
+        oDCDorucovatel = new ComboBox(this, Utilities.PostDialogIds.DIALOGPOSTA_DORUCOVATEL, "Dorucovatel");
+        oDCFixedText3 = new FixedText(this, Utilities.PostDialogIds.DIALOGPOSTA_FIXEDTEXT3, "FixedText3", "Typ zásielky");
+        oDCTypZasielky = new ComboBox(this, Utilities.PostDialogIds.DIALOGPOSTA_TYPZASIELKY, "TypZasielky");
+        oDCFixedText4 = new FixedText(this, Utilities.PostDialogIds.DIALOGPOSTA_FIXEDTEXT4, "FixedText4", "Poštovné");
+        oDCpostovne = new SingleLineEdit(this, Utilities.PostDialogIds.DIALOGPOSTA_POSTOVNE, "postovne");
+        oDCFixedText5 = new FixedText(this, Utilities.PostDialogIds.DIALOGPOSTA_FIXEDTEXT5, "FixedText5", "Druh média");
+        oDCDruhMedia = new ComboBox(this, Utilities.PostDialogIds.DIALOGPOSTA_DRUHMEDIA, "DruhMedia");
+        oDCtxtPocet = new FixedText(this, Utilities.PostDialogIds.DIALOGPOSTA_TXTPOCET, "txtPocet", "Počet");
+        oDCpocet = new SingleLineEdit(this, Utilities.PostDialogIds.DIALOGPOSTA_POCET, "pocet");
+        oDCtxtPocet1 = new FixedText(this, Utilities.PostDialogIds.DIALOGPOSTA_TXTPOCET1, "txtPocet1", "Počet po VS");
+        oDCPocetPoVS = new SingleLineEdit(this, Utilities.PostDialogIds.DIALOGPOSTA_POCETPOVS, "PocetPoVS");
+        oDCtxtSpis_cispristup = new FixedText(this, Utilities.PostDialogIds.DIALOGPOSTA_TXTSPIS_CISPRISTUP, "txtSpis_cispristup", "");
+        oDCspis_cispristup = new SingleLineEdit(this, Utilities.PostDialogIds.DIALOGPOSTA_SPIS_CISPRISTUP, "spis_cispristup");
+        oDCtxtspis_pristup = new FixedText(this, Utilities.PostDialogIds.DIALOGPOSTA_TXTSPIS_PRISTUP, "txtspis_pristup", "");
+        oDCspis_pristup = new SingleLineEdit(this, Utilities.PostDialogIds.DIALOGPOSTA_SPIS_PRISTUP, "spis_pristup");
+        oDCtxtREg_plan_id = new FixedText(this, Utilities.PostDialogIds.DIALOGPOSTA_TXTREG_PLAN_ID, "txtREg_plan_id", "Reg. plán");
+        oDCreg_plan_id = new SingleLineEdit(this, Utilities.PostDialogIds.DIALOGPOSTA_REG_PLAN_ID, "reg_plan_id");
+        oDCtxtReg_znacka = new FixedText(this, Utilities.PostDialogIds.DIALOGPOSTA_TXTREG_ZNACKA, "txtReg_znacka", "Reg. značka");
+        oDCreg_znacka = new SingleLineEdit(this, Utilities.PostDialogIds.DIALOGPOSTA_REG_ZNACKA, "reg_znacka");
+        oCCbtnOK = new PushButton(this, Utilities.PostDialogIds.DIALOGPOSTA_BTNOK, "btnOK", "OK");
+        oCCbtnNavrat = new PushButton(this, Utilities.PostDialogIds.DIALOGPOSTA_BTNNAVRAT, "btnNavrat", "Návrat");
+        PostInit(x);
+    }
+
     [ClipperCallingConvention(new string[] { })]
     public virtual __Usual btnNavrat(params __Usual[] x)
     {

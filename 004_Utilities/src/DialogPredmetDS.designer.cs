@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using XSharp;
-using VO = XSharp.VO;
 
 namespace Utilities
 {
@@ -20,6 +19,18 @@ namespace Utilities
 		public string P_EXTRA;
 		public int P_SPIS;
 		public string P_PLAN;
+
+		public DialogPredmetDS(params XSharp.__Usual[] x) : base(x)
+		{
+			this.Caption = "Predmet";
+			this.oDCtxtPlan = new VO.FixedText(this, SubjectDsDialogIds.DIALOGPREDMETDS_TXTPLAN, "txtPlan", "Reg. plán");
+			this.oDCcmbDovod = new VO.ComboBox(this, SubjectDsDialogIds.DIALOGPREDMETDS_CMBDOVOD, "cmbDovod");
+			this.oDCtxtSpis = new VO.FixedText(this, SubjectDsDialogIds.DIALOGPREDMETDS_TXTSPIS, "txtSpis", "Spis");
+			this.oDCspis = new VO.SingleLineEdit(this, SubjectDsDialogIds.DIALOGPREDMETDS_SPIS, "spis");
+			this.oCCbtnOK = new VO.PushButton(this, SubjectDsDialogIds.DIALOGPREDMETDS_BTNOK, "btnOK", "OK");
+			this.oCCbtnNavrat = new VO.PushButton(this, SubjectDsDialogIds.DIALOGPREDMETDS_BTNNAVRAT, "btnNavrat", "Návrat");
+			PostInit(x);
+		}
 
 		[XSharp.Internal.ClipperCallingConvention(new string[] { })]
 		public virtual XSharp.__Usual btnNavrat(params XSharp.__Usual[] x)
@@ -88,7 +99,7 @@ namespace Utilities
 			}
 			Server1 = new VO.SQLSelect((XSharp.__Usual)cSQL, new XSharp.__Usual(Global.Functions.oSpojenie1));
 			Server1.Execute();
-			if (!(bool)Utilities.Functions.ShowSelError_xide((XSharp.__Usual)false, (XSharp.__Usual)false, new XSharp.__Usual(Server1)))
+			if ((bool)Utilities.Functions.ShowSelError_xide((XSharp.__Usual)false, (XSharp.__Usual)false, new XSharp.__Usual(Server1)))
 			{
 				this.oDCcmbDovod.Value = Utilities.Functions.leftJustify(Server1.FIELDGET((XSharp.__Usual)AssessmentColumns._id), (XSharp.__Usual)8) + (XSharp.__Usual)" " + (XSharp.__Usual)XSharp.Core.Functions.AllTrim((string)Server1.FIELDGET((XSharp.__Usual)AssessmentColumns._popis));
 				while (!(bool)Server1.EoF)

@@ -195,7 +195,7 @@ namespace Utilities
             oSel = new VO.SQLSelect(cSelect, Global.Functions.oSpojenie1);
             RT.Send(oSel, "execute");
             RT.Send(Global.Functions.oHodinyOkno, "hide");
-            if ((bool)ShowSelError_xide(false, false, oSel))
+            if ((bool)ShowSelError_xide(false, false, new __Usual(oSel)))
             {
                 // SUM over no rows yields NULL, which arrives as NIL, so posledna stays 0.
                 if (__Usual.__InexactNotEquals(RT.IVarGet(oSel, "PoplSuma"), __Usual._NIL))

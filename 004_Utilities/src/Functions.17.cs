@@ -53,14 +53,6 @@ namespace Utilities
 			return cAs;
 		}
 
-		private static string SqlQuote(__Usual value)
-		{
-			// Doubles single quotes so a value cannot end the SQL literal it is embedded in; a
-			// null string becomes empty.
-			string text = XSharp.RT.Functions.AsString(value) ?? "";
-			return text.Replace("'", "''");
-		}
-
 		[ClipperCallingConvention(new string[] { "prodcis", "prodcis2", "pks", "pprav", "ppriezv", "prok", "psuma", "pdruhpredpisu", "pdatum", "ppopis", "pdruhdokl", "pcisdokl" })]
 		public static __Usual InsertIntoDoklady(params __Usual[] x)
 		{
@@ -163,17 +155,17 @@ namespace Utilities
 			cInsert = cInsert + "'" + cTimeStamp + "'";
 			cInsert = cInsert + "," + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(prodcis));
 			cInsert = cInsert + ",''";
-			cInsert = cInsert + ",'" + SqlQuote(pks) + "'";
-			cInsert = cInsert + ",'" + SqlQuote(pprav) + "'";
-			cInsert = cInsert + ",'" + SqlQuote(pdatum) + "'";
+			cInsert = cInsert + ",'" + SqlText(pks) + "'";
+			cInsert = cInsert + ",'" + SqlText(pprav) + "'";
+			cInsert = cInsert + ",'" + SqlText(pdatum) + "'";
 			cInsert = cInsert + ",''";
-			cInsert = cInsert + ",'" + SqlQuote(ppopis) + "'";
-			cInsert = cInsert + ",'" + SqlQuote(pdruhdokl) + "'";
+			cInsert = cInsert + ",'" + SqlText(ppopis) + "'";
+			cInsert = cInsert + ",'" + SqlText(pdruhdokl) + "'";
 			if (!XSharp.RT.Functions.IsNil(pcisdokl))
 			{
 				// Only a passed document number is trimmed and stored; otherwise the column gets
 				// an empty string.
-				cInsert = cInsert + ",'" + SqlQuote(XSharp.Core.Functions.AllTrim((string) pcisdokl)) + "'";
+				cInsert = cInsert + ",'" + SqlText(XSharp.Core.Functions.AllTrim((string) pcisdokl)) + "'";
 			}
 			else
 			{
@@ -182,8 +174,8 @@ namespace Utilities
 			// Amount is formatted with two decimals and any comma decimal separator turned into a
 			// dot so SQL reads it as a number, e.g. 12,5 becomes 12.50.
 			cInsert = cInsert + "," + XSharp.RT.Functions.StrTran(XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(psuma, 13, 2)), ",", ".");
-			cInsert = cInsert + ",'" + SqlQuote(prok) + "'";
-			cInsert = cInsert + ",'" + SqlQuote(ppriezv) + "'";
+			cInsert = cInsert + ",'" + SqlText(prok) + "'";
+			cInsert = cInsert + ",'" + SqlText(ppriezv) + "'";
 			cInsert = cInsert + ",'.F.'";
 			// Composite key text, e.g. prodcis 1234 and nCislo 8 give '1234-8'.
 			cInsert = cInsert + ",'" + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(prodcis)) + "-" + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nCislo)) + "'";
@@ -194,7 +186,7 @@ namespace Utilities
 			cInsert = cInsert + ",''";
 			cInsert = cInsert + ",''";
 			cInsert = cInsert + ",''";
-			cInsert = cInsert + ",'" + SqlQuote(pdruhpredpisu) + "'";
+			cInsert = cInsert + ",'" + SqlText(pdruhpredpisu) + "'";
 			cInsert = cInsert + ",0";
 			cInsert = cInsert + ",0";
 			cInsert = cInsert + ",''";
@@ -259,7 +251,7 @@ namespace Utilities
 			// On a query error the method returns null and leaves the list empty.
 			if (!(bool) Utilities.Functions.ShowSelError_xide(false, false, oCis))
 			{
-				return (__Usual)(object)null;
+				return __Usual._NIL;
 			}
 			while (!(bool)((VO.DataServer)oCis).EoF)
 			{

@@ -57,14 +57,14 @@ namespace Utilities
                     cSql += " where rodcis="+AllTrim(Str(nRodcis));
                 }
 
-                if (!(Boolean)Send((__Usual)(object)oShellOkno, "StmtExec", (__Usual)cSql))
+                if (!(Boolean)Send(new __Usual(oShellOkno), "StmtExec", (__Usual)cSql))
                 {
-                    Send((__Usual)(object)oShellOkno, "Rollback");
+                    Send(new __Usual(oShellOkno), "Rollback");
                     return (__Usual)false;
                 }
                 else
                 {
-                    Send((__Usual)(object)oShellOkno, "Commit");
+                    Send(new __Usual(oShellOkno), "Commit");
                 }
 
                 cSql = "select id,rodcis,porcis,datumod,datumdo from "+cTDBF;
@@ -77,8 +77,8 @@ namespace Utilities
                 // Only id is sorted descending, so within one rodcis and porcis the row with the
                 // highest id comes first and keeps the flag.
                 cSql += " desc";
-                VO.SQLSelect oSel1 = new VO.SQLSelect((__Usual)cSql,(__Usual)(object)oSpojenie1);oSel1.Execute();
-                if (!(Boolean)ShowSelError_xide((__Usual)false,(__Usual)false,(__Usual)(object)oSel1))
+                VO.SQLSelect oSel1 = new VO.SQLSelect((__Usual)cSql,new __Usual(oSpojenie1));oSel1.Execute();
+                if (!(Boolean)ShowSelError_xide((__Usual)false,(__Usual)false,new __Usual(oSel1)))
                 {
                     OZT((__Usual)(cTDBF+"-NastavAktualny-Show SelError"),(__Usual)cSql);
                     return (__Usual)false;
@@ -114,14 +114,14 @@ namespace Utilities
                     if (AKRodcis == LRodcis && AKPoradieObd == LPoradieObd)
                     {
                         cSqlUpd = "update "+ cTDBF + " set aktualny='' where id="+AllTrim(Str((__Usual)ID));
-                        if (!(Boolean)Send((__Usual)(object)oShellOkno, "StmtExec", (__Usual)cSqlUpd))
+                        if (!(Boolean)Send(new __Usual(oShellOkno), "StmtExec", (__Usual)cSqlUpd))
                         {
-                            Send((__Usual)(object)oShellOkno, "Rollback");
+                            Send(new __Usual(oShellOkno), "Rollback");
                             return (__Usual)false;
                         }
                         else
                         {
-                            Send((__Usual)(object)oShellOkno, "Commit");
+                            Send(new __Usual(oShellOkno), "Commit");
                         }
 
                         oSel1.Skip();
@@ -140,14 +140,14 @@ namespace Utilities
                     // after the cursor is closed, so no updates run against the open result set
                     // here.
                     cSqlUpd = "update "+ cTDBF + " set aktualny=' ' where id="+AllTrim(Str(aIDNulovat[(int)nI - 1]));
-                    if (!(Boolean)Send((__Usual)(object)oShellOkno, "StmtExec", (__Usual)cSqlUpd))
+                    if (!(Boolean)Send(new __Usual(oShellOkno), "StmtExec", (__Usual)cSqlUpd))
                     {
-                        Send((__Usual)(object)oShellOkno, "Rollback");
+                        Send(new __Usual(oShellOkno), "Rollback");
                         return (__Usual)false;
                     }
                     else
                     {
-                        Send((__Usual)(object)oShellOkno, "Commit");
+                        Send(new __Usual(oShellOkno), "Commit");
                     }
 
                 }

@@ -7,7 +7,7 @@ using static Global.Functions;
 
 namespace Utilities
 {
-	public static class Functions
+	public static partial class Functions
 	{
 		[XSharp.Internal.ClipperCallingConvention(new string[] { "pParametre" })]
 		static public __Usual Nastav_E_SKRATKA2013_Dzn(params __Usual[] x)

@@ -109,12 +109,6 @@ namespace Utilities
             }
         }
 
-        static private string SqlText(__Usual value)
-        {
-            // Doubling single quotes keeps the value inside its SQL string literal.
-            return RT.AsString(value).Replace("'", "''");
-        }
-
         // ROZDELíM DOKLAD NA BSP PRAT AUP AUN
 
         [XSharp.Internal.ClipperCallingConvention(new string[] { "prodcis", "prodcis2", "pTimeStamp", "pSuma" })]

@@ -34,16 +34,16 @@ namespace Utilities
                     // move to category 1. Rows already sorted are not touched, so running this
                     // again changes nothing.
                     cSql = "update "+ G_DBUHRADY + " set rodcis1=1 where rodcis1=0 and  kspopl='02' and druh in ('','6')";
-                    if (!(Boolean)Send((__Usual)(object)oShellOkno, "StmtExec", (__Usual)cSql))
+                    if (!(Boolean)Send(new __Usual(oShellOkno), "StmtExec", (__Usual)cSql))
                     {
-                        Send((__Usual)(object)oShellOkno, "Rollback");
+                        Send(new __Usual(oShellOkno), "Rollback");
                         return (__Usual)false;
                     }
                     else
                     {
                         // Each statement is committed straight away, so a failure later on leaves
                         // the earlier updates in place.
-                        Send((__Usual)(object)oShellOkno, "Commit");
+                        Send(new __Usual(oShellOkno), "Commit");
                     }
 
                     // RozdelenieDzn2013 runs only after the category-1 marking is committed, and
@@ -60,14 +60,14 @@ namespace Utilities
                         // Code 31 maps to category 2, code 23 below to 3 and code 24 to 4. Like
                         // code 02, only unsorted rows with druh blank or '6' are marked.
                         cSql = "update "+ G_DBUHRADY + " set rodcis1=2 where rodcis1=0 and  kspopl='31' and druh in ('','6')";
-                        if (!(Boolean)Send((__Usual)(object)oShellOkno, "StmtExec", (__Usual)cSql))
+                        if (!(Boolean)Send(new __Usual(oShellOkno), "StmtExec", (__Usual)cSql))
                         {
-                            Send((__Usual)(object)oShellOkno, "Rollback");
+                            Send(new __Usual(oShellOkno), "Rollback");
                             return (__Usual)false;
                         }
                         else
                         {
-                            Send((__Usual)(object)oShellOkno, "Commit");
+                            Send(new __Usual(oShellOkno), "Commit");
                         }
 
                     }
@@ -80,14 +80,14 @@ namespace Utilities
                         // The whole sum goes to pes and every other share is cleared. For example,
                         // suma 50 with pes 30 and pozemky 20 becomes pes 50 and pozemky 0.
                         cSql = "update "+G_DBUHRADY + " set byty=0,stavby=0,pozemky=0,pes = suma,aup=0,aun=0 where kspopl='31' and pes<>suma";
-                        if (!(Boolean)Send((__Usual)(object)oShellOkno, "StmtExec", (__Usual)cSql))
+                        if (!(Boolean)Send(new __Usual(oShellOkno), "StmtExec", (__Usual)cSql))
                         {
-                            Send((__Usual)(object)oShellOkno, "Rollback");
+                            Send(new __Usual(oShellOkno), "Rollback");
                             return (__Usual)false;
                         }
                         else
                         {
-                            Send((__Usual)(object)oShellOkno, "Commit");
+                            Send(new __Usual(oShellOkno), "Commit");
                         }
 
                     }
@@ -99,14 +99,14 @@ namespace Utilities
                     if (nPoc > 0)
                     {
                         cSql = "update "+ G_DBUHRADY + " set rodcis1=3 where rodcis1=0 and  kspopl='23' and druh in ('','6')";
-                        if (!(Boolean)Send((__Usual)(object)oShellOkno, "StmtExec", (__Usual)cSql))
+                        if (!(Boolean)Send(new __Usual(oShellOkno), "StmtExec", (__Usual)cSql))
                         {
-                            Send((__Usual)(object)oShellOkno, "Rollback");
+                            Send(new __Usual(oShellOkno), "Rollback");
                             return (__Usual)false;
                         }
                         else
                         {
-                            Send((__Usual)(object)oShellOkno, "Commit");
+                            Send(new __Usual(oShellOkno), "Commit");
                         }
 
                     }
@@ -116,14 +116,14 @@ namespace Utilities
                     {
                         // For code 23 the whole sum goes to aup and every other share is zeroed.
                         cSql = "update "+G_DBUHRADY + " set byty=0,stavby=0,pozemky=0,pes = 0,aup=suma,aun=0 where kspopl='23' and aup<>suma";
-                        if (!(Boolean)Send((__Usual)(object)oShellOkno, "StmtExec", (__Usual)cSql))
+                        if (!(Boolean)Send(new __Usual(oShellOkno), "StmtExec", (__Usual)cSql))
                         {
-                            Send((__Usual)(object)oShellOkno, "Rollback");
+                            Send(new __Usual(oShellOkno), "Rollback");
                             return (__Usual)false;
                         }
                         else
                         {
-                            Send((__Usual)(object)oShellOkno, "Commit");
+                            Send(new __Usual(oShellOkno), "Commit");
                         }
 
                     }
@@ -135,14 +135,14 @@ namespace Utilities
                     if (nPoc > 0)
                     {
                         cSql = "update "+ G_DBUHRADY + " set rodcis1=4 where rodcis1=0 and  kspopl='24' and druh in ('','6')";
-                        if (!(Boolean)Send((__Usual)(object)oShellOkno, "StmtExec", (__Usual)cSql))
+                        if (!(Boolean)Send(new __Usual(oShellOkno), "StmtExec", (__Usual)cSql))
                         {
-                            Send((__Usual)(object)oShellOkno, "Rollback");
+                            Send(new __Usual(oShellOkno), "Rollback");
                             return (__Usual)false;
                         }
                         else
                         {
-                            Send((__Usual)(object)oShellOkno, "Commit");
+                            Send(new __Usual(oShellOkno), "Commit");
                         }
 
                     }
@@ -152,14 +152,14 @@ namespace Utilities
                     {
                         // For code 24 the whole sum goes to aun and every other share is zeroed.
                         cSql = "update "+G_DBUHRADY + " set byty=0,stavby=0,pozemky=0,pes = 0,aup=0,aun=suma where kspopl='24' and aun<>suma";
-                        if (!(Boolean)Send((__Usual)(object)oShellOkno, "StmtExec", (__Usual)cSql))
+                        if (!(Boolean)Send(new __Usual(oShellOkno), "StmtExec", (__Usual)cSql))
                         {
-                            Send((__Usual)(object)oShellOkno, "Rollback");
+                            Send(new __Usual(oShellOkno), "Rollback");
                             return (__Usual)false;
                         }
                         else
                         {
-                            Send((__Usual)(object)oShellOkno, "Commit");
+                            Send(new __Usual(oShellOkno), "Commit");
                         }
 
                     }

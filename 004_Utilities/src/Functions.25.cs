@@ -262,12 +262,5 @@ namespace Utilities
             }
             return __Usual._NIL;
         }
-
-        private static string SqlText(string cValue)
-        {
-            // Doubling apostrophes keeps a name inside its SQL literal, so a'b becomes a''b; null
-            // is returned unchanged.
-            return cValue == null ? cValue : cValue.Replace("'", "''");
-        }
     }
 }

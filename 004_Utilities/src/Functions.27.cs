@@ -63,7 +63,7 @@ public static partial class Functions {
 		Send(selSISec, "execute");
 		// Passing false, false makes an empty result count as success. Only a Status error returns
 		// 0.
-		if (!ShowSelError_xide(false, false, selSISec)) {
+		if (!ShowSelError_xide(false, false, new __Usual(selSISec))) {
 			return 0;
 		}
 		int identity = (int) IVarGet(selSISec, "Identity");

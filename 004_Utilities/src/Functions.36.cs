@@ -7,15 +7,6 @@ namespace Utilities
 {
     public static partial class Functions
     {
-        private static __Usual SqlQuote(__Usual value)
-        {
-            if (RT.IsString(value))
-            {
-                return ((string)value).Replace("'", "''");
-            }
-            return value;
-        }
-
         [XSharp.Internal.ClipperCallingConvention(new string[] { "stmt" })]
         public static __Usual Dopln_InsertIntoUhrady(params __Usual[] x)
         {
@@ -60,7 +51,7 @@ namespace Utilities
 
             ix = new __Array();
             cSQL = (string)((__Usual)(" select iddms from " + Global.Functions.SQL_UCTZDROJ + ".dbo.DMS_METADATA_ext " +
-                " where ID_PODANIE='") + SqlQuote(pid_upvs) + "'");
+                " where ID_PODANIE='") + SqlText(pid_upvs) + "'");
             oSQL = (SQLSelect)__Usual.ToObject(SQLSel(cSQL));
             oSQL.Execute();
             if (!RT.IsNil(oSQL.Status))
@@ -128,40 +119,40 @@ namespace Utilities
 
             if (Global.Functions.G_ROZDEL == 2)
             {
-                if (SelectPocet(Global.Functions.G_DBBYT, (__Usual)"id_upvs='" + SqlQuote(pid_upvs) + "'") > 0)
+                if (SelectPocet(Global.Functions.G_DBBYT, (__Usual)"id_upvs='" + SqlText(pid_upvs) + "'") > 0)
                 {
-                    cSQL = (string)((__Usual)(" select * from byt" + Global.Functions.G_ROK + " where id_upvs='") + SqlQuote(pid_upvs) + "'");
+                    cSQL = (string)((__Usual)(" select * from byt" + Global.Functions.G_ROK + " where id_upvs='") + SqlText(pid_upvs) + "'");
                 }
                 else
                 {
-                    if (SelectPocet(Global.Functions.G_DBSTAVBY, (__Usual)"id_upvs='" + SqlQuote(pid_upvs) + "'") > 0)
+                    if (SelectPocet(Global.Functions.G_DBSTAVBY, (__Usual)"id_upvs='" + SqlText(pid_upvs) + "'") > 0)
                     {
-                        cSQL = (string)((__Usual)(" select * from stavby" + Global.Functions.G_ROK + " where id_upvs='") + SqlQuote(pid_upvs) + "'");
+                        cSQL = (string)((__Usual)(" select * from stavby" + Global.Functions.G_ROK + " where id_upvs='") + SqlText(pid_upvs) + "'");
                     }
                     else
                     {
-                        if (SelectPocet(Global.Functions.G_DBPOZEMKY, (__Usual)"id_upvs='" + SqlQuote(pid_upvs) + "'") > 0)
+                        if (SelectPocet(Global.Functions.G_DBPOZEMKY, (__Usual)"id_upvs='" + SqlText(pid_upvs) + "'") > 0)
                         {
-                            cSQL = (string)((__Usual)(" select * from pozemky" + Global.Functions.G_ROK + " where id_upvs='") + SqlQuote(pid_upvs) + "'");
+                            cSQL = (string)((__Usual)(" select * from pozemky" + Global.Functions.G_ROK + " where id_upvs='") + SqlText(pid_upvs) + "'");
                         }
                     }
                 }
             }
             else if (Global.Functions.G_ROZDEL == 31)
             {
-                cSQL = (string)((__Usual)(" select * from sub_pes" + Global.Functions.G_ROK + " where id_upvs='") + SqlQuote(pid_upvs) + "'");
+                cSQL = (string)((__Usual)(" select * from sub_pes" + Global.Functions.G_ROK + " where id_upvs='") + SqlText(pid_upvs) + "'");
             }
             else if (Global.Functions.G_ROZDEL == 23)
             {
-                cSQL = (string)((__Usual)(" select * from sub_autpred" + Global.Functions.G_ROK + " where id_upvs='") + SqlQuote(pid_upvs) + "'");
+                cSQL = (string)((__Usual)(" select * from sub_autpred" + Global.Functions.G_ROK + " where id_upvs='") + SqlText(pid_upvs) + "'");
             }
             else if (Global.Functions.G_ROZDEL == 24)
             {
-                cSQL = (string)((__Usual)(" select * from sub_autnevyh" + Global.Functions.G_ROK + " where id_upvs='") + SqlQuote(pid_upvs) + "'");
+                cSQL = (string)((__Usual)(" select * from sub_autnevyh" + Global.Functions.G_ROK + " where id_upvs='") + SqlText(pid_upvs) + "'");
             }
             else
             {
-                cSQL = (string)((__Usual)" select * from " + Global.Functions.G_FORMAT[0] + " where id_upvs='" + SqlQuote(pid_upvs) + "'");
+                cSQL = (string)((__Usual)" select * from " + Global.Functions.G_FORMAT[0] + " where id_upvs='" + SqlText(pid_upvs) + "'");
             }
             oSQL = (SQLSelect)__Usual.ToObject(SQLSel(cSQL));
             oSQL.Execute();
@@ -216,7 +207,7 @@ namespace Utilities
                 if (RT.IsNil(ptyp) && !RT.IsNil(pks))
                 {
                     ptyp = Core.AllTrim((string)SelectValueString(Global.Functions.GCISPRISTUP, "typ_ws",
-                        (__Usual)("A_ROK='" + Global.Functions.G_ROK + "' AND ksymbol='") + SqlQuote(pks) + "'"));
+                        (__Usual)("A_ROK='" + Global.Functions.G_ROK + "' AND ksymbol='") + SqlText(pks) + "'"));
                 }
 
                 if (Global.Functions.G_ZENMENEX)
@@ -230,7 +221,7 @@ namespace Utilities
                     }
                 }
 
-                cVracam = Core.AllTrim((string)SelectValueString("PopisSluzieb", "popis", (__Usual)"typ='" + SqlQuote(ptyp) + "'"));
+                cVracam = Core.AllTrim((string)SelectValueString("PopisSluzieb", "popis", (__Usual)"typ='" + SqlText(ptyp) + "'"));
                 cVracam1 = cVracam;
                 if (RT.Empty(cVracam))
                 {
@@ -349,7 +340,7 @@ namespace Utilities
             }
 
             if ((bool)SQLnasiel(Global.Functions.SQL_UCTZDROJ + ".dbo.A_USER",
-                    (__Usual)"UZIVATEL='" + SqlQuote(uziv) + "' and exe>' '"))
+                    (__Usual)"UZIVATEL='" + SqlText(uziv) + "' and exe>' '"))
             {
                 nieco = true;
                 new ErrorBox(__Usual._NIL, "Nepovolené prihlasovanie na archívneho užívateľa").Show();
@@ -360,13 +351,13 @@ namespace Utilities
             pom = (string)SQLnajdi_heslo(
                 Global.Functions.SQL_UCTZDROJ + ".dbo.A_USER",
                 "HESLO",
-                (__Usual)"Uzivatel='" + SqlQuote(uziv) + "'");
+                (__Usual)"Uzivatel='" + SqlText(uziv) + "'");
 
             if ((bool)SQLnasiel(Global.Functions.SQL_UCTZDROJ + ".dbo.PARAMSAM",
                     "KOD='HASH_LOGIN' and HODNOTA='ANO'"))
             {
                 pom1 = (string)SQLnajdi_master("convert(varchar, HashBytes('MD5', '" +
-                    Core.AllTrim((string)SqlQuote(nacitane_HESLO)) + "')," +
+                    Core.AllTrim((string)SqlText(nacitane_HESLO)) + "')," +
                     " 2)");
 
                 if (Core.AllTrim(pom1) != Core.AllTrim(pom))

@@ -8,9 +8,6 @@ namespace Utilities
 {
 	public static partial class Functions
     {
-        public const string DEF_DEBUG_TLAC = "DEBUG_TLAČ";
-        public const string DEF_OZT_GETIDENTITY = "OZT_GETIDENTITY";
-
 		/// <summary>
 		/// Unwraps an instance variable read through late binding, so nested properties can be
 		/// chained.

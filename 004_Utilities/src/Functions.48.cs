@@ -12,11 +12,6 @@ namespace Utilities
 {
     public static partial class Functions
     {
-        private static __Usual SqlText(__Usual value)
-        {
-            return IsString(value) ? (__Usual)((string)value).Replace("'", "''") : value;
-        }
-
         [ClipperCallingConvention(new string[] { "IDp", "TYPp", "DDp", "STAVUHRp", "EVCp", "OBJEDp", "AKCIAp", "VARSYMp", "KONSYMp", "DAT_VYSp", "DAT_SPLp", "DAT_PLNp", "TEXTFAp", "POZNFAp", "PODNIKp", "ICOp", "FUp", "SK_TOTp", "UHRADENEp", "KUHRADEp", "BKODp", "BANKAp", "BUCETp", "SPESYMp", "TEFAp", "HSp", "DOKUHRp", "DATUHRp", "ZAL_TOTALp", "AUTOMATp", "DAT_PRIJp", "VALUTAp", "MENAp", "ATEXTp", "NEUCTp", "DAT_HKp", "TYP_FPZp", "bezkomit" })]
         public static __Usual zapisFAK(params __Usual[] x)
         {

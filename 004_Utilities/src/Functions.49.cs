@@ -25,20 +25,6 @@ namespace Utilities
             return __Usual._NIL;
         }
 
-        /// <summary>
-        /// Doubles single quotes so the value can sit inside a '...' SQL literal. A null passes
-        /// through unchanged.
-        /// </summary>
-        private static string SqlText(__Usual value)
-        {
-            string text = (string)value;
-            if (text == null)
-            {
-                return text;
-            }
-            return text.Replace("'", "''");
-        }
-
         [XSharp.Internal.ClipperCallingConvention(new string[] { "pRODCIS", "pDruh", "pNAZFIR1", "pULICA", "pPSC", "pMESTO", "pPRIEZVISKO", "pMENO", "pRC", "pTitul", "pDICO", "pFAX", "pTEL", "pemail", "pPOZN", "pB_UCET", "pDoplnil" })]
         public static __Usual InsertAdresar(params __Usual[] x)
         {

@@ -193,12 +193,6 @@ namespace Utilities
 			return cRes;
 		}
 
-		private static __Usual Arg(__Usual[] args, int index)
-		{
-			// Missing trailing arguments read as NIL, which lets the defaults above apply.
-			return args != null && index < args.Length ? args[index] : __Usual._NIL;
-		}
-
 		private static void SetArg(__Usual[] args, int index, __Usual value)
 		{
 			// Indexes past the end of args are silently skipped.
@@ -212,16 +206,6 @@ namespace Utilities
 		{
 			// Both NIL and empty values count as missing, for example "", 0 or an empty date.
 			return Rt.IsNil(value) || Rt.Empty(value);
-		}
-
-		private static __Usual SqlText(__Usual value)
-		{
-			// Only strings are escaped: a'b becomes a''b. Other values are returned unchanged.
-			if (Rt.IsString(value))
-			{
-				return ((string)value).Replace("'", "''");
-			}
-			return value;
 		}
 
 		private static __Usual ShellSend(string method, params __Usual[] args)

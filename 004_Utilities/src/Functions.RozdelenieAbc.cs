@@ -193,7 +193,7 @@ namespace Utilities
                               RangeClause(ranges[group - 1]);
                 }
 
-                __Usual shell = (__Usual)(object)Global.Functions.oShellOkno;
+                __Usual shell = new __Usual(Global.Functions.oShellOkno);
                 // A failed batch is rolled back as a whole, so no group is left half updated.
                 if (!(bool)XSharp.RT.Functions.__InternalSend(shell, "StmtExec", new __Usual[] { update }))
                 {
@@ -216,7 +216,7 @@ namespace Utilities
         [ClipperCallingConvention(new string[] { })]
         public static __Usual CreateGENRPT(params __Usual[] x)
         {
-            __Usual shell = (__Usual)(object)Global.Functions.oShellOkno;
+            __Usual shell = new __Usual(Global.Functions.oShellOkno);
 
             string statement = "drop table " + Global.Functions.SQL_DATABAZA + ".dbo.Genrpt_" + Global.Functions.SQL_KOD_LOGIN;
             // The result of the drop is ignored, so a missing table does not stop the create.

@@ -13,6 +13,13 @@ public class HodinyOkno : DialogWindow
 
 	protected FixedText oDCFixedText2;
 
+	public HodinyOkno(params __Usual[] x) : base(x != null && x.Length > 0 ? x[0] : __Usual._NIL, "HodinyOkno", false)
+	{
+		oDCFixedText1 = new FixedText(this, Utilities.HoursDialogIds.HODINYOKNO_FIXEDTEXT1, "FixedText1", "");
+		oDCFixedText2 = new FixedText(this, Utilities.HoursDialogIds.HODINYOKNO_FIXEDTEXT2, "FixedText2", "");
+		PostInit(x);
+	}
+
 	[ClipperCallingConvention(new string[]
 	{
 		"txt1",

@@ -3,7 +3,6 @@
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using XSharp;
-using VO = XSharp.VO;
 
 namespace Utilities
 {
@@ -19,6 +18,19 @@ namespace Utilities
 		public string E_TextNotifikacie;
 		public string E_Prijatie;
 		public bool E_chkEdesk, E_chkEdesk1;
+
+		public W_Notifikacia(params XSharp.__Usual[] x) : base(x)
+		{
+			this.Caption = "Notifikácia podania";
+			this.oDCrtfNotifikacia = new VO.RichEdit(this, NotificationIds.W_NOTIFIKACIA_RTFNOTIFIKACIA, "rtfNotifikacia");
+			this.oDCchkEdesk = new VO.CheckBox(this, NotificationIds.W_NOTIFIKACIA_CHKEDESK, "chkEdesk", "Do eDesku");
+			this.oCCbtnOK = new VO.PushButton(this, NotificationIds.W_NOTIFIKACIA_BTNOK, "btnOK", "Prijatie");
+			this.oDCrtfOdmietnutie = new VO.RichEdit(this, NotificationIds.W_NOTIFIKACIA_RTFODMIETNUTIE, "rtfOdmietnutie");
+			this.oDCchkEdesk1 = new VO.CheckBox(this, NotificationIds.W_NOTIFIKACIA_CHKEDESK1, "chkEdesk1", "Do eDesku");
+			this.oCCbtnOdmietnutie = new VO.PushButton(this, NotificationIds.W_NOTIFIKACIA_BTNODMIETNUTIE, "btnOdmietnutie", "Odmietnutie");
+			this.oCCbtnBezPotvrdenia = new VO.PushButton(this, NotificationIds.W_NOTIFIKACIA_BTNBEZPOTVRDENIA, "btnBezPotvrdenia", "Bez potvrdenia");
+			PostInit(x);
+		}
 
 		[XSharp.Internal.ClipperCallingConvention(new string[] { })]
 		public virtual XSharp.__Usual btnBezPotvrdenia(params XSharp.__Usual[] x)

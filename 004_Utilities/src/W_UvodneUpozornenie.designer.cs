@@ -3,7 +3,6 @@
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using XSharp;
-using VO = XSharp.VO;
 
 namespace Utilities
 {
@@ -11,6 +10,15 @@ namespace Utilities
 	{
 		protected VO.RichEdit oDCrtfUpozornenie;
 		protected VO.CheckBox oDCchkNezobrazovat;
+
+		public W_UvodneUpozornenie(params XSharp.__Usual[] x) : base(x)
+		{
+			this.Caption = "Upozornenie";
+			this.oDCrtfUpozornenie = new VO.RichEdit(this, IntroWarningIds.W_UVODNEUPOZORNENIE_RTFUPOZORNENIE, "rtfUpozornenie");
+			this.oDCchkNezobrazovat = new VO.CheckBox(this, IntroWarningIds.W_UVODNEUPOZORNENIE_CHKNEZOBRAZOVAT, "chkNezobrazovat", "Nezobrazovať");
+			new VO.PushButton(this, 0, "btnOK", "OK");
+			PostInit(x);
+		}
 
 		[XSharp.Internal.ClipperCallingConvention(new string[] { })]
 		public virtual XSharp.__Usual btnOK(params XSharp.__Usual[] x)

@@ -244,15 +244,5 @@ namespace Utilities
 			}
 			return idUlica;
 		}
-
-		/// <summary>
-		/// Doubles single quotes so that values can be embedded inside SQL string literals. A null
-		/// result becomes an empty string.
-		/// </summary>
-		private static string SqlText(XSharp.__Usual value)
-		{
-			string text = XSharp.RT.Functions.AsString(value);
-			return text == null ? "" : text.Replace("'", "''");
-		}
 	}
 }

@@ -11,7 +11,7 @@ internal delegate TResult ValueTransform<T1, TResult>(T1 p0);
 /// Dialog that only holds the controls and the chosen options; the E_ fields are public so the
 /// caller can read the choices after the dialog closes.
 /// </summary>
-public class DialogTelverel : VO.DialogWindow {
+public partial class DialogTelverel : VO.DialogWindow {
     protected PushButton oCCbtnOK;
 
     protected SingleLineEdit oDCRodcis;

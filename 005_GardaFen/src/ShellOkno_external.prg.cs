@@ -1,5 +1,6 @@
 using System;
 using XSharp;
+using UTILDZN = Utilities;
 
 public partial class ShellOkno_external_class : ShellOkno {
     private const int YesNoQuestion = 36;

@@ -2,7 +2,7 @@ using XSharp;
 using VO;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
-using Util = UTILDZN.Functions;
+using Util = Utilities.Functions;
 using G = Global.Functions;
 
 public partial class ShellOkno_external_class : ShellOkno

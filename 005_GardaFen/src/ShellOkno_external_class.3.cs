@@ -1,13 +1,13 @@
 using System;
 using XSharp;
 using VO;
+using UTILDZN = Utilities;
 using Core = XSharp.Core.Functions;
 using RT = XSharp.RT.Functions;
 using G = Global.Functions;
 
 public partial class ShellOkno_external_class : ShellOkno
 {
-    private const int YesNoQuestion = 36;
     private const int ReplyYes = 6;
 
     [XSharp.Internal.ClipperCallingConvention(new string[] { "tlac" })]
@@ -259,7 +259,7 @@ public partial class ShellOkno_external_class : ShellOkno
                 if (G.GUrok1)
                     query = "select zvysok as urokzvysok,sumapen as urokcelkom from urok1 where " + G.G_RokPodmienka + " and ks='" + keyword + "' and rodcis=" + FormatNumber(lookup.lrodcis) + " and sumapen>0 ";
                 else
-                    query = "select * from splatky where " + G.G_RokPodmienka + " and ks='" + keyword + "' and rodcis=" + FormatNumber(lookup.lrodcis) + " and urokcelkom>0 ";
+                    query = "select * from urok where " + G.G_RokPodmienka + " and ks='" + keyword + "' and rodcis=" + FormatNumber(lookup.lrodcis) + " and urokcelkom>0 ";
                 totals = OpenReportSelect(query);
                 if (totals == null)
                     return false;
@@ -513,19 +513,5 @@ public partial class ShellOkno_external_class : ShellOkno
         // Str may format with a decimal comma under some settings; SQL needs a dot, so commas are
         // replaced.
         return RT.StrTran(Core.AllTrim(RT.Str(value)), ",", ".");
-    }
-
-    private static string FormatAmount(__Usual value)
-    {
-        // Amounts always get two decimals in a width of 14, e.g. 12.5 becomes "12.50".
-        return RT.StrTran(Core.AllTrim(RT.Str(value, 14, 2)), ",", ".");
-    }
-
-    /// <summary>
-    /// Doubling single quotes keeps a name like O'Neil from ending the SQL string literal.
-    /// </summary>
-    private static string SqlText(string value)
-    {
-        return value == null ? value : value.Replace("'", "''");
     }
 }

@@ -4,7 +4,7 @@ using XSharp.Internal;
 using VO;
 using static XSharp.RT.Functions;
 using static Global.Functions;
-using static UTILDZN.Functions;
+using static Utilities.Functions;
 using static GardaFen.Functions;
 
 public partial class ShellOkno_external_class : ShellOkno
@@ -106,7 +106,7 @@ public partial class ShellOkno_external_class : ShellOkno
 						else
 						{
 							Send(loShell, "Commit");
-							ZapisDatdorDoSplatkyNextForm(CToD((string)laz[lnPom - 1]), ldDatPr1, lcTmst);
+							ZapisDatdorDoSplatky(__Usual._NIL, __Usual._NIL, CToD((string)laz[lnPom - 1]), ldDatPr1, lcTmst);
 						}
 					}
 				}

@@ -1,5 +1,6 @@
 using XSharp;
 using VO;
+using UTILDZN = Utilities;
 
 public partial class ShellOkno_external_class : ShellOkno
 {
@@ -14,7 +15,7 @@ public partial class ShellOkno_external_class : ShellOkno
 		// table.
 		SQLSelect oSql = new SQLSelect(new __Usual[] { "select * from ciszml" + Global.Functions.G_INDKS[0], new __Usual(Global.Functions.oSpojenie1) });
 		oSql.Execute();
-		if (!(bool)UTILDZN.Functions.ShowSelError_xide(false, false, new __Usual(oSql)))
+		if ((bool)UTILDZN.Functions.ShowSelError_xide(false, false, new __Usual(oSql)))
 		{
 			while (!(bool)oSql.EoF)
 			{
@@ -25,7 +26,7 @@ public partial class ShellOkno_external_class : ShellOkno
 		}
 		oSql = new SQLSelect(new __Usual[] { "select * from cispredmet" + Global.Functions.G_INDKS[0], new __Usual(Global.Functions.oSpojenie1) });
 		oSql.Execute();
-		if (!(bool)UTILDZN.Functions.ShowSelError_xide(false, false, new __Usual(oSql)))
+		if ((bool)UTILDZN.Functions.ShowSelError_xide(false, false, new __Usual(oSql)))
 		{
 			while (!(bool)oSql.EoF)
 			{

@@ -2,6 +2,7 @@ using System;
 using XSharp;
 using XSharp.Internal;
 using VO;
+using UTILDZN = Utilities;
 using Rt = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using XSharp;
+using UTILDZN = Utilities;
 
 public partial class VyrubOkno : VO.DataWindow
 {
@@ -1700,7 +1701,7 @@ public partial class VyrubOkno : VO.DataWindow
             this.EndWindow(true);
             if (!(bool) XSharp.RT.Functions.__InternalSend(Global.Functions.oShellOkno, "JeObjekt", XSharp.Core.Functions.Lower((string) Global.Functions.G_FORMAT[0])))
             {
-                GardaFen.Functions.F_OpenPoplatokOkno(XSharp.__Usual._NIL, XSharp.__Usual._NIL, true, XSharp.__Usual._NIL, _lastform);
+                Z23_pelnevik.Functions.F_OpenPoplatokOkno(XSharp.__Usual._NIL, XSharp.__Usual._NIL, true, XSharp.__Usual._NIL, _lastform);
             }
         }
         return XSharp.__Usual._NIL;
@@ -1719,7 +1720,7 @@ public partial class VyrubOkno : VO.DataWindow
         else
         {
             XSharp.RT.Functions.__InternalSend(Browser, "SetFocus");
-            UTILDZN.Functions._Hladaj(new XSharp.__Usual((object) this), Server);
+            UTILDZN.Functions.FindRecord(new XSharp.__Usual((object) this), Server);
         }
         return new XSharp.__Usual((object) this);
     }
@@ -1743,7 +1744,7 @@ public partial class VyrubOkno : VO.DataWindow
                 XSharp.RT.Functions.__InternalSend(Global.Functions.oVymerOkno, "EndWindow", true);
                 Global.Functions.oVymerOkno = null;
             }
-            GardaFen.Functions.F_OpenPoplatokOkno(XSharp.__Usual._NIL, XSharp.__Usual._NIL, true, XSharp.__Usual._NIL, _lastform);
+            Z23_pelnevik.Functions.F_OpenPoplatokOkno(XSharp.__Usual._NIL, XSharp.__Usual._NIL, true, XSharp.__Usual._NIL, _lastform);
         }
         UTILDZN.Functions.InfoDokladyListview(Global.Functions.G_RODCIS);
         return XSharp.__Usual._NIL;
@@ -1828,7 +1829,7 @@ public partial class VyrubOkno : VO.DataWindow
             XSharp.RT.Functions.__InternalSend(Browser, "SetFocus");
             if ((bool) UTILDZN.Functions.F_Index(this.Caption, new XSharp.__Usual((object) this)))
             {
-                GardaFen.Functions.F_OpenPoplatokOkno(XSharp.__Usual._NIL, XSharp.__Usual._NIL, true, XSharp.__Usual._NIL, _lastform);
+                Z23_pelnevik.Functions.F_OpenPoplatokOkno(XSharp.__Usual._NIL, XSharp.__Usual._NIL, true, XSharp.__Usual._NIL, _lastform);
             }
         }
         return true;

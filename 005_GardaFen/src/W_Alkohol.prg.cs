@@ -1,13 +1,14 @@
 using System.Globalization;
 using VO;
 using XSharp;
+using UTILDZN = Utilities;
 using XSharp.Internal;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 
 #pragma warning disable 1591
 
-public partial class W_Alkohol : DataWindow
+public partial class W_Alkohol : W_ZmluvyPrivedor
 {
 	[ClipperCallingConvention(new string[] { })]
 	public virtual __Usual Rôzne_Oprava(params __Usual[] x)

@@ -15,9 +15,9 @@ using VO;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
 using static Global.Functions;
-using static UTILDZN.Functions;
+using static Utilities.Functions;
 
-public partial class W_Alkohol : DataWindow
+public partial class W_Alkohol : W_ZmluvyPrivedor
 {
 	private const int ButtonYesNo = 4;
 	private const int IconQuestion = 32;
@@ -54,8 +54,7 @@ public partial class W_Alkohol : DataWindow
 		oDCPREDCENA.Value = IVarGet(data, "predcena");
 		alcohol10Edit.Value = IVarGet(data, "alk_10");
 		oDCtabak.Value = IVarGet(data, "tabak");
-		// The tobacco amount is read from "tabak" for both this edit and oDCtabak.
-		tobacco10Edit.Value = IVarGet(data, "tabak");
+		tobacco10Edit.Value = IVarGet(data, "tabak_10");
 		oDCulava_perc.Value = IVarGet(data, "ulava_perc");
 		oDCulava.Value = IVarGet(data, "ulava");
 		oDCzaloha.Value = IVarGet(data, "zaloha");
@@ -160,7 +159,7 @@ public partial class W_Alkohol : DataWindow
 		else
 		{
 			this.Background = new Brush(new Color(190, 190, 190));
-			oAktBrowser = __Usual.ToObject(uExtra);
+			oAktBrowser = uExtra;
 			ViewAs(ControlSymbols._formview);
 			this.Menu = new UHRMENU();
 			this.Caption = "[Alkohol-oprava]";

@@ -1,6 +1,6 @@
 using XSharp;
 using static XSharp.RT.Functions;
-using static UTILDZN.Functions;
+using static Utilities.Functions;
 
 public partial class W_Verej : VO.DataWindow
 {

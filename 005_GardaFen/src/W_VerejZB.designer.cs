@@ -4,7 +4,8 @@ using XSharp.Internal;
 using VO;
 using static XSharp.RT.Functions;
 using static XSharp.Core.Functions;
-using static UTILDZN.Functions;
+using static Utilities.Functions;
+using UTILDZN = Utilities;
 
 
 public partial class W_VerejZB : DataWindow {
@@ -25,7 +26,7 @@ public partial class W_VerejZB : DataWindow {
         Sadzba = (__Float)(__Usual)PhysicalAmountEdit.Value;
         Sads = (__Float)Global.Functions.G_A_ZAKL[(int)poz - 1];
         typPolDani = (__Float)Global.Functions.G_A_PARAM1[(int)poz - 1];
-        if (DateToEdit.Value == (__Usual)__Date.NullDate && oDCDATUMOD.Value == (__Usual)__Date.NullDate)
+        if (DateToEdit.Value == (__Usual)__Date.NullDate() && oDCDATUMOD.Value == (__Usual)__Date.NullDate())
         { dni = 0; }
         else { dni = (int)(DateToEdit.Value - oDCDATUMOD.Value + (__Usual)1); }
         if (!(bool)oDCkorekcia.Value)

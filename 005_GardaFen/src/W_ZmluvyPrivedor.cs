@@ -2,7 +2,7 @@ using System;
 using XSharp;
 using VO;
 using static Global.Functions;
-using static UTILDZN.Functions;
+using static Utilities.Functions;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 

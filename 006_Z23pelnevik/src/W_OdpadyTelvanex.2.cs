@@ -35,7 +35,7 @@ public partial class W_OdpadyTelvanex : VO.DataWindow {
 		// An empty or unknown type falls back to the first catalogue entry after the message.
 		// AScan is 1-based, hence pos - 1 when indexing the arrays.
 		if (RT.Empty(cTYP) || pos == 0) {
-			UtilityLib.Functions.OZT(cTYP, "Nenašiel sa v číselníku");
+			Utilities.Functions.OZT(cTYP, "Nenašiel sa v číselníku");
 			pos = 1;
 			cTYP = (string)Global.Functions.G_A_POPIS[0];
 		}
@@ -63,9 +63,9 @@ public partial class W_OdpadyTelvanex : VO.DataWindow {
 			// EuroOdsekni. A whole year or more uses the annual PARAM1 amount per container
 			// instead.
 			if (mPocet < liRoky) {
-				Zaplat = (XSharp.__Float)UtilityLib.Functions.EuroOdsekni(Sadzba * (XSharp.__Float)mPocet * (XSharp.__Float)mPocetN);
+				Zaplat = (XSharp.__Float)Utilities.Functions.EuroOdsekni(Sadzba * (XSharp.__Float)mPocet * (XSharp.__Float)mPocetN);
 			} else { // Na cely rok
-				Zaplat = (XSharp.__Float)UtilityLib.Functions.EuroOdsekni(mParam1 * (XSharp.__Float)mPocetN);
+				Zaplat = (XSharp.__Float)Utilities.Functions.EuroOdsekni(mParam1 * (XSharp.__Float)mPocetN);
 			}
 			// For kind "a" the quantity is a flat amount added to the fee, not a multiplier.
 			if (mMnoz > 0) {
@@ -73,21 +73,21 @@ public partial class W_OdpadyTelvanex : VO.DataWindow {
 			}
 			bSum = Zaplat;
 		} else if (Core.Left(cDRUH, 1) == "b") {
-			Zaplat = (XSharp.__Float)UtilityLib.Functions.EuroOdsekni(Sadzba * (XSharp.__Float)mMnoz * (XSharp.__Float)mStolicky * (XSharp.__Float)mPocetN);
+			Zaplat = (XSharp.__Float)Utilities.Functions.EuroOdsekni(Sadzba * (XSharp.__Float)mMnoz * (XSharp.__Float)mStolicky * (XSharp.__Float)mPocetN);
 			bSum = Zaplat;
 		} else if (Core.Left(cDRUH, 1) == "c") {
-			Zaplat = (XSharp.__Float)UtilityLib.Functions.EuroOdsekni(Sadzba * (XSharp.__Float)mMnoz * (XSharp.__Float)mStolicky * (XSharp.__Float)mPocetN);
+			Zaplat = (XSharp.__Float)Utilities.Functions.EuroOdsekni(Sadzba * (XSharp.__Float)mMnoz * (XSharp.__Float)mStolicky * (XSharp.__Float)mPocetN);
 			bSum = Zaplat;
 		} else {
 			// An unknown kind returns before any control is changed.
-			UtilityLib.Functions.OZT(cDRUH + "/" + (string)Global.Functions.G_A_POPIS[(int)pos - 1], "Neexistuje v KOEF");
+			Utilities.Functions.OZT(cDRUH + "/" + (string)Global.Functions.G_A_POPIS[(int)pos - 1], "Neexistuje v KOEF");
 			return XSharp.__Usual._NIL;
 		}
 		if (mUlava != (XSharp.__Float)0) {
 			// Relief is compared by absolute value. Relief equal to the fee is allowed and leaves
 			// 0 to pay. A larger relief is reset to 0 and the full fee is charged.
 			if (RT.Abs(mUlava) > RT.Abs(Zaplat)) {
-				UtilityLib.Functions.OZT("Chyba", "Zadaná úľava nesmie byť väčšia ako vyrubený poplatok");
+				Utilities.Functions.OZT("Chyba", "Zadaná úľava nesmie byť väčšia ako vyrubený poplatok");
 				mUlava = (XSharp.__Float)0;
 			} else {
 				bSum = Zaplat - mUlava;
@@ -111,7 +111,7 @@ public partial class W_OdpadyTelvanex : VO.DataWindow {
 			if (Core.Left(cDRUH, 1) == "c") {
 				oDCzvysp_dan.Value = mDaZvys;
 			} else {
-				oDCzvysp_dan.Value = UtilityLib.Functions.EuroOdsekni(mDaZvys);
+				oDCzvysp_dan.Value = Utilities.Functions.EuroOdsekni(mDaZvys);
 			}
 			oDCuhrp_dan.Value = mDaNeZNizv;
 			oDCpoplatok.Value = Zaplat;
@@ -155,7 +155,7 @@ public partial class W_OdpadyTelvanex : VO.DataWindow {
 		// current filter.
 		VO.SQLSelect oSqlSelect = new VO.SQLSelect("select PocetViet=Max(rodcis1) from " + (string)Global.Functions.G_FORMAT[0] + " where " + GcODP, new XSharp.__Usual(Global.Functions.oSpojenie1));
 		oSqlSelect.Execute();
-		if (!(bool)UtilityLib.Functions.ShowSelError_xide(false, false, new XSharp.__Usual(oSqlSelect))) {
+		if (!(bool)Utilities.Functions.ShowSelError_xide(false, false, new XSharp.__Usual(oSqlSelect))) {
 			return XSharp.__Usual._NIL;
 		}
 		int n;
@@ -172,7 +172,7 @@ public partial class W_OdpadyTelvanex : VO.DataWindow {
 			return XSharp.__Usual._NIL;
 		} else {
 			RT.Send(this.Owner, "Commit");
-			UtilityLib.Functions.SP4_ReOpenPoplatokOkno(XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, new XSharp.__Usual(this));
+			Utilities.Functions.SP4_ReOpenPoplatokOkno(XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, new XSharp.__Usual(this));
 			this.Rôzne_Oprava();
 			RT.Send(new XSharp.__Usual(Global.Functions.oHodinyOkno), "hide");
 			return XSharp.__Usual._NIL;
@@ -183,7 +183,7 @@ public partial class W_OdpadyTelvanex : VO.DataWindow {
 	public virtual XSharp.__Usual Rôzne_Oprava([System.Runtime.CompilerServices.CompilerGenerated] params XSharp.__Usual[] x) {
 		// BOF and EOF together mean the selection is empty.
 		if ((bool)RT.IVarGet(XSharp.__Usual.ToObject(Server), "BOF") && (bool)RT.IVarGet(XSharp.__Usual.ToObject(Server), "EOF")) {
-			UtilityLib.Functions.OZT("Oznam", "Prázdny výber");
+			Utilities.Functions.OZT("Oznam", "Prázdny výber");
 			return XSharp.__Usual._NIL;
 		}
 
@@ -303,7 +303,7 @@ public partial class W_OdpadyTelvanex : VO.DataWindow {
 		// Runs the bulk recalculation in a new window over the same SQL selection, then reopens
 		// this window.
 		RT.Send(new XSharp.__Usual(oOkno), "CelkPrepocet", RT.IVarGet(XSharp.__Usual.ToObject(Server), "SQLString"));
-		UtilityLib.Functions.SP4_ReOpenPoplatokOkno(XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, new XSharp.__Usual(this));
+		Utilities.Functions.SP4_ReOpenPoplatokOkno(XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, new XSharp.__Usual(this));
 		return XSharp.__Usual._NIL;
 	}
 
@@ -314,7 +314,7 @@ public partial class W_OdpadyTelvanex : VO.DataWindow {
 		RT.IVarPut(oOkno, "Origin", new XSharp.__Usual(new VO.Point(1, 1)));
 		// Same as Užívateľ__1, except that CelkPrepocet also receives true.
 		RT.Send(new XSharp.__Usual(oOkno), "CelkPrepocet", RT.IVarGet(XSharp.__Usual.ToObject(Server), "SQLString"), true);
-		UtilityLib.Functions.SP4_ReOpenPoplatokOkno(XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, new XSharp.__Usual(this));
+		Utilities.Functions.SP4_ReOpenPoplatokOkno(XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, new XSharp.__Usual(this));
 		return XSharp.__Usual._NIL;
 	}
 

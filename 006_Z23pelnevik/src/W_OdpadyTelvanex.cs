@@ -41,7 +41,7 @@ public partial class W_OdpadyTelvanex : VO.DataWindow
 		string cSelect = (string)((XSharp.__Usual)("select * from  odpady_zoznam" + (Global.Functions.G_ROK == "2011" ? "" : Global.Functions.G_ROK) + " where vla_tmst='") + tmst + (XSharp.__Usual)"'");
 		cSelect += " order by idzoznam";
 		//
-		oSel = (VO.SQLSelect)XSharp.__Usual.ToObject(UtilityLib.Functions.SQLSel(cSelect));
+		oSel = (VO.SQLSelect)XSharp.__Usual.ToObject(Utilities.Functions.SQLSel(cSelect));
 
 		// An empty result returns false and leaves the list cleared.
 		if (oSel == null || ((bool)oSel.EoF && (bool)oSel.BoF))
@@ -80,16 +80,16 @@ public partial class W_OdpadyTelvanex : VO.DataWindow
 		BolaZmena = false;
 		// Relief without a cancellation/relief date keeps the window open. The save above has
 		// already run at this point.
-		if (XSharp.__Usual.__InexactEquals(oDCdatstorno.Value, (XSharp.__Usual)XSharp.__Date.NullDate) && XSharp.__Usual.__InexactNotEquals(oDCulava.Value, (XSharp.__Usual)0))
+		if (XSharp.__Usual.__InexactEquals(oDCdatstorno.Value, (XSharp.__Usual)XSharp.__Date.NullDate()) && XSharp.__Usual.__InexactNotEquals(oDCulava.Value, (XSharp.__Usual)0))
 		{
 			XSharp.RT.Functions.Send(new XSharp.__Usual((object)Global.Functions.oHodinyOkno), "Hide");
-			UtilityLib.Functions.OZT("Upozornenie", "Nezadaný dátum storna/úľavy");
+			Utilities.Functions.OZT("Upozornenie", "Nezadaný dátum storna/úľavy");
 			return XSharp.__Usual._NIL;
 		}
 
 		this.EndWindow();
 
-		UtilityLib.Functions.SP4_ReOpenPoplatokOkno(ii, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, new XSharp.__Usual(oAktBrowser));
+		Utilities.Functions.SP4_ReOpenPoplatokOkno(ii, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, new XSharp.__Usual(oAktBrowser));
 
 		return XSharp.__Usual._NIL;
 	}
@@ -117,7 +117,7 @@ public partial class W_OdpadyTelvanex : VO.DataWindow
 		this.EndWindow(true);
 
 		// rozsirene este aj o parametre pre poplatky
-		UtilityLib.Functions.SP4_ReOpenPoplatokOkno(ii, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, new XSharp.__Usual(oAktBrowser));
+		Utilities.Functions.SP4_ReOpenPoplatokOkno(ii, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, new XSharp.__Usual(oAktBrowser));
 
 		return XSharp.__Usual._NIL;
 	}
@@ -241,7 +241,7 @@ public partial class W_OdpadyTelvanex : VO.DataWindow
 		// warning.
 		if (XSharp.RT.Functions.Empty(cDruh) || uIdx == 0)
 		{
-			UtilityLib.Functions.OZT(cDruh, "Nenašiel sa v číselníku");
+			Utilities.Functions.OZT(cDruh, "Nenašiel sa v číselníku");
 			uIdx = 1;
 			cDruh = (string)Global.Functions.G_A_POPIS[0];
 		}
@@ -265,7 +265,7 @@ public partial class W_OdpadyTelvanex : VO.DataWindow
 		kSadzba = (XSharp.__Float)Global.Functions.G_A_ZAKL[(int)uIdx - 1];
 		if (XSharp.Core.Functions.Left(cTxt, 1) == "a")
 		{
-			if (dDo == XSharp.__Date.NullDate || dOd == XSharp.__Date.NullDate)
+			if (dDo == XSharp.__Date.NullDate() || dOd == XSharp.__Date.NullDate())
 			{
 				nPocet = 0;
 			}
@@ -279,11 +279,11 @@ public partial class W_OdpadyTelvanex : VO.DataWindow
 			{
 				// Both branches compute the same value, so the number of containers has no effect
 				// on the formula here.
-				kPopl3 = (XSharp.__Float)UtilityLib.Functions.EuroOdsekni(kSadzba * (XSharp.__Float)nPocet * (XSharp.__Float)nPocetNadob);
+				kPopl3 = (XSharp.__Float)Utilities.Functions.EuroOdsekni(kSadzba * (XSharp.__Float)nPocet * (XSharp.__Float)nPocetNadob);
 			}
 			else
 			{
-				kPopl3 = (XSharp.__Float)UtilityLib.Functions.EuroOdsekni(kSadzba * (XSharp.__Float)nPocet * (XSharp.__Float)nPocetNadob);
+				kPopl3 = (XSharp.__Float)Utilities.Functions.EuroOdsekni(kSadzba * (XSharp.__Float)nPocet * (XSharp.__Float)nPocetNadob);
 			}
 			if (mnozstvo > 0)
 			{
@@ -294,19 +294,19 @@ public partial class W_OdpadyTelvanex : VO.DataWindow
 		}
 		else if (XSharp.Core.Functions.Left(cTxt, 1) == "b")
 		{
-			kPopl3 = (XSharp.__Float)UtilityLib.Functions.EuroOdsekni(kSadzba * (XSharp.__Float)mnozstvo * (XSharp.__Float)stolicky * (XSharp.__Float)nPocetNadob);
+			kPopl3 = (XSharp.__Float)Utilities.Functions.EuroOdsekni(kSadzba * (XSharp.__Float)mnozstvo * (XSharp.__Float)stolicky * (XSharp.__Float)nPocetNadob);
 			kPopl = kPopl3;
 		}
 		else if (XSharp.Core.Functions.Left(cTxt, 1) == "c")
 		{
-			kPopl3 = (XSharp.__Float)UtilityLib.Functions.EuroOdsekni(kSadzba * (XSharp.__Float)mnozstvo * (XSharp.__Float)stolicky * (XSharp.__Float)nPocetNadob);
+			kPopl3 = (XSharp.__Float)Utilities.Functions.EuroOdsekni(kSadzba * (XSharp.__Float)mnozstvo * (XSharp.__Float)stolicky * (XSharp.__Float)nPocetNadob);
 			kPopl = kPopl3;
 		}
 		else
 		{
 			// Any type letter other than a, b or c aborts the calculation and returns NIL without
 			// writing anything to the form.
-			UtilityLib.Functions.OZT((XSharp.__Usual)(cTxt + "/") + Global.Functions.G_A_POPIS[(int)uIdx - 1], "Neexistuje v KOEF");
+			Utilities.Functions.OZT((XSharp.__Usual)(cTxt + "/") + Global.Functions.G_A_POPIS[(int)uIdx - 1], "Neexistuje v KOEF");
 			return XSharp.__Usual._NIL;
 		}
 		//
@@ -316,7 +316,7 @@ public partial class W_OdpadyTelvanex : VO.DataWindow
 			// Otherwise it is subtracted. For example, a fee of 50 with relief 10 gives 40.
 			if (XSharp.RT.Functions.Abs(dulava) > XSharp.RT.Functions.Abs(kPopl3))
 			{
-				UtilityLib.Functions.OZT("Chyba", "Zadaná úľava nesmie byť väčšia ako vyrubený poplatok");
+				Utilities.Functions.OZT("Chyba", "Zadaná úľava nesmie byť väčšia ako vyrubený poplatok");
 				dulava = (XSharp.__Float)0;
 			}
 			else
@@ -350,7 +350,7 @@ public partial class W_OdpadyTelvanex : VO.DataWindow
 			}
 			else
 			{
-				oDCzvysp_dan.Value = UtilityLib.Functions.EuroOdsekni(kDanzv);
+				oDCzvysp_dan.Value = Utilities.Functions.EuroOdsekni(kDanzv);
 			}
 			oDCuhrp_dan.Value = kDanUhr;
 			//

@@ -3,7 +3,7 @@ using VO;
 using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 using Globals = Global.Functions;
-using Util = UtilityLib.Functions;
+using Util = Utilities.Functions;
 
 public partial class W_OdpadyWeldator : DataWindow
 {

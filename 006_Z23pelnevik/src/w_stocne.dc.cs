@@ -203,7 +203,7 @@ public partial class W_Stocne
         oSelect.Execute();
         // If the select fails, nothing has been inserted yet, so returning without a rollback
         // leaves no partial state.
-        if (!UtilityLib.Functions.ShowSelError_xide(false, false, oSelect))
+        if (!Utilities.Functions.ShowSelError_xide(false, false, oSelect))
         {
             return __Usual._NIL;
         }
@@ -223,7 +223,7 @@ public partial class W_Stocne
         else
         {
             Send(Owner, "Commit");
-            UtilityLib.Functions.SP4_ReOpenPoplatokOkno(__Usual._NIL, cMsg, __Usual._NIL, __Usual._NIL, __Usual._NIL, this);
+            Utilities.Functions.SP4_ReOpenPoplatokOkno(__Usual._NIL, cMsg, __Usual._NIL, __Usual._NIL, __Usual._NIL, this);
             Rôzne_Oprava();
             Send(oHodinyOkno, "hide");
         }
@@ -237,7 +237,7 @@ public partial class W_Stocne
         // have no record to bind to.
         if ((bool)IVarGet(__Usual.ToObject(Server), "BOF") && (bool)IVarGet(__Usual.ToObject(Server), "EOF"))
         {
-            UtilityLib.Functions.OZT("Oznam", "Prázdny výber");
+            Utilities.Functions.OZT("Oznam", "Prázdny výber");
             return __Usual._NIL;
         }
         object oDCW_STOCNE = new W_Stocne(Owner, __Usual._NIL, __Usual._NIL, this);

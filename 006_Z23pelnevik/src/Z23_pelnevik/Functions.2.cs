@@ -101,7 +101,7 @@ namespace Z23_pelnevik
                         select.Execute();
                         // On a reported select error the method returns. Rows committed in earlier
                         // iterations remain.
-                        if (!(bool)UtilityLib.Functions.ShowSelError_xide(false, false, select))
+                        if (!(bool)Utilities.Functions.ShowSelError_xide(false, false, select))
                         {
                             return __Usual._NIL;
                         }
@@ -116,7 +116,7 @@ namespace Z23_pelnevik
                                 // argument.
                                 if (__Usual.__InexactEquals(pStart, __Usual._NIL))
                                 {
-                                    UtilityLib.Functions.OZT("Stočné", "Žiadne nové úhrady");
+                                    Utilities.Functions.OZT("Stočné", "Žiadne nové úhrady");
                                 }
                                 return __Usual._NIL;
                             }
@@ -149,11 +149,11 @@ namespace Z23_pelnevik
 
                             for (int row = 1; row <= Rt.Len(varSyms); row++)
                             {
-                                rodcis = (int)UtilityLib.Functions.SelectValueNumeric(
+                                rodcis = (int)Utilities.Functions.SelectValueNumeric(
                                     Global.Functions.G_FORMAT_BEZ_ROK[0] + (__Usual)Core.AllTrim(Rt.Str(formatYear)),
                                     "RODCIS",
                                     "rtrim(ltrim(cfaktury" + cfakturySuffix + "))='" + EscapeSql(Core.AllTrim((string)varSyms[row - 1])) + "'");
-                                prav = (string)UtilityLib.Functions.SelectValueString(
+                                prav = (string)Utilities.Functions.SelectValueString(
                                     Global.Functions.G_FORMAT_BEZ_ROK[0] + (__Usual)Core.AllTrim(Rt.Str(formatYear)),
                                     "PRAV",
                                     "rtrim(ltrim(cfaktury" + cfakturySuffix + "))='" + EscapeSql(Core.AllTrim((string)varSyms[row - 1])) + "'");
@@ -162,7 +162,7 @@ namespace Z23_pelnevik
                                 // arrears of the current year and budget "9".
                                 if (formatYear == lastYear)
                                 {
-                                    rodcis1 = (int)UtilityLib.Functions.SelectValueNumeric(
+                                    rodcis1 = (int)Utilities.Functions.SelectValueNumeric(
                                         Global.Functions.G_FORMAT_BEZ_ROK[0] + (__Usual)Core.AllTrim(Rt.Str(formatYear)),
                                         "RODCIS1",
                                         "rtrim(ltrim(cfaktury" + cfakturySuffix + "))='" + EscapeSql(Core.AllTrim((string)varSyms[row - 1])) + "'");
@@ -170,7 +170,7 @@ namespace Z23_pelnevik
                                 }
                                 else
                                 {
-                                    rodcis1 = (int)UtilityLib.Functions.SelectValueNumeric("NEDOPL", "RODCIS1",
+                                    rodcis1 = (int)Utilities.Functions.SelectValueNumeric("NEDOPL", "RODCIS1",
                                         "A_ROK='" + Global.Functions.G_ROK + "' and KS='" + Global.Functions.G_KSYMBOL + "' and RODCIS=" + Core.AllTrim(Rt.Str(rodcis))
                                         + " and ROK='" + Core.AllTrim(Rt.Str(formatYear)) + "'");
                                     rozpocet = "9";
@@ -199,7 +199,7 @@ namespace Z23_pelnevik
                                 // append values. The closing parenthesis is added only after that
                                 // call.
                                 __Usual[] doplnArgs = new __Usual[] { new __Usual((__Usual)sql, true) };
-                                UtilityLib.Functions.Dopln_InsertIntoUhrady(doplnArgs);
+                                Utilities.Functions.Dopln_InsertIntoUhrady(doplnArgs);
                                 sql = (string)doplnArgs[0];
                                 sql += ")";
 
@@ -214,7 +214,7 @@ namespace Z23_pelnevik
 
                                 // The payment date fills both the payment date and transfer date
                                 // columns.
-                                report = (string)((__Usual)report + (varSyms[row - 1] + (__Usual)" " + UtilityLib.Functions.leftJustify(names[row - 1], 40) + (__Usual)" "
+                                report = (string)((__Usual)report + (varSyms[row - 1] + (__Usual)" " + Utilities.Functions.leftJustify(names[row - 1], 40) + (__Usual)" "
                                     + (__Usual)Rt.Str(sums[row - 1], 14, 2) + (__Usual)" " + dates[row - 1] + (__Usual)" " + dates[row - 1] + (__Usual)"\r\n"));
 
                                 // Commits after each row, once its insert and journal entry are

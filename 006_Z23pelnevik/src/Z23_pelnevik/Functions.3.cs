@@ -18,12 +18,12 @@ namespace Z23_pelnevik
 			VO.ListViewItem oVybrana = (VO.ListViewItem)__Usual.ToObject(XSharp.RT.Functions.Send(pZoznamview, "GetSelectedItem"));
 			if (oVybrana == null) // Nič nie je označené
 			{
-				UtilityLib.Functions.OZT("Chyba", "Neoznačená položka");
+				Utilities.Functions.OZT("Chyba", "Neoznačená položka");
 				return __Usual._NIL;
 			}
 			cPolozka = (string)oVybrana.GetText(PocetVietRecord._idzoznam);
 			// Cancelling the confirmation leaves the row untouched.
-			if (!(bool)UtilityLib.Functions.OznamOtazka("Skutocne chceš vymazať ?", oVybrana.GetText(PocetVietRecord._priezv) + " " + oVybrana.GetText(PocetVietRecord._meno)))
+			if (!(bool)Utilities.Functions.OznamOtazka("Skutocne chceš vymazať ?", oVybrana.GetText(PocetVietRecord._priezv) + " " + oVybrana.GetText(PocetVietRecord._meno)))
 			{
 				return __Usual._NIL;
 			}
@@ -76,7 +76,7 @@ namespace Z23_pelnevik
 			citem = "select * from  odpady_zoznam" + (Global.Functions.G_ROK != "2011" ? Global.Functions.G_ROK : "") + " where vla_tmst='" + SqlText((string)("" + pTMST)) + "'";
 			citem = citem + " order by priezv";
 
-			oSqlq = (VO.SQLSelect)__Usual.ToObject(UtilityLib.Functions.SQLSel(citem));
+			oSqlq = (VO.SQLSelect)__Usual.ToObject(Utilities.Functions.SQLSel(citem));
 			if (oSqlq == null)
 			{
 				// The list has already been cleared at this point, so an empty or failed select
@@ -109,7 +109,7 @@ namespace Z23_pelnevik
 		{
 			__Usual maxrodcis1 = x != null && x.Length >= 1 ? x[0] : __Usual._NIL;
 			string cItem = "";
-			__Usual mtimestamp = UtilityLib.Functions.ZistiTimeStamp();
+			__Usual mtimestamp = Utilities.Functions.ZistiTimeStamp();
 
 			// A missing maxrodcis1 is written as 0.
 			if (XSharp.RT.Functions.IsNil(maxrodcis1))
@@ -188,7 +188,7 @@ namespace Z23_pelnevik
 			VO.SQLSelect oSqlq;
 			int nMaxc;
 
-			mtimestamp = UtilityLib.Functions.ZistiTimeStamp();
+			mtimestamp = Utilities.Functions.ZistiTimeStamp();
 
 			if (XSharp.RT.Functions.IsNil(maxrodcis1))
 			{
@@ -220,7 +220,7 @@ namespace Z23_pelnevik
 			oSqlq.Execute();
 
 			// If the select reports an error, no number is proposed and no row is inserted.
-			if (!(bool)UtilityLib.Functions.ShowSelError_xide(false, false, oSqlq))
+			if (!(bool)Utilities.Functions.ShowSelError_xide(false, false, oSqlq))
 			{
 				XSharp.RT.Functions.Send(Global.Functions.oHodinyOkno, "hide");
 				return "";
@@ -238,7 +238,7 @@ namespace Z23_pelnevik
 				nMaxc = 1;
 			} // prazdna tabulka
 			oSqlq.Close();
-			if (!(bool)UtilityLib.Functions.OznamOtazka("Chceš pokračovať ?", "Nové číslo hrobu pre sekciu " + cPosta +
+			if (!(bool)Utilities.Functions.OznamOtazka("Chceš pokračovať ?", "Nové číslo hrobu pre sekciu " + cPosta +
 				" je " + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(nMaxc))))
 			{
 				XSharp.RT.Functions.Send(Global.Functions.oHodinyOkno, "hide");
@@ -316,13 +316,6 @@ namespace Z23_pelnevik
 			XSharp.RT.Functions.Send(Global.Functions.oShellOkno, "NaplnKoef", "STK");
 			__Usual oW = new W_StocneWeldator(Global.Functions.oShellOkno);
 			return oW;
-		}
-
-		private static string SqlText(string hodnota)
-		{
-			// Each apostrophe is doubled so the text stays inside a single-quoted SQL literal. For
-			// example, O'Neil becomes O''Neil. Null is returned as null.
-			return hodnota == null ? hodnota : hodnota.Replace("'", "''");
 		}
 	}
 }

@@ -17,7 +17,7 @@ namespace Z23_pelnevik
 		public static __Usual W_Verej(params __Usual[] x)
 		{
 			RT.Send(oShellOkno, "NaplnKoef", "VER", __Usual._NIL, true);
-			UtilityLib.Functions.NaplnCisVerej();
+			Utilities.Functions.NaplnCisVerej();
 			return new W_Verej(oShellOkno);
 		}
 
@@ -28,7 +28,7 @@ namespace Z23_pelnevik
 		public static __Usual W_Verejne(params __Usual[] x)
 		{
 			RT.Send(oShellOkno, "NaplnKoef", "VER", __Usual._NIL, true);
-			UtilityLib.Functions.NaplnCisVerej();
+			Utilities.Functions.NaplnCisVerej();
 			return new W_Verejne(oShellOkno);
 		}
 
@@ -65,10 +65,10 @@ namespace Z23_pelnevik
 			// Doubling single quotes keeps the holder key from ending the quoted SQL literal. NIL
 			// becomes an empty key.
 			string cTmst = RT.IsNil(ptmst) ? "" : ((string)ptmst ?? "").Replace("'", "''");
-			__Array msel_vla = (__Array)UtilityLib.Functions.SelectPole("odpady_zoznam" + G_ROK, "datumod1", "vla_tmst='" + cTmst + "'");
+			__Array msel_vla = (__Array)Utilities.Functions.SelectPole("odpady_zoznam" + G_ROK, "datumod1", "vla_tmst='" + cTmst + "'");
 			// The loop pairs the two results by position, so both selects must return the same
 			// rows in the same order, and this one must be at least as long as the first.
-			__Array msel_den = (__Array)UtilityLib.Functions.SelectPole("odpady_zoznam" + G_ROK, "datumdo1", "vla_tmst='" + cTmst + "'");
+			__Array msel_den = (__Array)Utilities.Functions.SelectPole("odpady_zoznam" + G_ROK, "datumdo1", "vla_tmst='" + cTmst + "'");
 			__Array msel = new __Array(new __Usual[] { 0, 0 });
 			nspolu = 0;
 			npocet = 0;
@@ -160,14 +160,14 @@ namespace Z23_pelnevik
 
 			if (RT.IsNil(pselect))
 			{
-				msel = (SQLSelect)__Usual.ToObject(UtilityLib.Functions.OpenPOplatokOknoSelect(CelkovyPohlad, pformat, prodcis1)); // default sql select nemoze byt v AfterInit resp v NewOkno
+				msel = (SQLSelect)__Usual.ToObject(Utilities.Functions.OpenPOplatokOknoSelect(CelkovyPohlad, pformat, prodcis1)); // default sql select nemoze byt v AfterInit resp v NewOkno
 			}
 			else
 			{
 				msel = new SQLSelect(pselect, oSpojenie1);
 				msel.Execute();
 				// On a failed custom select the caller gets NULL instead of a window.
-				if (!(bool)UtilityLib.Functions.ShowSelError_xide(false, false, msel))
+				if (!(bool)Utilities.Functions.ShowSelError_xide(false, false, msel))
 				{
 					object oNull = null;
 					return oNull;

@@ -4,7 +4,7 @@ using VO;
 using static XSharp.Core.Functions;
 using static XSharp.RT.Functions;
 using static Global.Functions;
-using static UtilityLib.Functions;
+using static Utilities.Functions;
 
 namespace Z23_pelnevik
 {

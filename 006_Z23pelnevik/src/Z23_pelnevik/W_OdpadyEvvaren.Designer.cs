@@ -47,7 +47,7 @@ namespace Z23_pelnevik
             uint AD = XSharp.RT.Functions.AScan(Global.Functions.G_A_POPIS, ftyp_odpad);
             if ( ( XSharp.RT.Functions.Empty(ftyp_odpad) ) || ( AD == 0U ) )
             {
-                UtilityLib.Functions.OZT(ftyp_odpad, "Nenašiel sa v číselníku");
+                Utilities.Functions.OZT(ftyp_odpad, "Nenašiel sa v číselníku");
                 AD =1U;
                 ftyp_odpad =(string)Global.Functions.G_A_POPIS[0];
             }
@@ -64,24 +64,24 @@ namespace Z23_pelnevik
             }
             if ( XSharp.Core.Functions.Left(druh, 1) == "a" )
             {
-                poplatok =(__Float)UtilityLib.Functions.EuroOdsekni(sadzba * (__Float)pocet_nadob * (__Float)pocet);
+                poplatok =(__Float)Utilities.Functions.EuroOdsekni(sadzba * (__Float)pocet_nadob * (__Float)pocet);
                 spolu =poplatok;
             }
             else if ( XSharp.Core.Functions.Left(druh, 1) == "b" )
             {
-                poplatok =(__Float)UtilityLib.Functions.EuroOdsekni(sadzba * (__Float)pocet_nadob * (__Float)pocet);
+                poplatok =(__Float)Utilities.Functions.EuroOdsekni(sadzba * (__Float)pocet_nadob * (__Float)pocet);
                 spolu =poplatok;
             }
             else
             {
-                UtilityLib.Functions.OZT(druh + "/" + Global.Functions.G_A_POPIS[ Convert.ToInt32(AD) - 1], "Neexistuje v KOEF");
+                Utilities.Functions.OZT(druh + "/" + Global.Functions.G_A_POPIS[ Convert.ToInt32(AD) - 1], "Neexistuje v KOEF");
                 return __Usual._NIL;
             }
             if ( uliava != (__Float)0 )
             {
                 if ( XSharp.RT.Functions.Abs( uliava) > XSharp.RT.Functions.Abs( poplatok) )
                 {
-                    UtilityLib.Functions.OZT("Chyba", "Zadaná úľava nesmie byť väčšia ako vyrubený poplatok");
+                    Utilities.Functions.OZT("Chyba", "Zadaná úľava nesmie byť väčšia ako vyrubený poplatok");
                     uliava =(__Float)0;
                 }
                 else
@@ -109,7 +109,7 @@ namespace Z23_pelnevik
                 }
                 else
                 {
-                    this.IncreasedTaxBox.Value =(__Usual)UtilityLib.Functions.EuroOdsekni(zvysp_dan);
+                    this.IncreasedTaxBox.Value =(__Usual)Utilities.Functions.EuroOdsekni(zvysp_dan);
                 }
                 this.PaidTaxBox.Value =(__Usual)uhrn_dan;
                 this.oDCpoplatok.Value =(__Usual)poplatok;
@@ -164,13 +164,13 @@ namespace Z23_pelnevik
             }
             else
             {
-                PK=(int)UtilityLib.Functions.rokdni(this.oDCRODCIS.Value, osoba_od, osoba_do);
+                PK=(int)Utilities.Functions.PeriodDayCount(this.oDCRODCIS.Value, osoba_od, osoba_do);
             }
             param = 0;HideShow();
             uint AD = XSharp.RT.Functions.AScan(Global.Functions.G_A_POPIS, ftyp_odpad);
             if ( ( XSharp.RT.Functions.Empty(ftyp_odpad) ) || ( AD == 0U ) )
             {
-                UtilityLib.Functions.OZT(ftyp_odpad, "Nenašiel sa v číselníku");
+                Utilities.Functions.OZT(ftyp_odpad, "Nenašiel sa v číselníku");
                 AD =1U;
                 ftyp_odpad =(string)Global.Functions.G_A_POPIS[0];
             }
@@ -196,11 +196,11 @@ namespace Z23_pelnevik
             {
                 if ( pocet == PK )
                 {
-                    poplatok =(__Float)UtilityLib.Functions.EuroOdsekni(sadzba * (__Float)pocet_nadob);
+                    poplatok =(__Float)Utilities.Functions.EuroOdsekni(sadzba * (__Float)pocet_nadob);
                 }
                 else
                 {
-                    poplatok =(__Float)UtilityLib.Functions.EuroOdsekni(((sadzba * (__Float)pocet_nadob) / (__Float)PK) * (__Float)pocet);
+                    poplatok =(__Float)Utilities.Functions.EuroOdsekni(((sadzba * (__Float)pocet_nadob) / (__Float)PK) * (__Float)pocet);
                 }
                 spolu =poplatok;
             }
@@ -208,11 +208,11 @@ namespace Z23_pelnevik
             {
                 if ( pocet == PK )
                 {
-                    poplatok =(__Float)UtilityLib.Functions.EuroOdsekni(sadzba * (__Float)pocet_nadob);
+                    poplatok =(__Float)Utilities.Functions.EuroOdsekni(sadzba * (__Float)pocet_nadob);
                 }
                 else
                 {
-                    poplatok =(__Float)UtilityLib.Functions.EuroOdsekni(((sadzba * (__Float)pocet_nadob) / (__Float)PK) * (__Float)pocet);
+                    poplatok =(__Float)Utilities.Functions.EuroOdsekni(((sadzba * (__Float)pocet_nadob) / (__Float)PK) * (__Float)pocet);
                 }
                 spolu =poplatok;
             }
@@ -220,7 +220,7 @@ namespace Z23_pelnevik
             {
                 if ( (Global.Functions.G_VERSION ?? "").StartsWith("Veldetia", StringComparison.Ordinal) )
                 {
-                    poplatok =(__Float)UtilityLib.Functions.EuroOdsekni((sadzba * (__Float)rezerv) * (__Float)stolicky * (__Float)pocet_nadob);
+                    poplatok =(__Float)Utilities.Functions.EuroOdsekni((sadzba * (__Float)rezerv) * (__Float)stolicky * (__Float)pocet_nadob);
                     spolu =poplatok;
                 }
                 else
@@ -232,14 +232,14 @@ namespace Z23_pelnevik
             }
             else
             {
-                UtilityLib.Functions.OZT(druh + "/" + Global.Functions.G_A_POPIS[ Convert.ToInt32(AD) - 1], "Neexistuje v KOEF");
+                Utilities.Functions.OZT(druh + "/" + Global.Functions.G_A_POPIS[ Convert.ToInt32(AD) - 1], "Neexistuje v KOEF");
                 return __Usual._NIL;
             }
             if ( uliava != (__Float)0 )
             {
                 if ( XSharp.RT.Functions.Abs( uliava) > XSharp.RT.Functions.Abs( poplatok) )
                 {
-                    UtilityLib.Functions.OZT("Chyba", "Zadaná úľava nesmie byť väčšia ako vyrubený poplatok");
+                    Utilities.Functions.OZT("Chyba", "Zadaná úľava nesmie byť väčšia ako vyrubený poplatok");
                     uliava =(__Float)0;
                 }
                 else
@@ -267,7 +267,7 @@ namespace Z23_pelnevik
                 }
                 else
                 {
-                    this.IncreasedTaxBox.Value =(__Usual)UtilityLib.Functions.EuroOdsekni(zvysp_dan);
+                    this.IncreasedTaxBox.Value =(__Usual)Utilities.Functions.EuroOdsekni(zvysp_dan);
                 }
                 this.PaidTaxBox.Value =(__Usual)uhrn_dan;
                 this.oDCpoplatok.Value =(__Usual)poplatok;
@@ -315,7 +315,7 @@ namespace Z23_pelnevik
             where1 =XSharp.RT.Functions.Send(this.Owner, "ZistiWhere", XSharp.RT.Functions.IVarGet(__Usual.ToObject(Server), "SQLString"));
             order1 =new VO.SQLSelect("select PocetViet=Max(rodcis1) from "+Global.Functions.G_FORMAT[0]+" where "+where1,Global.Functions.oSpojenie1);
             order1.Execute();
-            if ( !(bool)UtilityLib.Functions.ShowSelError_xide(false, false, order1) )
+            if ( !(bool)Utilities.Functions.ShowSelError_xide(false, false, order1) )
             {
                 return __Usual._NIL;
             }
@@ -332,7 +332,7 @@ namespace Z23_pelnevik
                 return __Usual._NIL;
             }
             XSharp.RT.Functions.Send(this.Owner, "Commit");
-            UtilityLib.Functions.SP4_ReOpenPoplatokOkno(__Usual._NIL, 
+            Utilities.Functions.SP4_ReOpenPoplatokOkno(__Usual._NIL, 
             cislo_vety, 
             __Usual._NIL, 
             __Usual._NIL, 
@@ -347,7 +347,7 @@ namespace Z23_pelnevik
         public virtual __Usual Rôzne_Oprava(params __Usual[] x) {
             if ( (bool)XSharp.RT.Functions.IVarGet(__Usual.ToObject(Server), "BOF") && (bool)XSharp.RT.Functions.IVarGet(__Usual.ToObject(Server), "EOF") )
             {
-                UtilityLib.Functions.OZT("Oznam", "Prázdny výber");
+                Utilities.Functions.OZT("Oznam", "Prázdny výber");
                 return __Usual._NIL;
             }
             W_OdpadyEvvaren okno = new W_OdpadyEvvaren(this.Owner, __Usual._NIL, __Usual._NIL, this);

@@ -9,12 +9,8 @@ using Vulcan.Win32;
 using Vulcan.XSharp;
 using Global;
 
-using Y2_HROBY;
-using Y4_VEREJNE;
-using Y6_UBYTKAP;
 using Uctovnictvo;
-using X3_Rozvoj;
-using UTILDZN;
+using Utilities;
 
 namespace Z23_pelnevik
 {

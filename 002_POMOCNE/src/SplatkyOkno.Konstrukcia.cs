@@ -1,0 +1,25 @@
+using VO;
+using XSharp;
+
+/// <summary>The construction of the instalments window: an edit for each field of the instalment.</summary>
+public partial class SplatkyOkno
+{
+	/// <summary>(owner, resource id, server, extra).</summary>
+	public SplatkyOkno(params __Usual[] x) : base(x)
+	{
+		Caption = "[Splátky]";
+		new FixedText(this, 100, "SC_RODCIS", "Rodné číslo");
+		new SingleLineEdit(this, 101, "RODCIS");
+		new FixedText(this, 102, "SC_PRIEZVISKO", "Priezvisko");
+		new SingleLineEdit(this, 103, "PRIEZVISKO");
+		new FixedText(this, 104, "SC_KS", "KS");
+		new SingleLineEdit(this, 105, "KS");
+		new FixedText(this, 106, "SC_SUMA", "Suma");
+		new SingleLineEdit(this, 107, "SUMA");
+		new FixedText(this, 108, "SC_UHRADY", "Úhrady");
+		new SingleLineEdit(this, 109, "UHRADY");
+		new FixedText(this, 110, "SC_SPLZVYSOK", "Zvyšok");
+		new SingleLineEdit(this, 111, "SPLZVYSOK");
+		PostInit(x);
+	}
+}

@@ -1,0 +1,120 @@
+using System.Linq;
+using VO;
+using XSharp;
+using Xunit;
+using static Global.Functions;
+using WF = System.Windows.Forms;
+
+namespace DANZNEH.Tests
+{
+	/// <summary>Job J15: the browse commands from the shell's menu, on the payer register and on a fee window.</summary>
+	[Collection("Program")]
+	public class J15PrehliadanieTests
+	{
+		/// <summary>Puts the cursor in the browse view on this column of the current row, as a click would.</summary>
+		static void Stlpec(DataWindow oOkno, string cStlpec)
+		{
+			WF.DataGridView oGrid = oOkno.Form.Controls.OfType<WF.DataGridView>().Single();
+			oGrid.CurrentCell = oGrid.Rows[oOkno.Server.RecNo - 1].Cells[cStlpec];
+		}
+
+		/// <summary>Puts the register on this payer, as a click on the row would.</summary>
+		public static void Poplatnik(int nRodcis)
+		{
+			Program.Menu("ReOpenEvidOkno");
+			oEvidOkno.Server.GoTop();
+			while ((int)oEvidOkno.FIELDGET("rodcis") != nRodcis)
+			{
+				oEvidOkno.Server.Skip();
+			}
+		}
+
+		/// <summary>Closes a fee window a failed test left open, with its filter and ordering.</summary>
+		public static void Zatvor()
+		{
+			if (oAktualneOkno != null)
+			{
+				oAktualneOkno.EndWindow();
+				oAktualneOkno = null;
+			}
+			UnicavoFilter = SQL_BYORDER = "";
+		}
+
+		[Fact]
+		public void J15_RegisterIsFilteredAndSorted()
+		{
+			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko, ulica) values (1501, 'J15R Zelený', 'Zelená 5'), (1502, 'J15R Biely', 'Agátová 1')");
+			try
+			{
+				Program.Menu("ReOpenEvidOkno");
+				Stlpec(oEvidOkno, "PRIEZVISKO");
+				Program.Dialogy.Enqueue(oOkno =>
+				{
+					FilterOkno oDlg = (FilterOkno)oOkno;
+					oDlg.GetControl("ComboBox1").UserInput("like");
+					oDlg.GetControl("SingleLineEdit1").UserInput("J15R%");
+					oDlg.btnFilter();
+				});
+				Program.Menu("_Filter");
+				Assert.Equal(2, oEvidOkno.Server.RecCount);
+
+				Stlpec(oEvidOkno, "ULICA");
+				Program.Dialogy.Enqueue(oOkno => ((IndexOkno)oOkno).btnIndex());
+				Program.Menu("_Index");
+				oEvidOkno.Server.GoTop();
+				Assert.Equal(1502, (int)oEvidOkno.FIELDGET("rodcis"));
+				Assert.StartsWith("[Evid. poplatníkov]  Veta:1/2", oEvidOkno.Caption);
+			}
+			finally
+			{
+				EvidFilter = SQL_EVIDORDER = "";
+				Program.Menu("ReOpenEvidOkno");
+			}
+		}
+
+		[Fact]
+		public void J15_FeeWindowSumsFillsCopiesAndReturns()
+		{
+			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko) values (1511, 'J15 Modrý')");
+			Sql.Prikaz("insert into odpady (tmst, rodcis, rodcis1, priezvisko, ulica, p_dan) values ('J15-1511-A', 1511, 0, 'J15 Modrý', 'Stará 1', 10), ('J15-1511-B', 1511, 1, 'J15 Modrý', 'Stará 1', 5.5)");
+			Poplatnik(1511);
+			try
+			{
+				Program.Menu("OtvorPoplatok");
+				Assert.StartsWith("[odpady]  Veta:1/2", oAktualneOkno.Caption);
+
+				Stlpec(oAktualneOkno, "P_DAN");
+				__Usual nSuma = __Usual._NIL;
+				Program.Dialogy.Enqueue(oOkno =>
+				{
+					nSuma = ((SumaDlg)oOkno).GetControl("Suma").Value;
+					((SumaDlg)oOkno).btnSuma();
+				});
+				Program.Menu("_Suma");
+				Assert.Equal(15.5, (double)nSuma);
+
+				Stlpec(oAktualneOkno, "ULICA");
+				Program.Dialogy.Enqueue(oOkno =>
+				{
+					((VyplnOkno)oOkno).GetControl("Vyraz").UserInput("Nová 7");
+					((VyplnOkno)oOkno).Vypln();
+				});
+				Program.Odpoved = 6;
+				Program.Menu("Rôzne_Vyplň");
+				Assert.Equal(2L, (long)Sql.Hodnota("select count(*) from odpady where rodcis=1511 and ulica='Nová 7'"));
+
+				Program.Menu("KopiaZaznamu");
+				Assert.Equal(3L, (long)Sql.Hodnota("select count(*) from odpady where rodcis=1511"));
+				Assert.Equal(2, (int)oAktualneOkno.FIELDGET("rodcis1"));
+
+				Program.Menu("_Návrat");
+				Assert.Null(oAktualneOkno);
+				Assert.Equal(1L, (long)Sql.Hodnota("select count(*) from eskratka where rodcis=1511 and ks='" + G_INDKS[0] + "'"));
+			}
+			finally
+			{
+				Zatvor();
+			}
+		}
+	}
+}

@@ -1,0 +1,75 @@
+using VO;
+using XSharp;
+using Xunit;
+using static Global.Functions;
+
+namespace DANZNEH.Tests
+{
+	/// <summary>Job J26: the 004 windows, from the shell's menu.</summary>
+	[Collection("Program")]
+	public class J26OknaTests
+	{
+		[Fact]
+		public void J26_PostDialogOffersCarriersTypesAndPostage()
+		{
+			Sql.Prikaz("insert into posta.r_dorucovatel (id, popis) values (2601, 'J26 Kuriér')");
+			Sql.Prikaz("insert into posta.typzasielky (value, value1, aktivny_dzn, skupina_ph) values ('J26 Doporučene', 2.1, 'A', 2601), ('J26 Obyčajne', 0.9, 'A', 0)");
+			Sql.Prikaz("insert into posta.druhmedia (value) values ('J26 Papier')");
+			string cPosta = G_POSTA_DATABAZA;
+			G_POSTA_DATABAZA = "posta";
+			try
+			{
+				Program.Dialogy.Enqueue(oOkno =>
+				{
+					DialogPosta oDlg = (DialogPosta)oOkno;
+					oDlg.GetControl("Dorucovatel").UserInput("J26 Kuriér");
+					Assert.Equal(2, ((ComboBox)oDlg.GetControl("TypZasielky")).ItemCount);
+					oDlg.GetControl("TypZasielky").UserInput((string)Utilities.Functions.leftJustify("J26 Doporučene", 40) + " " + XSharp.RT.Functions.Str(2.1, 11, 2));
+					oDlg.btnOK();
+				});
+				DialogPosta oPosta = (DialogPosta)__Usual.ToObject(Program.Menu("Posta"));
+				Assert.Equal("J26 Doporučene", XSharp.Core.Functions.AllTrim(oPosta.E_TypZasielky));
+				Assert.Equal(2.1, (double)oPosta.E_Postovne);
+			}
+			finally
+			{
+				G_POSTA_DATABAZA = cPosta;
+			}
+		}
+
+		[Fact]
+		public void J26_NotificationOfSubmissionAndIntroNotice()
+		{
+			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko) values (2611, 'J26 Notifikácia')");
+			Sql.Prikaz("insert into odpady (tmst, rodcis, id_upvs, typ_ws, popis_ws, caspodania) values ('J26-2611', 2611, 'UPVS-2611', '07', 'Priznanie', '10:15')");
+			J15PrehliadanieTests.Poplatnik(2611);
+			try
+			{
+				Program.Menu("OtvorPoplatok");
+				string cText = "";
+				Program.Dialogy.Enqueue(oOkno =>
+				{
+					Utilities.W_Notifikacia oDlg = (Utilities.W_Notifikacia)oOkno;
+					cText = (string)oDlg.GetControl("rtfNotifikacia").TextValue;
+					oDlg.btnOK();
+				});
+				Utilities.W_Notifikacia oNotifikacia = (Utilities.W_Notifikacia)__Usual.ToObject(Program.Menu("Notifikacia"));
+				Assert.StartsWith("Typ podania: 07\r\nPopis podania: Priznanie", cText);
+				Assert.Equal("OK", oNotifikacia.E_Prijatie);
+			}
+			finally
+			{
+				J15PrehliadanieTests.Zatvor();
+			}
+
+			Sql.Prikaz("insert into kody (kod) values ('" + CCODE + "')");
+			Program.Dialogy.Enqueue(oOkno =>
+			{
+				oOkno.GetControl("chkNezobrazovat").UserInput(true);
+				((Utilities.W_UvodneUpozornenie)oOkno).btnOK();
+			});
+			Program.Menu("UvodneUpozornenie");
+			Assert.Equal("F", (string)Sql.Hodnota("select chkzobrazuvodneupozornenie from kody where kod='" + CCODE + "'"));
+		}
+	}
+}
