@@ -20,7 +20,7 @@ export MONO_IOMAP=all PGHOST=${PGHOST:-localhost}
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 out=$(mktemp)
 run=(mono "$runner" "$bin/DANZNEH.Tests.dll" -noappdomain -parallel none "$@")
-if [ -z "${DISPLAY:-}" ]; then run=(xvfb-run -a "${run[@]}"); fi
+if [ -z "${DISPLAY:-}" ]; then run=(xvfb-run -a -n $((100 + RANDOM % 5000)) "${run[@]}"); fi
 set +e
 (cd "$bin" && "${run[@]}") 2>&1 | tee "$out"
 rc=${PIPESTATUS[0]}

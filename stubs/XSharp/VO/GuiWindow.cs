@@ -372,13 +372,20 @@ namespace VO
 			return server == null || o == null ? "" : server.FieldName((int)Gui.Num(o));
 		}
 
-		public virtual __Usual FIELDGET(params __Usual[] x) => server == null ? __Usual._NIL : server.FIELDGET(x);
+		/// <summary>The server's field of that name; a field the server lacks is the control of that name.</summary>
+		public virtual __Usual FIELDGET(params __Usual[] x)
+		{
+			string f = FieldOf(Gui.Arg(x, 0));
+			var c = server != null && fields.ContainsKey(f) ? null : GetControl(f);
+			if (c != null) return c.Value;
+			return server == null ? __Usual._NIL : server.FIELDGET(x);
+		}
 
 		public virtual __Usual FIELDPUT(params __Usual[] x)
 		{
-			if (server == null) return __Usual._NIL;
-			server.FIELDPUT(x);
-			var c = GetControl(FieldOf(Gui.Arg(x, 0)));
+			string f = FieldOf(Gui.Arg(x, 0));
+			if (server != null && fields.ContainsKey(f)) server.FIELDPUT(x);
+			var c = GetControl(f);
 			if (c != null) c.SetQuiet(Gui.Arg(x, 1));
 			return Gui.Arg(x, 1);
 		}
