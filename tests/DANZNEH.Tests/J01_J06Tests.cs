@@ -96,7 +96,7 @@ namespace DANZNEH.Tests
 		[Fact]
 		public void J06_ServerNameFollowsDsnOnDeveloperMachine()
 		{
-			string cZdroj = SQL_ODBC_ZDROJ;
+			string cZdroj = SQL_ODBC_ZDROJ, cTxt = G_TEMP_TXT, cHrm = G_TEMP_HRM;
 			try
 			{
 				G_THINK = true;
@@ -110,6 +110,8 @@ namespace DANZNEH.Tests
 			finally
 			{
 				SQL_ODBC_ZDROJ = cZdroj;
+				G_TEMP_TXT = cTxt;
+				G_TEMP_HRM = cHrm;
 				G_THINK = false;
 			}
 		}
