@@ -29,6 +29,7 @@ public partial class ShellOkno
 		oMenu.AddPopup("Prehliadanie");
 		oMenu.AddItem("Evidencia poplatníkov", "ReOpenEvidOkno");
 		oMenu.AddItem("Poplatok", "OtvorPoplatok");
+		oMenu.AddItem("Celkový výmer", "OtvorVymer");
 		oMenu.AddItem("Triediť", "_Index");
 		oMenu.AddItem("Filter", "_Filter");
 		oMenu.AddItem("Hľadaj", "_Hľadaj");
@@ -97,6 +98,22 @@ public partial class ShellOkno
 		return oOkno;
 	}
 
+	/// <summary>The overall assessment G_VYMERC under the filter VymercFilter in the order SQL_VYMERORDER.</summary>
+	[ClipperCallingConvention(new string[] { })]
+	public virtual __Usual OtvorVymer(params __Usual[] x)
+	{
+		string cSql = "select * from " + G_VYMERC + (Core.AllTrim(VymercFilter).Length != 0 ? " where " + VymercFilter : "");
+		cSql += " order by " + (Core.AllTrim(SQL_VYMERORDER).Length != 0 ? SQL_VYMERORDER : "rodcis");
+		if (oVymerOkno != null)
+		{
+			oVymerOkno.EndWindow();
+		}
+		oAktualneOkno = oVymerOkno = new PrehladOkno(this, "[Celkový výmer]", cSql);
+		oVymerOkno.Show();
+		oVymerOkno.StavRiadok();
+		return oVymerOkno;
+	}
+
 	/// <summary>Opens again the window of this fee table after a browse command closed it; false for another table.</summary>
 	[ClipperCallingConvention(new string[] { "cFormat" })]
 	public virtual __Usual JeObjekt(params __Usual[] x)
@@ -125,26 +142,24 @@ public partial class ShellOkno
 	}
 
 	// ---- the browse commands (J15)
+	/// <summary>The register and the overall assessment take a new ordering or filter when opened again; the fee window reopened itself.</summary>
+	__Usual Obnov(DataWindow oOkno)
+	{
+		return oOkno == oEvidOkno ? ReOpenEvidOkno() : oOkno == oVymerOkno ? OtvorVymer() : (__Usual)true;
+	}
+
 	[ClipperCallingConvention(new string[] { })]
 	public virtual __Usual _Index(params __Usual[] x)
 	{
 		DataWindow oOkno = Aktualne();
-		if ((bool)F_Index(__Usual._NIL, oOkno) && oOkno == oEvidOkno)
-		{
-			ReOpenEvidOkno();
-		}
-		return true;
+		return (bool)F_Index(__Usual._NIL, oOkno) ? Obnov(oOkno) : (__Usual)false;
 	}
 
 	[ClipperCallingConvention(new string[] { })]
 	public virtual __Usual _Filter(params __Usual[] x)
 	{
 		DataWindow oOkno = Aktualne();
-		if ((bool)Utilities.Functions._Filter(__Usual._NIL, __Usual._NIL, __Usual._NIL, oOkno) && oOkno == oEvidOkno)
-		{
-			ReOpenEvidOkno();
-		}
-		return true;
+		return (bool)Utilities.Functions._Filter(__Usual._NIL, __Usual._NIL, __Usual._NIL, oOkno) ? Obnov(oOkno) : (__Usual)false;
 	}
 
 	[ClipperCallingConvention(new string[] { })]

@@ -73,9 +73,10 @@ namespace DANZNEH.Tests
 		}
 
 		[Fact]
-		public void J15_FeeWindowSumsFillsCopiesAndReturns()
+		public void J15_FeeWindowSumsFillsCopiesChangesOwnerAndReturns()
 		{
-			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko) values (1511, 'J15 Modrý')");
+			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko) values (1511, 'J15 Modrý'), (1512, 'J15 Nový')");
+			Sql.Prikaz("insert into eskratka (rodcis, ks) values (1512, '" + G_INDKS[0] + "')");
 			Sql.Prikaz("insert into odpady (tmst, rodcis, rodcis1, priezvisko, ulica, p_dan) values ('J15-1511-A', 1511, 0, 'J15 Modrý', 'Stará 1', 10), ('J15-1511-B', 1511, 1, 'J15 Modrý', 'Stará 1', 5.5)");
 			Poplatnik(1511);
 			try
@@ -106,6 +107,14 @@ namespace DANZNEH.Tests
 				Program.Menu("KopiaZaznamu");
 				Assert.Equal(3L, (long)Sql.Hodnota("select count(*) from odpady where rodcis=1511"));
 				Assert.Equal(2, (int)oAktualneOkno.FIELDGET("rodcis1"));
+
+				Program.Dialogy.Enqueue(oOkno =>
+				{
+					oOkno.GetControl("dRodcis").UserInput(1512);
+					((Dialog)oOkno).dOK();
+				});
+				Program.Menu("ZmenaVlastnika");
+				Assert.Equal(1L, (long)Sql.Hodnota("select count(*) from odpady where rodcis=1512 and priezvisko='J15 Nový'"));
 
 				Program.Menu("_Návrat");
 				Assert.Null(oAktualneOkno);

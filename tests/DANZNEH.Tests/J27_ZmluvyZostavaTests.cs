@@ -63,6 +63,7 @@ namespace DANZNEH.Tests
 			Uhrada("J27-U2701b", 2701, 1, "6", 30, "15.05." + Rok);
 			Sql.Prikaz($"insert into nedopl (tmst, a_rok, rodcis, rodcis1, rodcis2, ks, nedopl, rok, popis, zvysok) values ('J27-N2701', '{Rok}', 2701, 5, 1, '05', 25, '{RokPredch}', 'nedoplatok', 10)");
 			Predmet("všetky");
+			Program.Odpoved = 6;
 			Assert.True((bool)Zostava("ZmluvyZostava"));
 			int nPor = (int)Sql.Hodnota("select por_cis from zmluvyzost05 where rodcis=2701");
 			Assert.Equal($"6050102701|Zmluvná2701 Eva Ing.|Z2701|120.00|50.00|15.02.{Rok}|{RokPredch}|25.00|0.00",
@@ -102,6 +103,7 @@ namespace DANZNEH.Tests
 			Zmluva(2703, "Nájom garáže", 60, 60);
 			Zmluva(2704, "Nájom bytu", 70, 70);
 			Predmet("Nájom garáže");
+			Program.Odpoved = 6;
 			Assert.True((bool)Zostava("pov_ZmluvyZostava"));
 			Assert.Contains(G_ZMLUVY, u => ((string)u).Trim() == "Nájom garáže");
 			Assert.Equal("Nájom garáže", G_TLAC_RP2HLAV);

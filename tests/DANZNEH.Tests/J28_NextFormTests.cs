@@ -53,6 +53,7 @@ namespace DANZNEH.Tests
 			Assert.Contains(GuiSeam.Messages, m => m.Contains("NF/J28999/" + G_ROK + " sa nenašlo"));
 			Assert.True(File.Exists(Path.Combine(cDir, "archiv", "davka.xml")));
 			Assert.False(File.Exists(cDavka));
+			Directory.Delete(cDir, true);
 		}
 	}
 }

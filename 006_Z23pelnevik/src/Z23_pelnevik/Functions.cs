@@ -170,7 +170,7 @@ namespace Z23_pelnevik
 				if (!(bool)Utilities.Functions.ShowSelError_xide(false, false, msel))
 				{
 					object oNull = null;
-					return oNull;
+					return new __Usual(oNull);
 				}
 			}
 			// With OpenOkno false the caller gets the select itself, not a window.
@@ -224,7 +224,7 @@ namespace Z23_pelnevik
 				}
 				RT.Send(oPopl, "show");
 				RT.Send(oPopl, "StavRiadok");
-				return oPopl;
+				return new __Usual(oPopl);
 			}
 			return msel;
 		}

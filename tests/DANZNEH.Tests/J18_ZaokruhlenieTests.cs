@@ -1,0 +1,16 @@
+using Xunit;
+
+namespace DANZNEH.Tests
+{
+	/// <summary>J18: an amount rounded in the ways the fees use.</summary>
+	[Collection("Program")]
+	public class J18_ZaokruhlenieTests
+	{
+		[Fact]
+		public void J18_AmountIsRoundedDownUpMathematicallyAndToFiveCents()
+		{
+			string cText = (string)VsMenu.Spusti("ZaokruhlenieSumy", "12,318");
+			Assert.Equal("EuroOdsekni: 12.31\r\nNahor na centy: 12.32\r\nMatematicky na eurá: 12\r\nNa 5 centov: 12.30", cText);
+		}
+	}
+}
