@@ -69,9 +69,9 @@ create table if not exists samo.dms_metadata_ext (
 alter table odpady add column if not exists id_upvs varchar(50) default '';
 alter table odpady add column if not exists typ_ws varchar(50) default '';
 alter table odpady add column if not exists popis_ws varchar(254) default '';
-alter table odpady add column if not exists datumpodania date;
+alter table odpady add column if not exists datumpodania varchar(10);
 alter table odpady add column if not exists caspodania varchar(8) default '';
-alter table odpady add column if not exists datumprevzatia date;
+alter table odpady add column if not exists datumprevzatia varchar(10);
 
 -- 004 windows (okna): the fee table as the browse commands and the notification read it, the
 -- payer's name and kind, the code lists and the registry (posta) the 004 dialogs fill from

@@ -344,6 +344,7 @@ namespace XSharp.RT
 		{
 			string s = CF.AllTrim(expr);
 			if (s.Length == 0) return __Usual._NIL;
+			if (TryComparison(s, out __Usual result)) return result;
 			if (s.StartsWith("(") && s.EndsWith(")")) return Evaluate(s.Substring(1, s.Length - 2));
 			if (s.StartsWith("LTOC(", StringComparison.OrdinalIgnoreCase) && s.EndsWith(")")) return LTOC((bool)Evaluate(s.Substring(5, s.Length - 6)));
 			if (s.StartsWith("!")) return !(bool)Evaluate(s.Substring(1));
@@ -360,6 +361,37 @@ namespace XSharp.RT
 			if (Memvars.TryGetValue(s, out var v)) return v;
 			if (TryGlobal(s, out v)) return v;
 			throw new InvalidOperationException("Evaluate: the variable '" + s + "' does not exist (expression \"" + expr + "\")");
+		}
+		/// <summary>a op b with a comparison operator outside quotes and parentheses (=, ==, !=, &lt;&gt;, #, &lt;, &lt;=, &gt;, &gt;=, $).</summary>
+		static bool TryComparison(string s, out __Usual result)
+		{
+			result = __Usual._NIL;
+			int depth = 0; char quote = '\0';
+			for (int i = 0; i < s.Length; i++)
+			{
+				char ch = s[i];
+				if (quote != '\0') { if (ch == quote) quote = '\0'; continue; }
+				if (ch == '"' || ch == '\'') { quote = ch; continue; }
+				if (ch == '(') depth++;
+				else if (ch == ')') depth--;
+				if (depth != 0 || "=!<>#$".IndexOf(ch) < 0 || (ch == '!' && (i + 1 >= s.Length || s[i + 1] != '='))) continue;
+				if (i == 0) return false;
+				string op = i + 1 < s.Length && (s[i + 1] == '=' || ch == '<' && s[i + 1] == '>') ? s.Substring(i, 2) : ch.ToString();
+				__Usual a = Evaluate(s.Substring(0, i)), b = Evaluate(s.Substring(i + op.Length));
+				switch (op)
+				{
+					case "=": result = __Usual.__InexactEquals(a, b); break;
+					case "==": result = a == b; break;
+					case "!=": case "<>": case "#": result = __Usual.__InexactNotEquals(a, b); break;
+					case "<": result = a < b; break;
+					case "<=": result = a <= b; break;
+					case ">": result = a > b; break;
+					case ">=": result = a >= b; break;
+					default: result = CF.At((string)a, (string)b) > 0; break;
+				}
+				return true;
+			}
+			return false;
 		}
 		static bool TryGlobal(string name, out __Usual value)
 		{

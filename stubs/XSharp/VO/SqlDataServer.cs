@@ -34,7 +34,13 @@ namespace VO
 
 		/// <summary>Raised after every move and every change of the data.</summary>
 		public event Action Notified;
-		protected void Notify() => Notified?.Invoke();
+		int suspended;
+		protected void Notify() { if (suspended == 0) Notified?.Invoke(); }
+		/// <summary>Moves and changes notify no window until ResetNotification.</summary>
+		public __Usual SuspendNotification(params __Usual[] x) { suspended++; return true; }
+		public __Usual ResetNotification(params __Usual[] x) { if (suspended > 0 && --suspended == 0) Notify(); return true; }
+		/// <summary>The current record's value of a field (by name, symbol or position).</summary>
+		public __Usual GetData(params __Usual[] x) => FIELDGET(x);
 
 		/// <summary>Fetches the data when it has not been yet (SQLSelect executes on first access).</summary>
 		protected virtual void EnsureData() { }

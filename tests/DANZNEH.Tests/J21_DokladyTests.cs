@@ -1,0 +1,25 @@
+using Xunit;
+using static Global.Functions;
+
+namespace DANZNEH.Tests
+{
+	/// <summary>J21: a new document of a payer, numbered within the payer and journalled.</summary>
+	[Collection("Program")]
+	public class J21_DokladyTests
+	{
+		[Fact]
+		public void J21_NewDocumentIsNumberedAndJournalled()
+		{
+			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko) values (2101, 'Malý')");
+			Sql.Prikaz("insert into doklady (tmst, rodcis, rodcis1, ks, a_rok) values ('J21A', 2101, 1, '05', '" + G_ROK + "')");
+			string cTmst = (string)VsMenu.Spusti("NovyDoklad", "2101", "15,50");
+			Assert.NotEqual("", cTmst);
+			string cKde = " from doklady where tmst='" + cTmst + "'";
+			Assert.Equal(2, (int)Sql.Hodnota("select rodcis1" + cKde));
+			Assert.Equal("2101-2", (string)Sql.Hodnota("select cpodania" + cKde));
+			Assert.Equal(15.5m, (decimal)Sql.Hodnota("select sumadokl" + cKde));
+			Assert.Equal("Malý", (string)Sql.Hodnota("select priezvisko" + cKde));
+			Assert.Equal("doklady", (string)Sql.Hodnota("select tabulka from p_zurnal" + G_ROK + " where tmst='" + cTmst + "' and rodcis=2101 and akcia='N'"));
+		}
+	}
+}
