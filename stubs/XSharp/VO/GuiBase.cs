@@ -318,12 +318,26 @@ namespace VO
 				if (q > 0) { file = cmd.Substring(1, q - 1); args = cmd.Substring(q + 1).Trim(); }
 			}
 			else if (cmd.IndexOf(' ') > 0) { file = cmd.Substring(0, cmd.IndexOf(' ')); args = cmd.Substring(cmd.IndexOf(' ') + 1); }
+			string prog = System.IO.Path.GetFileNameWithoutExtension(file.Replace('\\', '/')).ToLowerInvariant();
+			if (prog == "write" || prog == "notepad" || prog == "wordpad") return Viewer(args.Trim().Trim('"'));
+			if (!System.IO.File.Exists(file.Replace('\\', '/'))) return 2;
 			try
 			{
-				using (System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(file, args) { UseShellExecute = false })) { }
+				using (System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(file.Replace('\\', '/'), args) { UseShellExecute = false })) { }
 				return 33;
 			}
 			catch (Exception) { return 2; }
+		}
+
+		/// <summary>The Windows text editors (write, notepad) are not here: a window shows the file's text instead.</summary>
+		static int Viewer(string path)
+		{
+			path = path.Replace('\\', '/');
+			if (!System.IO.File.Exists(path)) return 2;
+			var f = new WF.Form { Text = path, Width = 700, Height = 500 };
+			f.Controls.Add(new WF.TextBox { Multiline = true, ReadOnly = true, ScrollBars = WF.ScrollBars.Both, Dock = WF.DockStyle.Fill, Text = System.IO.File.ReadAllText(path) });
+			f.Show();
+			return 33;
 		}
 
 		public int Exec(params __Usual[] x)
