@@ -506,3 +506,83 @@ begin
     'add column if not exists pocosl integer default 0, add column if not exists exp_doba date, ' ||
     'add column if not exists pozn varchar(250) default '''', add column if not exists a_ins varchar(4) default ''''', 'byt' || r);
 end $$;
+
+-- 006_Z23pelnevik (J36-J42): the coefficient lists (NaplnKoef), the fee tables of waste (odpady in the
+-- layout InsOdpadyTelvanex writes by position, odpady_zemne in InsOdpadyZemne's, odpady_zoznam the
+-- person list), graves (InsHrobZemne) and sewage of the year; for the transfer of sewage payments
+-- (NaplnUhrady) the sewage and payment tables, the accounting database's payments and the work
+-- journal of each year from 2012. Dates are dd.mm.yyyy text and logicals .T./.F., as the code writes them.
+create table if not exists ciskoef (
+  id serial primary key, skratka varchar(3) default '', popis varchar(60) default '', druh varchar(10) default '',
+  pzakl numeric(14,5) default 0, param1 numeric(14,5) default 0, param2 numeric(14,5) default 0, pobyv numeric(14,5) default 0
+);
+do $$
+declare r int := extract(year from current_date)::int; y int; t text;
+begin
+  for y in r - 1 .. r loop
+    t := 'odpady' || y;
+    -- a table of the year made without the columns of the waste windows gets their layout
+    if to_regclass(t) is not null and not exists (select 1 from information_schema.columns where table_name = t and column_name = 'pocetnadob') then
+      execute format('drop table %I', t);
+    end if;
+    execute format('create table if not exists %I (tmst varchar(30) primary key, rodcis integer default 0, priezvisko varchar(40) default '''', ' ||
+      'ks varchar(10) default '''', prav varchar(3) default ''.F.'', rodcis1 integer default 0, a_rok varchar(4) default '''', ' ||
+      'ulica varchar(60) default '''', datvyst varchar(10) default '''', typ_odpad varchar(60) default '''', supcis integer default 0, ' ||
+      'pocet integer default 0, druh varchar(10) default '''', mnozstvo numeric(12,2) default 0, od1 varchar(10) default '''', ' ||
+      'do1 varchar(10) default '''', stolicky numeric(12,2) default 0, pozn varchar(250) default '''', korekcia varchar(3) default ''.F.'', ' ||
+      'sadzba numeric(14,5) default 0, sadzba1 numeric(12,4) default 0, p_dan numeric(14,2) default 0, uhrp_dan numeric(14,2) default 0, ' ||
+      'datstorno varchar(10) default '''', zvysp_dan numeric(14,2) default 0, spolu numeric(14,2) default 0, ulava numeric(14,2) default 0, ' ||
+      'poplatok numeric(14,2) default 0, cfaktury varchar(20) default '''', pocetnadob integer default 0, ' ||
+      'poplatok_predch_rok numeric(14,2) default 0, vyuctovanie_predch_rok numeric(14,2) default 0, pocetosob numeric(14,2) default 0, ' ||
+      'id_ulica integer default 0)', t);
+  end loop;
+  execute format('create table if not exists %I (idzoznam serial primary key, vla_tmst varchar(30) default '''', priezv varchar(40) default '''', ' ||
+    'meno varchar(30) default '''', datnar varchar(10) default '''', rc varchar(12) default '''', ulica varchar(60) default '''', ' ||
+    'poznamka varchar(100) default '''', datumod1 varchar(10) default '''', datumdo1 varchar(10) default '''')', 'odpady_zoznam' || r);
+  execute format('create table if not exists %I (tmst varchar(30) primary key, rodcis integer default 0, meno varchar(30) default '''', ' ||
+    'ks varchar(10) default '''', prav varchar(3) default ''.F.'', rodcis1 integer default 0, a_rok varchar(4) default '''', ' ||
+    'ulica varchar(60) default '''', pocet integer default 0, typ_odpad varchar(60) default '''', supcis integer default 0, ' ||
+    'mnozstvo numeric(12,2) default 0, stolicky numeric(12,2) default 0, sadzba numeric(14,5) default 0, sadzba1 numeric(12,4) default 0, ' ||
+    'p_dan numeric(14,2) default 0, uhrp_dan numeric(14,2) default 0, zvysp_dan numeric(14,2) default 0, priezvisko varchar(40) default '''', ' ||
+    'druh varchar(10) default '''', datvyst varchar(10) default '''', ulava numeric(14,2) default 0, poplatok numeric(14,2) default 0, ' ||
+    'od1 varchar(10) default '''', do1 varchar(10) default '''', spolu numeric(14,2) default 0, pocetnadob integer default 0, ' ||
+    'pozn varchar(250) default '''', pokuty numeric(14,2) default 0, uhrpok numeric(14,2) default 0, zvyspok numeric(14,2) default 0, ' ||
+    'datstorno varchar(10) default '''', korekcia varchar(3) default ''.F.'', pocetosob numeric(14,2) default 0, osobodni integer default 0, ' ||
+    'poplatok_predch_rok numeric(14,2) default 0, vyuctovanie_predch_rok numeric(14,2) default 0, poznamka varchar(100) default '''', ' ||
+    'cfaktury varchar(20) default '''', id_upvs varchar(50) default '''')', 'odpady_zemne' || r);
+  execute format('create table if not exists %I (tmst varchar(30) primary key, rodcis integer default 0, priezvisko varchar(40) default '''', ' ||
+    'ks varchar(10) default '''', prav varchar(3) default ''.F.'', rodcis1 integer default 0, ulica varchar(60) default '''', ' ||
+    'zosnuly varchar(60) default '''', datnar varchar(10) default '''', datumr varchar(10) default '''', c_hrobu integer default 0, ' ||
+    'rad varchar(20) default '''', miesto varchar(20) default '''', typ_hrobu varchar(20) default '''', pocet integer default 0, ' ||
+    'sadzba numeric(14,5) default 0, p_dan numeric(14,2) default 0, datvyst varchar(10) default '''', a_rok varchar(4) default '''', ' ||
+    'uhrp_dan numeric(14,2) default 0, zvysp_dan numeric(14,2) default 0, ulava numeric(14,2) default 0, poplatok numeric(14,2) default 0, ' ||
+    'spolu numeric(14,2) default 0, pokuty numeric(14,2) default 0, uhrpok numeric(14,2) default 0, pozn varchar(250) default '''', ' ||
+    'korekcia varchar(3) default ''.F.'', datstorno varchar(10) default '''', zvyspok numeric(14,2) default 0)', 'hroby' || r);
+  for y in 2012 .. r loop
+    execute format('create table if not exists %I (tmst varchar(30) primary key, rodcis integer default 0, priezvisko varchar(40) default '''', ' ||
+      'ks varchar(10) default '''', prav varchar(3) default ''.F.'', rodcis1 integer default 0, a_rok varchar(4) default '''', ' ||
+      'pocstav numeric(12,2) default 0, konstav3 numeric(12,2) default 0, konstav2 numeric(12,2) default 0, konstav1 numeric(12,2) default 0, ' ||
+      'konstav numeric(12,2) default 0, platvodne1 varchar(1) default ''A'', platvodne2 varchar(1) default ''A'', platvodne3 varchar(1) default ''A'', ' ||
+      'platvodne4 varchar(1) default ''A'', platstocne1 varchar(1) default ''A'', platstocne2 varchar(1) default ''A'', ' ||
+      'platstocne3 varchar(1) default ''A'', platstocne4 varchar(1) default ''A'', vodne3 numeric(14,2) default 0, vodne2 numeric(14,2) default 0, ' ||
+      'vodne1 numeric(14,2) default 0, vodne numeric(14,2) default 0, stocne3 numeric(14,2) default 0, stocne2 numeric(14,2) default 0, ' ||
+      'stocne1 numeric(14,2) default 0, stocne numeric(14,2) default 0, vodsto3 numeric(14,2) default 0, vodsto2 numeric(14,2) default 0, ' ||
+      'vodsto1 numeric(14,2) default 0, vodsto numeric(14,2) default 0, korekcia varchar(3) default ''.F.'', sctk varchar(3) default ''.F.'', ' ||
+      'p_dan numeric(14,2) default 0, uhrp_dan numeric(14,2) default 0, zvysp_dan numeric(14,2) default 0, pokuty numeric(14,2) default 0, ' ||
+      'uhrpok numeric(14,2) default 0, zvyspok numeric(14,2) default 0, spolu numeric(14,2) default 0, cfaktury varchar(20) default '''', ' ||
+      'cfaktury1 varchar(20) default '''', cfaktury2 varchar(20) default '''', cfaktury3 varchar(20) default '''')', 'stocne' || y);
+    -- the payments in the order NaplnUhrady writes them; from 2013 byty, stavby, pozemky, from 2015 id_upvs
+    execute format('create table if not exists %I (id varchar(30) default '''', datuhr varchar(10) default '''', datprev varchar(10) default '''', ' ||
+      'evc varchar(20) default '''', varsym varchar(20) default '''', ks varchar(10) default '''', suma numeric(12,2) default 0, ' ||
+      'ico varchar(12) default '''', meno varchar(100) default '''', popis varchar(160) default '''', prav varchar(3) default '''', ' ||
+      'ucet varchar(30) default '''', stav varchar(1) default '''', typ varchar(3) default '''', zdroj varchar(10) default '''', ' ||
+      'druh varchar(1) default '''', rodcis integer default 0, poznamka varchar(30) default '''', rodcis1 integer default 0, ' ||
+      'urok numeric(12,2) default 0, penale numeric(12,2) default 0, pokuta numeric(12,2) default 0, kspopl varchar(10) default '''', ' ||
+      'text varchar(30) default '''', byty numeric(14,3) default 0, stavby numeric(14,3) default 0, pozemky numeric(14,3) default 0, ' ||
+      'id_upvs varchar(50) default '''')', 'uhrady' || y);
+    execute format('create table if not exists samo.%I (idpar varchar(30) default '''', iddc varchar(30) default '''', ' ||
+      'varsymdc varchar(20) default '''', datum varchar(10) default '''', evcdc varchar(20) default '''', suma numeric(12,2) default 0, ' ||
+      'icodc varchar(12) default '''', menodc varchar(100) default '''', popisdc varchar(100) default '''')', 'trans_dc' || y);
+    execute format('create table if not exists %I (like %I including all)', 'p_zurnal' || y, 'p_zurnal' || r);
+  end loop;
+end $$;

@@ -39,20 +39,9 @@ public partial class ShellOkno
 		return Ukaz002(new UrokOkno(this, __Usual._NIL, Vyber002("urok")));
 	}
 
-	/// <summary>
-	/// The select of all rows of a 002 table. Before it, the vs2012lib roots the documents window
-	/// reaches are created when the start has not made them.
-	/// </summary>
+	/// <summary>The select of all rows of a 002 table.</summary>
 	SQLSelect Vyber002(string cTabulka)
 	{
-		if (GOLEAutoObjectFenrevia == null)
-		{
-			GOLEAutoObjectFenrevia = new vs2012lib.FenreviaRoot();
-		}
-		if (GOLEAutoObjectTrimel == null)
-		{
-			GOLEAutoObjectTrimel = new vs2012lib.TrimelRoot();
-		}
 		return new SQLSelect("select * from " + cTabulka + " order by tmst", oSpojenie1);
 	}
 

@@ -89,7 +89,7 @@ public partial class ShellOkno
 		ZistiSumy1(nSuma, G_PRAV, true);
 		string cKde = "rodcis=" + cRodcis + " and " + G_RokPodmienka + " and " + G_KSPodmienka + " and isnull(id_mcasti,'')<>'DODP'";
 		if ((int)SelectPocet("splatky", cKde) == 0 &&
-			!(bool)PridajRiadok("splatky", new __Usual[] { "rodcis", RT.Val(cRodcis), "ks", G_INDKS[0], "a_rok", A_ROK, "id_mcasti", "" }))
+			!(bool)PridajRiadok("splatky", new __Usual[] { "tmst", ZistiTimeStamp(), "rodcis", RT.Val(cRodcis), "ks", G_INDKS[0], "a_rok", A_ROK, "id_mcasti", "" }))
 		{
 			return false;
 		}
