@@ -305,9 +305,9 @@ namespace Utilities
                         // through like '%<2222>%'. A row applies only from DatPlatOd onwards and
                         // until DatPlatDo, or without end when DatPlatDo is ''. Dates are read in
                         // style 103, dd/mm/yyyy.
-                        cSelect = "select top 1 Meno, Funkcia from CisVeduci where (KS is null or KS like '%<" + SqlLiteralText(G_KSYMBOL) + ">%') and (Rozdel is null or Rozdel like '%<" + AllTrim(Str(G_ROZDEL)) + ">%') and";
-                        cSelect += " (Kod is null or Kod like '%<" + SqlLiteralText(SQL_KOD_LOGIN) + ">%') and (OsobaPrav is null or OsobaPrav='" + SqlLiteralText(G_PRAV) + "')";
-                        cSelect += " and (DruhDokladu is null or DruhDokladu like '%<" + SqlLiteralText(G_TLAC_DRUHDOKL) + ">%')";
+                        cSelect = "select top 1 Meno, Funkcia from CisVeduci where (KS is null or KS like '%<" + SqlText(G_KSYMBOL) + ">%') and (Rozdel is null or Rozdel like '%<" + AllTrim(Str(G_ROZDEL)) + ">%') and";
+                        cSelect += " (Kod is null or Kod like '%<" + SqlText(SQL_KOD_LOGIN) + ">%') and (OsobaPrav is null or OsobaPrav='" + SqlText(G_PRAV) + "')";
+                        cSelect += " and (DruhDokladu is null or DruhDokladu like '%<" + SqlText(G_TLAC_DRUHDOKL) + ">%')";
                         cSelect += " and convert(datetime,DatPlatOd,103)<=convert(datetime,GetDate(),103) and (DatPlatDo = ''";
                         cSelect += " or convert(datetime,DatPlatDo,103)>=convert(datetime,GetDate(),103))";
                         // Among rows with the same DatPlatDo, the descending sort on each
@@ -346,13 +346,13 @@ namespace Utilities
                         // signatory query above, so it selects the same row. The two must be
                         // changed together. The same criteria then filter the deputy rows
                         // themselves.
-                        cSelect = "select top 1 Meno, Funkcia from CisVeduciZastupenie where ID_CisVeduci=(select top 1 ID from CisVeduci where (KS is null or KS like '%<" + SqlLiteralText(G_KSYMBOL) + ">%')";
+                        cSelect = "select top 1 Meno, Funkcia from CisVeduciZastupenie where ID_CisVeduci=(select top 1 ID from CisVeduci where (KS is null or KS like '%<" + SqlText(G_KSYMBOL) + ">%')";
                         cSelect += " and (Rozdel is null or Rozdel like '%<" + AllTrim(Str(G_ROZDEL)) + ">%')";
-                        cSelect += " and (Kod is null or Kod like '%<" + SqlLiteralText(SQL_KOD_LOGIN) + ">%') and (OsobaPrav is null or OsobaPrav='" + SqlLiteralText(G_PRAV) + "') and (DruhDokladu is null or DruhDokladu like '%<" + SqlLiteralText(G_TLAC_DRUHDOKL) + ">%')";
+                        cSelect += " and (Kod is null or Kod like '%<" + SqlText(SQL_KOD_LOGIN) + ">%') and (OsobaPrav is null or OsobaPrav='" + SqlText(G_PRAV) + "') and (DruhDokladu is null or DruhDokladu like '%<" + SqlText(G_TLAC_DRUHDOKL) + ">%')";
                         cSelect += " and convert(datetime,DatPlatOd,103)<=convert(datetime,GetDate(),103) and (DatPlatDo = '' or convert(datetime,DatPlatDo,103)>=convert(datetime,GetDate(),103))";
                         cSelect += " order by DatPlatDo, KS DESC, Rozdel DESC, Kod DESC, OsobaPrav DESC, DruhDokladu DESC)";
-                        cSelect += " and (KS is null or KS like '%<" + SqlLiteralText(G_KSYMBOL) + ">%') and (Rozdel is null or Rozdel like '%<" + AllTrim(Str(G_ROZDEL)) + ">%') and (Kod is null or Kod like '%<" + SqlLiteralText(SQL_KOD_LOGIN) + ">%')";
-                        cSelect += " and (OsobaPrav is null or OsobaPrav='" + SqlLiteralText(G_PRAV) + "') and (DruhDokladu is null or DruhDokladu like '%<" + SqlLiteralText(G_TLAC_DRUHDOKL) + ">%')";
+                        cSelect += " and (KS is null or KS like '%<" + SqlText(G_KSYMBOL) + ">%') and (Rozdel is null or Rozdel like '%<" + AllTrim(Str(G_ROZDEL)) + ">%') and (Kod is null or Kod like '%<" + SqlText(SQL_KOD_LOGIN) + ">%')";
+                        cSelect += " and (OsobaPrav is null or OsobaPrav='" + SqlText(G_PRAV) + "') and (DruhDokladu is null or DruhDokladu like '%<" + SqlText(G_TLAC_DRUHDOKL) + ">%')";
                         cSelect += " and convert(datetime,DatPlatOd,103)<=convert(datetime,GetDate(),103) and (DatPlatDo = '' or convert(datetime,DatPlatDo,103)>=convert(datetime,GetDate(),103))";
                         cSelect += " order by DatPlatDo, KS DESC, Rozdel DESC, Kod DESC, OsobaPrav DESC, DruhDokladu DESC";
                         oScp = new SQLSelect(cSelect, oSpojenie1);
@@ -607,15 +607,5 @@ namespace Utilities
             }
 
         }
-
-        /// <summary>
-        /// Doubles single quotes so a value can sit inside a '...' SQL literal, e.g. O'Neil becomes
-        /// O''Neil. Null gives "".
-        /// </summary>
-        private static string SqlLiteralText(string cValue)
-        {
-            return cValue == null ? "" : cValue.Replace("'", "''");
-        }
-
     }
 }

@@ -44,19 +44,19 @@ if (RT.IsNil(pcis_ul))
     // one is matched as "street or_cislo+or_cislo1".
     if (Core.At("/", (string)pulica) == 0)
     {
-        ldPorCislo = (int)SelectValueNumeric($"{G_EVIDOBYV}.dbo.eo_ulica","id_ulica","rtrim(ltrim(ulica))+' '+rtrim(ltrim(str(or_cislo)))+rtrim(ltrim(or_cislo1))='"+EscapeSqlText(pulica)+"'");
+        ldPorCislo = (int)SelectValueNumeric($"{G_EVIDOBYV}.dbo.eo_ulica","id_ulica","rtrim(ltrim(ulica))+' '+rtrim(ltrim(str(or_cislo)))+rtrim(ltrim(or_cislo1))='"+SqlText(pulica)+"'");
     }
     if (RT.Empty(ldPorCislo))
     {
         if (Core.At("/", (string)pulica) != 0)
         {
-            ldPorCislo = (int)SelectValueNumeric($"{G_EVIDOBYV}.dbo.eo_ulica","id_ulica","rtrim(ltrim(ulica))+' '+rtrim(ltrim(str(sup_cislo)))+'/'+rtrim(ltrim(str(or_cislo)))+rtrim(ltrim(or_cislo1))='"+EscapeSqlText(pulica)+"'");
+            ldPorCislo = (int)SelectValueNumeric($"{G_EVIDOBYV}.dbo.eo_ulica","id_ulica","rtrim(ltrim(ulica))+' '+rtrim(ltrim(str(sup_cislo)))+'/'+rtrim(ltrim(str(or_cislo)))+rtrim(ltrim(or_cislo1))='"+SqlText(pulica)+"'");
         }
         if (RT.Empty(ldPorCislo))
         {
             // The local street list is the last lookup, and it matches the whole text against
             // ulica.
-            ldPorCislo = (int)SelectValueNumeric("cisulic","id_ulica","ulica='"+EscapeSqlText(pulica)+"'");
+            ldPorCislo = (int)SelectValueNumeric("cisulic","id_ulica","ulica='"+SqlText(pulica)+"'");
             if (RT.Empty(ldPorCislo))
             {
                 pokracujem = (string)("Zadaná ulica "+pulica+" neexistuje v číselníku ulíc evidencie obyvateľstva !"+"\r\n"+"\r\n");
@@ -73,10 +73,10 @@ if (RT.IsNil(pcis_ul))
     return ldPorCislo;
 }
 // The number is first compared with or_cislo+or_cislo1, and only rows with or_cislo>0 take part.
-ldPorCislo = (int)SelectValueNumeric($"{G_EVIDOBYV}.dbo.eo_ulica","id_ulica","or_cislo>0 and ulica='"+EscapeSqlText(pulica)+"' and rtrim(ltrim(str(or_cislo)))+rtrim(ltrim(or_cislo1))='"+EscapeSqlText(pcis_ul)+"'");
+ldPorCislo = (int)SelectValueNumeric($"{G_EVIDOBYV}.dbo.eo_ulica","id_ulica","or_cislo>0 and ulica='"+SqlText(pulica)+"' and rtrim(ltrim(str(or_cislo)))+rtrim(ltrim(or_cislo1))='"+SqlText(pcis_ul)+"'");
 if (RT.Empty(ldPorCislo))
 {
-    ldPorCislo = (int)SelectValueNumeric("cisulic","id_ulica","ulica='"+EscapeSqlText(pulica)+" "+EscapeSqlText(Core.AllTrim((string)pcis_ul))+"'");
+    ldPorCislo = (int)SelectValueNumeric("cisulic","id_ulica","ulica='"+SqlText(pulica)+" "+SqlText(Core.AllTrim((string)pcis_ul))+"'");
     if (RT.Empty(ldPorCislo))
     {
         // Only a number ending in a digit and with no slash is then tried as a sup_cislo on rows
@@ -85,7 +85,7 @@ if (RT.Empty(ldPorCislo))
         {
             if (Core.At("/", (string)pcis_ul) == 0)
             {
-                ldPorCislo = (int)SelectValueNumeric($"{G_EVIDOBYV}.dbo.eo_ulica","id_ulica","or_cislo=0 and ulica='"+EscapeSqlText(pulica)+"' and sup_cislo='"+EscapeSqlText(pcis_ul)+"'");
+                ldPorCislo = (int)SelectValueNumeric($"{G_EVIDOBYV}.dbo.eo_ulica","id_ulica","or_cislo=0 and ulica='"+SqlText(pulica)+"' and sup_cislo='"+SqlText(pcis_ul)+"'");
             }
         }
         if (RT.Empty(ldPorCislo))
@@ -101,13 +101,6 @@ if (RT.Empty(ldPorCislo))
     }
 }
 return ldPorCislo;
-}
-/// <summary>
-/// Doubles single quotes so the value can sit inside a quoted SQL literal.
-/// </summary>
-private static string EscapeSqlText(__Usual value)
-{
-    return RT.AsString(value).Replace("'", "''");
 }
 /// <summary>
 /// Builds an OR-joined payment-code condition from G_INDKS. For {"01","02"} it gives

@@ -83,9 +83,9 @@ namespace Utilities
 				// On failure, the shell's open transaction is rolled back and false is returned.
 				// On success NIL is returned and nothing is committed here, so the commit is left
 				// to the caller.
-				if (!(bool)ShellSend("StmtExec", sss))
+				if (!(bool)ShellOknoSend("StmtExec", sss))
 				{
-					ShellSend("Rollback");
+					ShellOknoSend("Rollback");
 					return false;
 				}
 				return __Usual._NIL;
@@ -119,16 +119,16 @@ namespace Utilities
 			x = "drop table " + tableName;
 			// The drop result is overwritten without being checked, so a missing table does not
 			// stop the create.
-			bool lRes = (bool)ShellSend("StmtExec", x, false);
+			bool lRes = (bool)ShellOknoSend("StmtExec", x, false);
 			x = ConstructTableDefinitionHRM(tableName, aStructure);
 
-			lRes = (bool)ShellSend("StmtExec", x);
+			lRes = (bool)ShellOknoSend("StmtExec", x);
 			if (!lRes)
 			{
-				ShellSend("Rollback");
+				ShellOknoSend("Rollback");
 				throw new Exception("Tabuľku údajov zostavy sa nepodarilo vytvoriť.");
 			}
-			ShellSend("Commit");
+			ShellOknoSend("Commit");
 			return __Usual._NIL;
 		}
 
@@ -206,12 +206,6 @@ namespace Utilities
 		{
 			// Both NIL and empty values count as missing, for example "", 0 or an empty date.
 			return Rt.IsNil(value) || Rt.Empty(value);
-		}
-
-		private static __Usual ShellSend(string method, params __Usual[] args)
-		{
-			// This is a late-bound call by method name, so a misspelt name fails only at run time.
-			return Rt.Send(Global.Functions.oShellOkno, method, args);
 		}
 	}
 }

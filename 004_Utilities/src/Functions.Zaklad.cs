@@ -236,9 +236,9 @@ namespace Utilities
 		/// <summary>
 		/// Splits the real-estate tax payments (code 02, category 1) of G_DBUHRADY among flats,
 		/// buildings and land in the shares of the payer's tax on each (SumaDanObjektuPreRodcis):
-		/// byty and stavby rounded to cents, pozemky the rest. A payer without tax keeps the whole
-		/// payment under pozemky... no: under none, and is counted as not split. Unless pBezOznamov,
-		/// the count is shown. False (rolled back) when an update fails.
+		/// byty and stavby rounded to cents, pozemky the rest. A payment of a payer without such tax
+		/// stays unsplit. Unless pBezOznamov, the counts are shown. False (rolled back) when an update
+		/// fails.
 		/// </summary>
 		[ClipperCallingConvention(new string[] { "pBezOznamov" })]
 		public static __Usual RozdelenieDzn2013(params __Usual[] x)

@@ -66,7 +66,7 @@ namespace Utilities
                     // table name.
                     oSqlSel = new SQLSelect("select * from SpravPop_cisel" + (!RT.__StringEquals(G_ROK, "2011") ? G_ROK : "") + " " +
                         "where left(popis,2)<>'§7' and left(popis1,1)<>'7' and ks='" +
-                        QuoteSqlText((string)ks) + "' order by popis", oSpojenie1);
+                        SqlText((string)ks) + "' order by popis", oSpojenie1);
 
                     oSqlSel.Execute();
 
@@ -87,7 +87,7 @@ namespace Utilities
                     // or 2.
                     oSqlSel = new SQLSelect("select * from SpravPop_cisel" + (!RT.__StringEquals(G_ROK, "2011") ? G_ROK : "") + " " +
                         "where left(popis,2)='§7' and ks='" +
-                        QuoteSqlText((string)ks) + "' order by popis", oSpojenie1);
+                        SqlText((string)ks) + "' order by popis", oSpojenie1);
 
                     oSqlSel.Execute();
 
@@ -107,7 +107,7 @@ namespace Utilities
 
                 oSqlSel = new SQLSelect("select * from SpravPop_cisel" + (!RT.__StringEquals(G_ROK, "2011") ? G_ROK : "") + " " +
                     "where ks='" +
-                    QuoteSqlText((string)ks) + "' order by tmst", oSpojenie1);
+                    SqlText((string)ks) + "' order by tmst", oSpojenie1);
 
                 oSqlSel.Execute();
 
@@ -173,12 +173,12 @@ namespace Utilities
                     // of that description under ks 'VE1_2', and the list then holds every fee with
                     // that amount.
                     poc = SelectValueNumeric("SpravPop_cisel" + (!RT.__StringEquals(G_ROK, "2011") ? G_ROK : ""),
-                        "poplatok", "ks='VE1_2' and popis='" + QuoteSqlText(Core.AllTrim((string)Popis)) + "'");
+                        "poplatok", "ks='VE1_2' and popis='" + SqlText(Core.AllTrim((string)Popis)) + "'");
                 }
 
                 A_FillUsing = new __Array(new __Usual[0]);
                 oSqlSel = new SQLSelect("select * from SpravPop_cisel" + (!RT.__StringEquals(G_ROK, "2011") ? G_ROK : "") + " " +
-                    "where ks='" + QuoteSqlText((string)ks) + "' and poplatok=" +
+                    "where ks='" + SqlText((string)ks) + "' and poplatok=" +
                     RT.StrTran(Core.AllTrim(RT.Str(poc)), ",", ".") +
                     " order by tmst", oSpojenie1);
 
@@ -210,15 +210,6 @@ namespace Utilities
                     }
                 }
             }
-        }
-
-        /// <summary>
-        /// Doubles single quotes so a value can sit inside a SQL string literal; null becomes an
-        /// empty literal rather than failing.
-        /// </summary>
-        private static string QuoteSqlText(string value)
-        {
-            return value == null ? "" : value.Replace("'", "''");
         }
     }
 }
