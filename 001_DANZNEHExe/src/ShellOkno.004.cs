@@ -143,18 +143,17 @@ public partial class ShellOkno
 	[ClipperCallingConvention(new string[] { })]
 	public __Usual ZaokruhlenieSumy(params __Usual[] x)
 	{
-		VstupOkno oDlg = new VstupOkno(this, "Zaokrúhlenie sumy", "Suma");
-		oDlg.Show();
-		if (!oDlg.lPotvrdene)
+		string cSuma = VsVstup("Zaokrúhlenie sumy", "Suma");
+		if (cSuma == null)
 		{
 			return __Usual._NIL;
 		}
-		__Usual nSuma = RT.Val(oDlg.cHodnota.Replace(",", "."));
+		__Usual nSuma = RT.Val(cSuma.Replace(",", "."));
 		string cText = "EuroOdsekni: " + RT.AsString(EuroOdsekni(nSuma)) + "\r\n" +
 			"Nahor na centy: " + RT.AsString(ZaokrSamo("H2", nSuma)) + "\r\n" +
 			"Matematicky na eurá: " + RT.AsString(ZaokrSamo("M0", nSuma)) + "\r\n" +
 			"Na 5 centov: " + RT.AsString(Zaokr_5centov(Core.AllTrim(RT.Str(nSuma, 14, 2))));
-		OZT("Zaokrúhlenie " + oDlg.cHodnota, cText);
+		OZT("Zaokrúhlenie " + cSuma, cText);
 		return cText;
 	}
 
@@ -190,13 +189,12 @@ public partial class ShellOkno
 			return __Usual._NIL;
 		}
 		oPopl.Close();
-		VstupOkno oDlg = new VstupOkno(this, "Nový doklad", "Suma");
-		oDlg.Show();
-		if (!oDlg.lPotvrdene)
+		string cSuma = VsVstup("Nový doklad", "Suma");
+		if (cSuma == null)
 		{
 			return __Usual._NIL;
 		}
-		return InsertIntoDoklady(G_RODCIS, 0, G_INDKS[0], G_PRAV, G_PRIEZV, G_ROK, RT.Val(oDlg.cHodnota.Replace(",", ".")), "1",
+		return InsertIntoDoklady(G_RODCIS, 0, G_INDKS[0], G_PRAV, G_PRIEZV, G_ROK, RT.Val(cSuma.Replace(",", ".")), "1",
 			RT.DToC(RT.Today()), "Doklad", "", __Usual._NIL);
 	}
 
@@ -227,13 +225,12 @@ public partial class ShellOkno
 	/// </summary>
 	SQLSelect VyberPoplatnika(string cCaption)
 	{
-		VstupOkno oDlg = new VstupOkno(this, cCaption, "Poplatník (VS)");
-		oDlg.Show();
-		if (!oDlg.lPotvrdene)
+		string cRodcis = VsVstup(cCaption, "Poplatník (VS)");
+		if (cRodcis == null)
 		{
 			return null;
 		}
-		int nRodcis = (int)RT.Val(oDlg.cHodnota);
+		int nRodcis = (int)RT.Val(cRodcis);
 		SQLSelect oPopl = (SQLSelect)__Usual.ToObject(SQLSel("select * from evidpopl where rodcis=" + nRodcis.ToString()));
 		if (oPopl == null || oPopl.EoF)
 		{
