@@ -125,5 +125,31 @@ namespace DANZNEH.Tests
 				Zatvor();
 			}
 		}
+
+		[Fact]
+		public void J15_EuroFillUsesChosenRoundingAndPlaces()
+		{
+			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko) values (1521, 'J15 Euro')");
+			Sql.Prikaz("insert into odpady (tmst, rodcis, rodcis1, priezvisko, p_dan) values ('J15-1521-A', 1521, 0, 'J15 Euro', 100)");
+			Poplatnik(1521);
+			try
+			{
+				Program.Menu("OtvorPoplatok");
+				Stlpec(oAktualneOkno, "P_DAN");
+				Program.Dialogy.Enqueue(oOkno =>
+				{
+					oOkno.GetControl("RadioH").UserInput(true);
+					oOkno.GetControl("Radio3").UserInput(true);
+					((VyplnOkno)oOkno).Euro();
+				});
+				Program.Odpoved = 6;
+				Program.Menu("Rôzne_Vyplň");
+				Assert.Equal(3.32, (double)Sql.Hodnota("select p_dan from odpady where tmst='J15-1521-A'"), 3);
+			}
+			finally
+			{
+				Zatvor();
+			}
+		}
 	}
 }

@@ -16,6 +16,14 @@ public class VyplnOkno : DialogWindow
 	protected SingleLineEdit oDCVyraz;
 	protected PushButton oCCVypln;
 	protected PushButton oCCEuro;
+	protected RadioButtonGroup oDCRadioButtonGroup1;
+	protected RadioButton oCCRadioM;
+	protected RadioButton oCCRadioD;
+	protected RadioButton oCCRadioH;
+	protected RadioButtonGroup oDCRadioButtonGroup2;
+	protected RadioButton oCCRadio2;
+	protected RadioButton oCCRadio3;
+	protected RadioButton oCCRadio4;
 	public string E_Zaokruhlenie = G_EuroDHM;
 	public int E_PocetMiest = 2;
 
@@ -26,6 +34,16 @@ public class VyplnOkno : DialogWindow
 		oDCVyraz = new SingleLineEdit(this, FormControlIds.PaymentExpressionEdit, "Vyraz");
 		oCCVypln = new PushButton(this, FormControlIds.PaymentPayButton, "Vypln", "Vyplň");
 		oCCEuro = new PushButton(this, FormControlIds.PaymentRecalculateEuroButton, "Euro", "Prepočet na Euro");
+		oDCRadioButtonGroup1 = new RadioButtonGroup(this, FormControlIds.VYPLNOKNO_RADIOBUTTONGROUP1, "RadioButtonGroup1", "Zaokrúhlenie");
+		oCCRadioM = new RadioButton(this, FormControlIds.VYPLNOKNO_RADIOM, "RadioM", "M");
+		oCCRadioD = new RadioButton(this, FormControlIds.VYPLNOKNO_RADIOD, "RadioD", "D");
+		oCCRadioH = new RadioButton(this, FormControlIds.VYPLNOKNO_RADIOH, "RadioH", "H");
+		oDCRadioButtonGroup2 = new RadioButtonGroup(this, FormControlIds.VYPLNOKNO_RADIOBUTTONGROUP2, "RadioButtonGroup2", "Počet miest");
+		oCCRadio2 = new RadioButton(this, FormControlIds.VYPLNOKNO_RADIO2, "Radio2", "2");
+		oCCRadio3 = new RadioButton(this, FormControlIds.VYPLNOKNO_RADIO3, "Radio3", "3");
+		oCCRadio4 = new RadioButton(this, FormControlIds.VYPLNOKNO_RADIO4, "Radio4", "4");
+		(E_Zaokruhlenie == "M" ? oCCRadioM : E_Zaokruhlenie == "H" ? oCCRadioH : oCCRadioD).Value = true;
+		oCCRadio2.Value = true;
 		PostInit(x);
 	}
 
@@ -51,6 +69,8 @@ public class VyplnOkno : DialogWindow
 	{
 		PodmVypln = "Euro";
 		VyplnBUTTON = "Euro";
+		E_Zaokruhlenie = (bool)oCCRadioM.Value ? "M" : (bool)oCCRadioH.Value ? "H" : "D";
+		E_PocetMiest = (bool)oCCRadio4.Value ? 4 : (bool)oCCRadio3.Value ? 3 : 2;
 		EndDialog();
 		return this;
 	}

@@ -207,6 +207,40 @@ namespace VO
 		}
 	}
 
+	/// <summary>A radio button group: the radio buttons created after it in its window, until the next group, exclude each other.</summary>
+	public class RadioButtonGroup : GroupBox
+	{
+		internal readonly List<RadioButton> buttons = new List<RadioButton>();
+		public RadioButtonGroup(params __Usual[] x) : base(x) { if (owner != null) owner.lastGroup = this; }
+	}
+
+	/// <summary>A radio button: Value is a logic; checking it unchecks the others of its group, and a click dispatches like a push button's.</summary>
+	public class RadioButton : TextControl
+	{
+		readonly RadioButtonGroup group;
+		public RadioButton(params __Usual[] x) : base(x)
+		{
+			group = owner?.lastGroup;
+			group?.buttons.Add(this);
+			wc.Click += (s, e) => { Value = true; owner?.Clicked(this); };
+		}
+		internal override WF.Control Create() => new WF.RadioButton { AutoSize = true, AutoCheck = false };
+		internal override bool ShowsName => true;
+
+		public override __Usual Value
+		{
+			get => ((WF.RadioButton)wc).Checked;
+			set
+			{
+				bool on = Gui.Logic(value, false);
+				if (on && group != null) foreach (var b in group.buttons) if (b != this) ((WF.RadioButton)b.wc).Checked = false;
+				((WF.RadioButton)wc).Checked = on;
+			}
+		}
+
+		public override void UserInput(__Usual v) { Value = true; owner?.Clicked(this); }
+	}
+
 	/// <summary>A combo box of (text, value) items; Value is the chosen item's value, else the text typed.</summary>
 	public class ComboBox : TextControl
 	{

@@ -58,6 +58,8 @@ namespace VO
 		internal virtual void FormCreated(WF.Form f) { }
 
 		/// <summary>Places a new control: a label starts a row and the next edit goes beside it; buttons run side by side.</summary>
+		internal RadioButtonGroup lastGroup;
+
 		internal void AddControl(Control c)
 		{
 			controls.Add(c);
