@@ -66,11 +66,15 @@ internal static class Okno006
 		foreach (string cPole in new[] { "OD1", "DO1", "STOLICKY" })
 		{
 			Control oControl = oOkno.GetControl(cPole);
-			if (oControl != null && lDni == (cPole != "STOLICKY"))
+			if (oControl == null)
+			{
+				continue;
+			}
+			if (lDni == (cPole != "STOLICKY"))
 			{
 				oControl.Show();
 			}
-			else if (oControl != null)
+			else
 			{
 				oControl.Hide();
 			}

@@ -172,7 +172,7 @@ public partial class W_OdpadyTelvanex : VO.DataWindow {
 			return XSharp.__Usual._NIL;
 		} else {
 			RT.Send(this.Owner, "Commit");
-			Utilities.Functions.SP4_ReOpenPoplatokOkno(XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, new XSharp.__Usual(this));
+			Utilities.Functions.SP4_ReOpenPoplatokOkno(XSharp.__Usual._NIL, cVetaSt, XSharp.__Usual._NIL, XSharp.__Usual._NIL, XSharp.__Usual._NIL, new XSharp.__Usual(this));
 			this.Rôzne_Oprava();
 			RT.Send(new XSharp.__Usual(Global.Functions.oHodinyOkno), "hide");
 			return XSharp.__Usual._NIL;

@@ -115,7 +115,7 @@ public partial class W_OdpadyTelvanex
 	[ClipperCallingConvention(new string[] { "oListView", "symStlpec", "nSirka", "cNadpis" })]
 	public virtual __Usual PridajColumn(params __Usual[] x)
 	{
-		XSharp.RT.Functions.Send(x[0], "AddColumn", x[1], x[2], x[3]);
+		((ListView)__Usual.ToObject(x[0])).AddColumn(x[1], x[2], x[3]);
 		return __Usual._NIL;
 	}
 

@@ -60,7 +60,7 @@ public class Z3_UPDATEMENU : Z_UPDATEMENU
 	protected override void PridajUzivatela()
 	{
 		AddPopup("Užívateľ");
-		AddItem(IDM_UPDMENU_Užívateľ__1_ID, "Celkový prepočet", "CelkPrepocet");
+		AddItem(IDM_UPDMENU_Užívateľ__1_ID, "Celkový prepočet", "Užívateľ__1");
 		AddItem(IDM_UPDMENU_Užívateľ__2_ID, "Kontrola prepočtu", "Kontrola");
 	}
 }

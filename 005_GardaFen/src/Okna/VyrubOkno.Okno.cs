@@ -121,4 +121,13 @@ public partial class VyrubOkno
 	{
 		return Utilities.Functions.SP4_ReOpenDzNOkno(x.Length >= 1 ? x[0] : __Usual._NIL, x.Length >= 2 ? x[1] : __Usual._NIL, this);
 	}
+
+	/// <summary>The bulk recalculation of the selection, on an edit copy of this browse as in the other fee windows; then the browse again.</summary>
+	[ClipperCallingConvention(new string[] { })]
+	public virtual __Usual Užívateľ__1(params __Usual[] x)
+	{
+		new VyrubOkno(Owner, __Usual._NIL, __Usual._NIL, this).CelkPrepocet();
+		Utilities.Functions.SP4_ReOpenPoplatokOkno(__Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, this);
+		return __Usual._NIL;
+	}
 }

@@ -110,7 +110,7 @@ namespace Z23_pelnevik
                         if ((bool)server.BoF && (bool)server.EoF)
                         {
                             server.Close();
-                            if (year == lastYear && formatYear == year && column == 4)
+                            if (year == lastYear && formatYear == year && column == 4 && Rt.Empty(report))
                             {
                                 // The notice appears only when the caller passes no start
                                 // argument.

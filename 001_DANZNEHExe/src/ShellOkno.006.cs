@@ -1,0 +1,226 @@
+using VO;
+using XSharp;
+using XSharp.Internal;
+using static Global.Functions;
+using static Utilities.Functions;
+using RT = XSharp.RT.Functions;
+using Core = XSharp.Core.Functions;
+using Z23 = Z23_pelnevik.Functions;
+
+/// <summary>
+/// The shell's items for the 006 fee windows (waste, graves, sewage, the public space as the 006
+/// part opens it) and the shell methods these windows send their owner.
+/// </summary>
+public partial class ShellOkno
+{
+	partial void PridajMenu006(Menu oMenu)
+	{
+		oMenu.AddPopup("Poplatky");
+		oMenu.AddItem("Odpady", "Odpady006");
+		oMenu.AddItem("Odpady - Evvaren", "OdpadyEvvaren006");
+		oMenu.AddItem("Odpady - Weldator", "OdpadyWeldator006");
+		oMenu.AddItem("Stočné", "Stocne006");
+		oMenu.AddItem("Hroby", "Hroby006");
+		oMenu.AddItem("Verejné priestranstvo", "Verej006");
+		oMenu.AddItem("Poplatok agendy", "PoplatokAgendy");
+		oMenu.AddItem("Nová veta odpadov - Zemné", "OdpadyZemneNovaVeta");
+		oMenu.AddItem("Prenos úhrad faktúr stočného", "PrenosUhradStocne");
+		oMenu.AddItem("Povolené verzie - Pelnevik", "KontrolaVerziePelnevik");
+		oMenu.AddItem("Informácia - Pelnevik", "NaplnInfoPelnevik");
+		oMenu.AddItem("Aktualizácia TELVEREL a úhrad", "AktualizaciaPelnevik");
+	}
+
+	/// <summary>The agenda of a fee: its table, its format (F2_CaseFormat) and the register's current payer.</summary>
+	void Agenda006(string cTabulka, string cFormat)
+	{
+		G_FORMAT[0] = cTabulka;
+		G_FORMAT_BEZ_ROK[0] = Core.Lower(cFormat);
+		FORMATNAME = cFormat;
+		G_RODCIS = (int)oEvidOkno.FIELDGET("rodcis");
+	}
+
+	/// <summary>A fee window of the agenda over its select (F_OpenPoplatokOkno without a window), as F_OpenPoplatokOkno shows it.</summary>
+	DataWindow UkazOkno006(DataWindow oOkno)
+	{
+		oOkno.Use(Z23.F_OpenPoplatokOkno(__Usual._NIL, __Usual._NIL, false));
+		oOkno.Size = G_POPL_SIZE;
+		oOkno.Origin = new Point(1, 1);
+		oOkno.ViewAs(new __Symbol("BROWSEVIEW"));
+		oOkno.Show();
+		RT.Send(oOkno, "StavRiadok");
+		return oOkno;
+	}
+
+	[ClipperCallingConvention(new string[] { })]
+	public virtual __Usual Odpady006(params __Usual[] x)
+	{
+		Agenda006("odpady" + G_ROK, "ODPADY");
+		return Z23.F_OpenPoplatokOkno();
+	}
+
+	[ClipperCallingConvention(new string[] { })]
+	public virtual __Usual OdpadyEvvaren006(params __Usual[] x)
+	{
+		Agenda006("odpady" + G_ROK, "ODPADY");
+		NaplnKoef("SMK");
+		return UkazOkno006(new Z23_pelnevik.W_OdpadyEvvaren(this));
+	}
+
+	[ClipperCallingConvention(new string[] { })]
+	public virtual __Usual OdpadyWeldator006(params __Usual[] x)
+	{
+		Agenda006("odpady" + G_ROK, "ODPADY");
+		NaplnKoef("SMK");
+		return UkazOkno006(new W_OdpadyWeldator(this));
+	}
+
+	[ClipperCallingConvention(new string[] { })]
+	public virtual __Usual Stocne006(params __Usual[] x)
+	{
+		Agenda006("stocne" + G_ROK, "STOCNE");
+		return Z23.F_OpenPoplatokOkno();
+	}
+
+	[ClipperCallingConvention(new string[] { })]
+	public virtual __Usual Hroby006(params __Usual[] x)
+	{
+		Agenda006("hroby" + G_ROK, "HROBY");
+		return Z23.F_OpenPoplatokOkno();
+	}
+
+	[ClipperCallingConvention(new string[] { })]
+	public virtual __Usual Verej006(params __Usual[] x)
+	{
+		Agenda006("verej", "VEREJ");
+		return Z23.F_OpenPoplatokOkno();
+	}
+
+	/// <summary>The fee window of the agenda in force.</summary>
+	[ClipperCallingConvention(new string[] { })]
+	public virtual __Usual PoplatokAgendy(params __Usual[] x)
+	{
+		return Z23.F_OpenPoplatokOkno();
+	}
+
+	/// <summary>A new waste record of the register's current payer in the Zemné layout, then the payer's waste records.</summary>
+	[ClipperCallingConvention(new string[] { })]
+	public virtual __Usual OdpadyZemneNovaVeta(params __Usual[] x)
+	{
+		Agenda006("odpady_zemne" + G_ROK, "ODPADY_ZEMNE");
+		ZistiIdentUdaje(G_INDKS[0]);
+		__Usual nRodcis1 = SelectValueNumeric(G_FORMAT[0], "max(rodcis1) as rodcis1", "rodcis=" + Core.AllTrim(RT.Str(G_RODCIS)));
+		string cTmst = Z23.InsOdpadyZemne(nRodcis1 + 1);
+		if (cTmst.Length == 0)
+		{
+			Rollback();
+			return false;
+		}
+		Commit();
+		OtvorPoplatok();
+		return cTmst;
+	}
+
+	/// <summary>
+	/// The sewage invoices paid in accounting become payments (NaplnUhrady); the yearly payment
+	/// tables are named by G_DBUHRADY with the year in its last four characters.
+	/// </summary>
+	[ClipperCallingConvention(new string[] { })]
+	public virtual __Usual PrenosUhradStocne(params __Usual[] x)
+	{
+		string cUhrady = G_DBUHRADY;
+		Agenda006("stocne" + G_ROK, "STOCNE");
+		G_DBUHRADY = "uhrady" + G_ROK;
+		try
+		{
+			return Z23.NaplnUhrady();
+		}
+		finally
+		{
+			G_DBUHRADY = cUhrady;
+		}
+	}
+
+	[ClipperCallingConvention(new string[] { })]
+	public virtual __Usual KontrolaVerziePelnevik(params __Usual[] x)
+	{
+		__Usual cVerzie = Z23._KontrolaVerzie();
+		OZT("Povolené verzie", cVerzie);
+		return cVerzie;
+	}
+
+	[ClipperCallingConvention(new string[] { })]
+	public virtual __Usual NaplnInfoPelnevik(params __Usual[] x)
+	{
+		__Usual cInfo = Z23.NaplnInfo();
+		OZT("Informácia", cInfo);
+		return cInfo;
+	}
+
+	/// <summary>The edition's hooks of the TELVEREL synchronisation and of the payments; true when all went through.</summary>
+	[ClipperCallingConvention(new string[] { })]
+	public virtual __Usual AktualizaciaPelnevik(params __Usual[] x)
+	{
+		Z23.FillPayments();
+		bool lOk = (bool)Z23.TELVEREL_Aktualizuj_Evidpopl() && (bool)Z23.TELVEREL_Aktualizuj_Nadoby() &&
+			(bool)Z23.TELVEREL_Aktualizuj_Nehnutelnosti() && (bool)Z23.TELVEREL_Aktualizuj_Rozhodnutia();
+		OZT("Aktualizácia", lOk ? "Aktualizácia prebehla" : "Aktualizácia neprebehla");
+		return lOk;
+	}
+
+	/// <summary>
+	/// The coefficient list of the fee cSkratka (table ciskoef, in its order): a row each in
+	/// G_A_POPIS, G_A_DRUH, G_A_ZAKL, G_A_PARAM1, G_A_PARAM2 and G_A_OBYV. False when it cannot be read.
+	/// </summary>
+	[ClipperCallingConvention(new string[] { "cSkratka", "uRok", "lZnovu" })]
+	public virtual __Usual NaplnKoef(params __Usual[] x)
+	{
+		string cSkratka = Core.AllTrim(RT.AsString(x.Length >= 1 ? x[0] : __Usual._NIL));
+		SQLSelect oSel = (SQLSelect)__Usual.ToObject(SQLSel("select * from ciskoef order by id"));
+		if (oSel == null)
+		{
+			return false;
+		}
+		G_A_POPIS = new __Array(); G_A_DRUH = new __Array(); G_A_ZAKL = new __Array();
+		G_A_PARAM1 = new __Array(); G_A_PARAM2 = new __Array(); G_A_OBYV = new __Array();
+		for (; !oSel.EoF; oSel.Skip())
+		{
+			if (Core.AllTrim(RT.AsString(oSel.FIELDGET("skratka"))) == cSkratka)
+			{
+				G_A_POPIS.Add(Core.AllTrim(RT.AsString(oSel.FIELDGET("popis"))));
+				G_A_DRUH.Add(Core.AllTrim(RT.AsString(oSel.FIELDGET("druh"))));
+				G_A_ZAKL.Add(oSel.FIELDGET("pzakl"));
+				G_A_PARAM1.Add(oSel.FIELDGET("param1"));
+				G_A_PARAM2.Add(oSel.FIELDGET("param2"));
+				G_A_OBYV.Add(oSel.FIELDGET("pobyv"));
+			}
+		}
+		oSel.Close();
+		return true;
+	}
+
+	/// <summary>
+	/// The paid part of the fees of G_FORMAT[0] (of payer nRodcis, else of all) from the payments
+	/// G_DBUHRADY of the fee code, and the rest to pay. False (rolled back) on error.
+	/// </summary>
+	[ClipperCallingConvention(new string[] { "nRodcis" })]
+	public virtual __Usual AktualizujPoplatok(params __Usual[] x)
+	{
+		string cTabulka = (string)G_FORMAT[0];
+		string cKde = x.Length >= 1 && !x[0].IsNil ? " where rodcis=" + Core.AllTrim(RT.Str(x[0])) : "";
+		if (!(bool)StmtExec("update " + cTabulka + " set uhrp_dan=isnull((select SUM(suma) from " + G_DBUHRADY + " u where u.rodcis=" + cTabulka +
+				".rodcis and u.rodcis1=" + cTabulka + ".rodcis1 and " + G_KSPodmienkaUhrady + "),0)" + cKde) ||
+			!(bool)StmtExec("update " + cTabulka + " set zvysp_dan=p_dan-uhrp_dan" + cKde))
+		{
+			Rollback();
+			return false;
+		}
+		return Commit();
+	}
+
+	/// <summary>The documents of payer nRodcis in the document info window.</summary>
+	[ClipperCallingConvention(new string[] { "nRodcis" })]
+	public virtual __Usual AktualizujDoklady(params __Usual[] x)
+	{
+		return InfoDokladyListview(x.Length >= 1 ? x[0] : __Usual._NIL);
+	}
+}

@@ -1,0 +1,62 @@
+using VO;
+using XSharp;
+using Xunit;
+using static Global.Functions;
+
+namespace DANZNEH.Tests
+{
+	/// <summary>Job J37: the waste fee windows of Evvaren and Weldator from the shell's menu.</summary>
+	[Collection("Program")]
+	public class J37_OdpadyEvvarenWeldatorTests
+	{
+		[Fact]
+		public void J37_EvvarenNewRecordAndPartYearFee()
+		{
+			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko, prav, ulica) values (3701, 'J37 Evvaren', '.F.', 'Horná 7')");
+			Sql.Prikaz("insert into ciskoef (skratka, popis, druh, pzakl) values ('SMK', 'J37 kôš', 'a', 12)");
+			using (new Agenda006())
+			{
+				J15PrehliadanieTests.Poplatnik(3701);
+				Z23_pelnevik.W_OdpadyEvvaren oOkno = (Z23_pelnevik.W_OdpadyEvvaren)__Usual.ToObject(Program.Menu("OdpadyEvvaren006"));
+				oOkno.DoMenuCommand("Rôzne_Nová_veta");
+				Assert.Equal(1, oOkno.Server.RecCount);
+
+				Z23_pelnevik.W_OdpadyEvvaren oOprava = new Z23_pelnevik.W_OdpadyEvvaren(oShellOkno, __Usual._NIL, __Usual._NIL, oOkno);
+				oOprava.EnableOdpady();
+				oOprava.GetControl("TYP_ODPAD").UserInput("J37 kôš");
+				oOprava.GetControl("OD1").UserInput("01.07." + G_ROK);
+				oOprava.GetControl("DO1").UserInput("31.12." + G_ROK);
+				oOprava.GetControl("POCETNADOB").UserInput(1);
+				// 12 a year for the 184 days of 365 (366), cut to cents
+				Assert.Equal(XSharp.RT.Functions.Year(XSharp.RT.Functions.Today()) % 4 == 0 ? 6.03 : 6.04, (double)oOprava.GetControl("P_DAN").Value);
+				oOprava.EndWindow();
+				oOkno.EndWindow();
+			}
+		}
+
+		[Fact]
+		public void J37_WeldatorAddsLastYearsSettlement()
+		{
+			string cMinuly = XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(XSharp.RT.Functions.Val(G_ROK) - 1));
+			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko, prav, ulica) values (3702, 'J37 Weldator', '.F.', 'Dolná 2')");
+			Sql.Prikaz("insert into ciskoef (skratka, popis, druh, param1, param2) values ('SMK', 'Fyzická J37', 'b', 1, 25)");
+			Sql.Prikaz("insert into odpady" + G_ROK + " (tmst, rodcis, rodcis1, typ_odpad, stolicky, pocet) values ('J37W', 3702, 1, 'Fyzická J37', 1, 3)");
+			Sql.Prikaz("insert into odpady" + cMinuly + " (tmst, rodcis, sadzba, p_dan) values ('J37W', 3702, 20, 50)");
+			using (new Agenda006())
+			{
+				J15PrehliadanieTests.Poplatnik(3702);
+				W_OdpadyWeldator oOkno = (W_OdpadyWeldator)__Usual.ToObject(Program.Menu("OdpadyWeldator006"));
+				W_OdpadyWeldator oOprava = new W_OdpadyWeldator(oShellOkno, __Usual._NIL, __Usual._NIL, oOkno);
+				oOprava.EnableOdpady();
+				oOprava.GetControl("POCETNADOB").UserInput(2);
+				// 25 x 1 chair x 2 containers, plus last year's 20 x 3 less the 50 assessed then
+				Assert.Equal(60.0, (double)oOprava.GetControl("P_DAN").Value);
+				oOprava.EndWindow();
+
+				oOkno.DoMenuCommand("Rôzne_Nová_veta");
+				Assert.Equal(2, (int)Sql.Hodnota("select max(rodcis1) from odpady" + G_ROK + " where rodcis=3702"));
+				oOkno.EndWindow();
+			}
+		}
+	}
+}
