@@ -588,3 +588,8 @@ begin
     execute format('create table if not exists %I (like %I including all)', 'p_zurnal' || y, 'p_zurnal' || r);
   end loop;
 end $$;
+-- okna005: the year of a fee record, which the overall view of the fee windows selects (G_RokPodmienka)
+alter table alkohol add column if not exists a_rok varchar(4) default '';
+alter table verej add column if not exists a_rok varchar(4) default '';
+alter table verejzb add column if not exists a_rok varchar(4) default '';
+do $$ begin execute format('alter table %I add column if not exists a_rok varchar(4) default ''''', 'byt' || extract(year from current_date)::text); end $$;

@@ -15,7 +15,43 @@ public partial class ShellOkno
 	partial void PridajMenu005Okna(Menu oMenu)
 	{
 		oMenu.AddPopup("Poplatky");
+		oMenu.AddItem("Alkohol a tabak", "OknoAlkohol");
+		oMenu.AddItem("Verejné priestranstvo 2024", "OknoVerejZB");
+		oMenu.AddItem("Daň z bytov (výrub)", "OknoVyrub");
 		oMenu.AddItem("Telverel", "OknoTelverel");
+	}
+
+	[ClipperCallingConvention(new string[] { })]
+	public virtual __Usual OknoAlkohol(params __Usual[] x)
+	{
+		return OtvorAgendu("alkohol", "ALKOHOL");
+	}
+
+	[ClipperCallingConvention(new string[] { })]
+	public virtual __Usual OknoVerejZB(params __Usual[] x)
+	{
+		return OtvorAgendu("verejzb", "VEREJZB");
+	}
+
+	[ClipperCallingConvention(new string[] { })]
+	public virtual __Usual OknoVyrub(params __Usual[] x)
+	{
+		return OtvorAgendu(G_DBBYT, "BYT");
+	}
+
+	/// <summary>
+	/// The fee window of an agenda (its table and format) for the register's payer, or for all of
+	/// them (CheckBox2); it is the window the shell's browse commands work on.
+	/// </summary>
+	__Usual OtvorAgendu(string cTabulka, string cFormat)
+	{
+		Agenda006(cTabulka, cFormat);
+		__Usual oOkno = Z23_pelnevik.Functions.F_OpenPoplatokOkno();
+		if (__Usual.ToObject(oOkno) is DataWindow oPoplatok)
+		{
+			oAktualneOkno = oPoplatok;
+		}
+		return oOkno;
 	}
 
 	[ClipperCallingConvention(new string[] { })]

@@ -39,9 +39,13 @@ public partial class ShellOkno
 		G_RODCIS = (int)oEvidOkno.FIELDGET("rodcis");
 	}
 
-	/// <summary>A fee window of the agenda over its select (F_OpenPoplatokOkno without a window), as F_OpenPoplatokOkno shows it.</summary>
+	/// <summary>
+	/// A fee window of the agenda over its select (F_OpenPoplatokOkno without a window), as
+	/// F_OpenPoplatokOkno shows it; the window the shell's browse commands work on.
+	/// </summary>
 	DataWindow UkazOkno006(DataWindow oOkno)
 	{
+		oAktualneOkno = oOkno;
 		oOkno.Use(Z23.F_OpenPoplatokOkno(__Usual._NIL, __Usual._NIL, false));
 		oOkno.Size = G_POPL_SIZE;
 		oOkno.Origin = new Point(1, 1);
@@ -54,8 +58,7 @@ public partial class ShellOkno
 	[ClipperCallingConvention(new string[] { })]
 	public virtual __Usual Odpady006(params __Usual[] x)
 	{
-		Agenda006("odpady" + G_ROK, "ODPADY");
-		return Z23.F_OpenPoplatokOkno();
+		return OtvorAgendu("odpady" + G_ROK, "ODPADY");
 	}
 
 	[ClipperCallingConvention(new string[] { })]
@@ -77,22 +80,19 @@ public partial class ShellOkno
 	[ClipperCallingConvention(new string[] { })]
 	public virtual __Usual Stocne006(params __Usual[] x)
 	{
-		Agenda006("stocne" + G_ROK, "STOCNE");
-		return Z23.F_OpenPoplatokOkno();
+		return OtvorAgendu("stocne" + G_ROK, "STOCNE");
 	}
 
 	[ClipperCallingConvention(new string[] { })]
 	public virtual __Usual Hroby006(params __Usual[] x)
 	{
-		Agenda006("hroby" + G_ROK, "HROBY");
-		return Z23.F_OpenPoplatokOkno();
+		return OtvorAgendu("hroby" + G_ROK, "HROBY");
 	}
 
 	[ClipperCallingConvention(new string[] { })]
 	public virtual __Usual Verej006(params __Usual[] x)
 	{
-		Agenda006("verej", "VEREJ");
-		return Z23.F_OpenPoplatokOkno();
+		return OtvorAgendu("verej", "VEREJ");
 	}
 
 	/// <summary>The fee window of the agenda in force.</summary>

@@ -18,6 +18,7 @@ public partial class ShellOkno
 	{
 		oHodinyOkno = new HodinyOkno(this);
 		oInfoOkno = new InfOznam(this);
+		oInfoKataster = new InfOznam(this);
 		oEvidOkno = oEvidOknoBr = new EvidOkno(this);
 		oEvidOkno.Show();
 		oEvidOkno.StavRiadok();

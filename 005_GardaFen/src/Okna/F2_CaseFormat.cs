@@ -8,10 +8,10 @@ namespace Global
 	public static partial class Functions
 	{
 		/// <summary>
-		/// The fee window of a format and its new record. The format is the fee table's name (a year at
-		/// its end does not count). (format, "init", select): a new window of the format over the
-		/// select. (format, "insert"): a new record of the current payer; its tmst, "" when none was
-		/// made (a format without new records makes none).
+		/// The fee window of a format and its new record. The format is the agenda's name (FORMATNAME;
+		/// a year at its end does not count). (format, "init", select): a new window of the format over
+		/// the select. (format, "insert"): a new record of the current payer; its tmst, "" when none
+		/// was made (a format without new records makes none).
 		/// </summary>
 		[ClipperCallingConvention(new string[] { "pformat", "cAkcia", "oSelect" })]
 		public static __Usual F2_CaseFormat(params __Usual[] x)

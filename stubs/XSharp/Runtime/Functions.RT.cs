@@ -53,6 +53,8 @@ namespace XSharp.RT
 		{
 			if (args == null || args.Length == 0) throw new ArgumentException("Str: no argument");
 			__Usual n = args[0];
+			// A control's text taken as a number, as the numeric FieldSpec of the missing designer code would give it.
+			if (n.IsString) n = Val((string)n);
 			if (!n.IsNumeric) throw new ArgumentException("Str: the argument is not numeric but " + n.Type);
 			int len = args.Length > 1 && !args[1].IsNil ? (int)args[1] : -1;
 			int dec = args.Length > 2 && !args[2].IsNil ? (int)args[2] : -1;

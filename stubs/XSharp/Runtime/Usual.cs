@@ -161,6 +161,8 @@ namespace XSharp
 			{
 				case __UsualType.Void: return default(__Date);
 				case __UsualType.Date: return (__Date)u._value;
+				// A control's text read as a date, as the date FieldSpec of the missing designer code would give it.
+				case __UsualType.String: return XSharp.RT.Functions.CToD((string)u._value);
 				default: throw u.Bad("DATE");
 			}
 		}

@@ -350,9 +350,14 @@ namespace VO
 			if (server != null && !string.IsNullOrEmpty(c.Name) && fields.TryGetValue(c.Name, out string f)) c.SetQuiet(server.FIELDGET(f));
 		}
 
+		/// <summary>Writes a user's edit to its field; the other controls keep what they show (a recalculation may have set them).</summary>
 		internal override void Commit(Control c)
 		{
-			if (server != null && fields.TryGetValue(c.Name ?? "", out string f)) server.FIELDPUT(f, c.Value);
+			if (server == null || !fields.TryGetValue(c.Name ?? "", out string f)) return;
+			bool was = sync;
+			sync = true;
+			try { server.FIELDPUT(f, c.Value); } finally { sync = was; }
+			if (IsBrowse && grid != null) UpdateRow();
 		}
 
 		void OnNotified()

@@ -1,0 +1,40 @@
+using VO;
+using XSharp;
+using Xunit;
+using static Global.Functions;
+
+namespace DANZNEH.Tests
+{
+	/// <summary>J31: an object of the alcohol fee switched to the non-taxable fee and back (W_ZmluvyPrivedor).</summary>
+	[Collection("Program")]
+	public class J31_ZmenaObjektuTests
+	{
+		[Fact]
+		public void J31_ObjectGoesNonTaxableAndBackDroppingItsOffsetDocument()
+		{
+			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko, prav) values (3101, 'Výčap', '.F.')");
+			Sql.Prikaz("insert into alkohol (tmst, a_rok, rodcis, rodcis1, datumod, datumdo, p_dan) values ('J31A', '" + G_ROK + "', 3101, 1, '2026-01-01', '2026-12-31', 50)");
+			Control oCelkovo = oEvidOkno.GetControl("CheckBox2");
+			using (new Agenda006())
+			try
+			{
+				oCelkovo.UserInput(true);
+				DataWindow oOkno = J30_W_AlkoholTests.Otvor("OknoAlkohol", 3101, "J31A");
+				Program.Odpoved = 6;
+				oOkno.DoMenuCommand("Užívateľ__9");
+				Assert.Equal(-3101, (int)Sql.Hodnota("select rodcis from alkohol where tmst='J31A'"));
+
+				Sql.Prikaz("insert into doklady (tmst, a_rok, ks, rodcis, rodcis2, sumadokl, druhpredpisu) values ('J31D', '" + G_ROK + "', '" + G_INDKS[0] + "', 3101, 1, -50, '6')");
+				J30_W_AlkoholTests.Najdi(oOkno, "J31A");
+				oOkno.DoMenuCommand("Užívateľ__10");
+				Assert.Equal(3101, (int)Sql.Hodnota("select rodcis from alkohol where tmst='J31A'"));
+				Assert.True(Sql.Hodnota("select tmst from doklady where tmst='J31D'").IsNil);
+				oOkno.EndWindow();
+			}
+			finally
+			{
+				oCelkovo.UserInput(false);
+			}
+		}
+	}
+}

@@ -1,0 +1,51 @@
+using VO;
+using XSharp;
+using Xunit;
+using static Global.Functions;
+
+namespace DANZNEH.Tests
+{
+	/// <summary>J32, J33: the public-space fee windows from the shell's menu recalculate the fee after an edit.</summary>
+	[Collection("Program")]
+	public class J32_J33_VerejTests
+	{
+		/// <summary>The window's form after the user typed the area: the fee the recalculation gives.</summary>
+		static double Poplatok(DataWindow oOkno, double nVymera)
+		{
+			oOkno.ViewAs(new __Symbol("FORMVIEW"));
+			oOkno.GetControl("VYMERA").Value = nVymera;
+			oOkno.PreValidate();
+			return (double)oOkno.GetControl("P_DAN").Value;
+		}
+
+		[Fact]
+		public void J32_PublicSpaceFeeIsAreaTimesDaysTimesRate()
+		{
+			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko, prav) values (3201, 'Terasa', '.F.')");
+			Sql.Prikaz("insert into ciskoef (skratka, popis, druh, pzakl) values ('VER', 'a J32 stavebné zariadenie', 'a', 0.5)");
+			Sql.Prikaz("insert into verej (tmst, rodcis, rodcis1, druh, datumod, datumdo, vymera) values ('J32A', 3201, 1, 'a J32 stavebné zariadenie', '2026-01-01', '2026-01-31', 10)");
+			using (new Agenda006())
+			{
+				DataWindow oOkno = J30_W_AlkoholTests.Otvor("Verej006", 3201, "J32A");
+				Assert.Equal(186.0, Poplatok(oOkno, 12));
+				Assert.Equal(31, (int)oOkno.GetControl("DNI").Value);
+				oOkno.EndWindow();
+			}
+		}
+
+		[Fact]
+		public void J33_PublicSpaceFee2024PerDayForKindD3()
+		{
+			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko, prav) values (3301, 'Stánok', '.F.')");
+			Sql.Prikaz("insert into ciskoef (skratka, popis, druh, pzakl) values ('VER', 'd3', 'd', 2)");
+			Sql.Prikaz("insert into verejzb (tmst, rodcis, rodcis1, druh, datumod, datumdo, vymera) values ('J33A', 3301, 1, 'd3', '2026-01-01', '2026-01-31', 10)");
+			using (new Agenda006())
+			{
+				DataWindow oOkno = J30_W_AlkoholTests.Otvor("OknoVerejZB", 3301, "J33A");
+				Assert.IsType<W_VerejZB>(oOkno);
+				Assert.Equal(62.0, Poplatok(oOkno, 12));
+				oOkno.EndWindow();
+			}
+		}
+	}
+}

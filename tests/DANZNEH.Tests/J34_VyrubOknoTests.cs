@@ -1,0 +1,84 @@
+using System.IO;
+using VO;
+using XSharp;
+using Xunit;
+using static Global.Functions;
+using WF = System.Windows.Forms;
+
+namespace DANZNEH.Tests
+{
+	/// <summary>J34: the property-tax (výrub) window of flats from the shell's menu.</summary>
+	[Collection("Program")]
+	public class J34_VyrubOknoTests
+	{
+		/// <summary>A flat of payer nRodcis whose tax is already right: r16a 200 less 10 % is 180.</summary>
+		static void Byt(string cTmst, int nRodcis)
+		{
+			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko, prav, ulica) values (" + nRodcis + ", 'Bytový', '.F.', 'Hlavná 1')");
+			Sql.Prikaz("insert into " + G_DBBYT + " (tmst, rodcis, rodcis1, priezvisko, ks, ulica, cisku, r16a, perc_znizenie, r23a, p_dan, uhrp_dan, zvysp_dan, spolu, dat_oslob, exp_doba) values " +
+				"('" + cTmst + "', " + nRodcis + ", 1, 'Bytový', '02', 'Hlavná 1', '800001', 200, 10, 20, 180, 50, 130, 130, '2026-01-01', '2026-12-31')");
+		}
+
+		[Fact]
+		public void J34_NewRecordOfThePayerOpensInTheEditForm()
+		{
+			Byt("J34A", 3401);
+			using (new Agenda006())
+			{
+				DataWindow oOkno = J30_W_AlkoholTests.Otvor("OknoVyrub", 3401, "J34A");
+				oOkno.DoMenuCommand("Rôzne_Nová_veta");
+				Assert.Equal("_INS|Bytový|Hlavná 1", Sql.Hodnota("select a_ins||'|'||priezvisko||'|'||ulica from " + G_DBBYT + " where rodcis=3401 and rodcis1=2").ToString());
+				WF.Form oOprava = J30_W_AlkoholTests.Formular("[Vyrub-oprava]");
+				Assert.Equal("2", oOprava.Controls.Find("RODCIS1", true)[0].Text);
+				oOkno.EndWindow();
+			}
+		}
+
+		[Fact]
+		public void J34_BulkRecalculationCheckPrintAndCopy()
+		{
+			Byt("J34B", 3402);
+			Sql.Prikaz("insert into uhrady (tmst, rodcis, rodcis1, kspopl, druh, suma, datuhr) values ('J34U', 3402, 1, '" + G_INDKS[0] + "', '6', 50, '15.02.2026')");
+			Directory.CreateDirectory(G_TEMP_TXT);
+			using (new Agenda006())
+			{
+				DataWindow oOkno = J30_W_AlkoholTests.Otvor("OknoVyrub", 3402, "J34B");
+				Program.Dialogy.Enqueue(oDlg => ((PushButton)oDlg.GetControl("btnVsetky")).Click());
+				oOkno.DoMenuCommand("Užívateľ__1");
+				Assert.Equal(G_ROK, (string)Sql.Hodnota("select a_ins from " + G_DBBYT + " where tmst='J34B'"));
+				Program.Dialogy.Enqueue(oDlg => ((PushButton)oDlg.GetControl("btnZmenene")).Click());
+				oOkno.DoMenuCommand("Kontrola");
+				Assert.Contains("Bez závad", File.ReadAllText(Path.Combine(G_TEMP_TXT, "kontrVyrub.txt")));
+
+				oOkno.DoMenuCommand("_Tlač");
+				Assert.Contains("J34B", File.ReadAllText(Path.Combine(G_TEMP_TXT, "tlac.txt")));
+				Program.Odpoved = 6;
+				oOkno.DoMenuCommand("KopiaZaznamu");
+				Assert.Equal("2|130.00", Sql.Hodnota("select count(*)||'|'||max(spolu) from " + G_DBBYT + " where rodcis=3402").ToString());
+				oOkno.EndWindow();
+			}
+		}
+
+		[Fact]
+		public void J34_FillSetsTheFocusedColumnOfTheSelection()
+		{
+			Byt("J34C", 3403);
+			Byt("J34D", 3404);
+			using (new Agenda006())
+			{
+				DataWindow oOkno = J30_W_AlkoholTests.Otvor("OknoVyrub", 3403, "J34C");
+				oOkno.ViewAs(new __Symbol("FORMVIEW"));
+				oOkno.GetControl("POPIS").UserInput("");
+				Program.Dialogy.Enqueue(oDlg =>
+				{
+					oDlg.GetControl("Vyraz").UserInput("garsónka");
+					((PushButton)oDlg.GetControl("Vypln")).Click();
+				});
+				Program.Odpoved = 6;
+				oOkno.DoMenuCommand("Rôzne_Vyplň");
+				Assert.Equal("garsónka|", Sql.Hodnota("select string_agg(popis, '|' order by rodcis) from " + G_DBBYT + " where rodcis in (3403, 3404)").ToString());
+				oOkno.EndWindow();
+			}
+		}
+	}
+}
