@@ -10,10 +10,11 @@ namespace DANZNEH.Tests
 	public class J31_ZmenaObjektuTests
 	{
 		[Fact]
-		public void J31_ObjectGoesNonTaxableAndBackDroppingItsOffsetDocument()
+		public void J31_ObjectGoesNonTaxableAndBackWithItsOffsetDocument()
 		{
 			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko, prav) values (3101, 'Výčap', '.F.')");
 			Sql.Prikaz("insert into alkohol (tmst, a_rok, rodcis, rodcis1, datumod, datumdo, p_dan) values ('J31A', '" + G_ROK + "', 3101, 1, '2026-01-01', '2026-12-31', 50)");
+			Sql.Prikaz("insert into doklady (tmst, a_rok, ks, rodcis, rodcis1, rodcis2, popis, sumadokl, druhpredpisu) values ('J31D', '" + G_ROK + "', '" + G_INDKS[0] + "', 3101, 7, 1, 'J31 výmer', 50, '6')");
 			Control oCelkovo = oEvidOkno.GetControl("CheckBox2");
 			using (new Agenda006())
 			try
@@ -23,12 +24,12 @@ namespace DANZNEH.Tests
 				Program.Odpoved = 6;
 				oOkno.DoMenuCommand("Užívateľ__9");
 				Assert.Equal(-3101, (int)Sql.Hodnota("select rodcis from alkohol where tmst='J31A'"));
+				Assert.Equal("J31 výmer|-50.00|8|-50.00", Sql.Hodnota("select popis||'|'||sumadokl||'|'||rodcis1||'|'||sumazost from doklady where rodcis=3101 and tmst<>'J31D'").ToString());
 
-				Sql.Prikaz("insert into doklady (tmst, a_rok, ks, rodcis, rodcis2, sumadokl, druhpredpisu) values ('J31D', '" + G_ROK + "', '" + G_INDKS[0] + "', 3101, 1, -50, '6')");
 				J30_W_AlkoholTests.Najdi(oOkno, "J31A");
 				oOkno.DoMenuCommand("Užívateľ__10");
 				Assert.Equal(3101, (int)Sql.Hodnota("select rodcis from alkohol where tmst='J31A'"));
-				Assert.True(Sql.Hodnota("select tmst from doklady where tmst='J31D'").IsNil);
+				Assert.Equal("J31D", (string)Sql.Hodnota("select string_agg(tmst, '|') from doklady where rodcis=3101"));
 				oOkno.EndWindow();
 			}
 			finally

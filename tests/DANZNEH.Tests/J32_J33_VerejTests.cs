@@ -13,8 +13,7 @@ namespace DANZNEH.Tests
 		static double Poplatok(DataWindow oOkno, double nVymera)
 		{
 			oOkno.ViewAs(new __Symbol("FORMVIEW"));
-			oOkno.GetControl("VYMERA").Value = nVymera;
-			oOkno.PreValidate();
+			oOkno.GetControl("VYMERA").UserInput(nVymera);
 			return (double)oOkno.GetControl("P_DAN").Value;
 		}
 

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using VO;
 using XSharp;
 using Xunit;
@@ -30,6 +31,37 @@ namespace DANZNEH.Tests
 				Assert.Equal("_INS|Bytový|Hlavná 1", Sql.Hodnota("select a_ins||'|'||priezvisko||'|'||ulica from " + G_DBBYT + " where rodcis=3401 and rodcis1=2").ToString());
 				WF.Form oOprava = J30_W_AlkoholTests.Formular("[Vyrub-oprava]");
 				Assert.Equal("2", oOprava.Controls.Find("RODCIS1", true)[0].Text);
+				oOkno.EndWindow();
+			}
+		}
+
+		/// <summary>The edit form of the browse's record, opened as Rôzne_Oprava opens it (the test needs the window itself).</summary>
+		static VyrubOkno Oprava(DataWindow oOkno)
+		{
+			VyrubOkno oOprava = new VyrubOkno(oShellOkno, __Usual._NIL, __Usual._NIL, oOkno);
+			oOprava.EnableVyrub();
+			oOprava.Show();
+			return oOprava;
+		}
+
+		[Fact]
+		public void J34_EditFormSavesTheUsersEditAndReturnWithoutSavingAsks()
+		{
+			Byt("J34E", 3405);
+			using (new Agenda006())
+			{
+				DataWindow oOkno = J30_W_AlkoholTests.Otvor("OknoVyrub", 3405, "J34E");
+				VyrubOkno oOprava = Oprava(oOkno);
+				oOprava.GetControl("R16A").UserInput(300);
+				oOprava.DoMenuCommand("OK");
+				Assert.Equal("300.00|30.00|270.00|270.00", Sql.Hodnota("select r16a||'|'||r23a||'|'||p_dan||'|'||spolu from " + G_DBBYT + " where tmst='J34E'").ToString());
+
+				oOprava = Oprava(oOkno);
+				oOprava.GetControl("R16A").UserInput(500);
+				Program.Odpoved = 6;
+				oOprava.DoMenuCommand("Opustiť");
+				Assert.Equal("Chceš skutočne návrat bez zápisu ?", GuiSeam.Messages.Last());
+				Assert.Equal(300.0, (double)Sql.Hodnota("select r16a from " + G_DBBYT + " where tmst='J34E'"));
 				oOkno.EndWindow();
 			}
 		}

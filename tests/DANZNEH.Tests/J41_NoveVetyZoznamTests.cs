@@ -49,8 +49,9 @@ namespace DANZNEH.Tests
 				oOprava.GetControl("priezv1").UserInput("kováčová");
 				oOprava.GetControl("meno1").UserInput("mária");
 				oOprava.GetControl("ulica1").UserInput("Nová 1");
+				oOprava.GetControl("datnar1").UserInput("15.03.1980");
 				((PushButton)oOprava.GetControl("btnPridat")).Click();
-				Assert.Equal("Kováčová|Mária|Nová 1", Sql.Hodnota("select priezv||'|'||meno||'|'||ulica from odpady_zoznam" + G_ROK + " where vla_tmst='J41Z'").ToString());
+				Assert.Equal("Kováčová|Mária|Nová 1|15.03.1980", Sql.Hodnota("select priezv||'|'||meno||'|'||ulica||'|'||datnar from odpady_zoznam" + G_ROK + " where vla_tmst='J41Z'").ToString());
 				Assert.Equal("", (string)oOprava.GetControl("priezv1").Value);
 
 				oZoznam.UserInput(1);
@@ -58,6 +59,12 @@ namespace DANZNEH.Tests
 				Assert.Equal("Kováčová", (string)oOprava.GetControl("priezv1").Value);
 				((PushButton)oOprava.GetControl("btnOpustit")).Click();
 				Assert.Equal("", (string)oOprava.GetControl("meno1").Value);
+
+				oZoznam.UserInput(1);
+				((PushButton)oOprava.GetControl("btnUpravit")).Click();
+				oOprava.GetControl("meno1").UserInput("anna");
+				((PushButton)oOprava.GetControl("btnOK")).Click();
+				Assert.Equal("Anna|15.03.1980", Sql.Hodnota("select meno||'|'||datnar from odpady_zoznam" + G_ROK + " where vla_tmst='J41Z'").ToString());
 
 				oZoznam.UserInput(1);
 				Program.Odpoved = 6;
