@@ -3,12 +3,9 @@ using XSharp;
 using XSharp.Internal;
 
 /// <summary>A dialog that asks for one value: a caption, a label, the value, OK and cancel.</summary>
-public class VstupOkno : DialogWindow
+public class VstupOkno : PotvrdOkno
 {
 	public SingleLineEdit oDCHodnota;
-	public PushButton oCCOK;
-	public PushButton oCCZrusit;
-	public bool lPotvrdene;
 	public string cHodnota = "";
 
 	public VstupOkno(__Usual oOwner, string cCaption, string cPopis) : base(oOwner)
@@ -16,25 +13,12 @@ public class VstupOkno : DialogWindow
 		Caption = cCaption;
 		new FixedText(this, 100, cPopis);
 		oDCHodnota = new SingleLineEdit(this, 101, "Hodnota");
-		oCCOK = new PushButton(this, 102, "OK");
-		oCCZrusit = new PushButton(this, 103, "Zrusit");
+		Tlacidla(102, 103);
 		PostInit(oOwner);
 	}
 
-	[ClipperCallingConvention(new string[] { })]
-	public override __Usual OK(params __Usual[] x)
+	protected override void Prevezmi()
 	{
-		cHodnota = XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.AsString(oDCHodnota.Value));
-		lPotvrdene = true;
-		EndDialog();
-		return __Usual._NIL;
-	}
-
-	[ClipperCallingConvention(new string[] { })]
-	public __Usual Zrusit(params __Usual[] x)
-	{
-		lPotvrdene = false;
-		EndDialog();
-		return __Usual._NIL;
+		cHodnota = Text(oDCHodnota);
 	}
 }

@@ -132,29 +132,11 @@ public partial class W_OdpadyTelvanex
 	[ClipperCallingConvention(new string[] { "cSql", "lVsetky" })]
 	public virtual __Usual CelkPrepocet(params __Usual[] x)
 	{
-		bool lVsetky = x.Length >= 2 && !x[1].IsNil && (bool)x[1];
-		SQLSelect oIndex = new SQLSelect(x.Length >= 1 ? x[0] : __Usual._NIL, oSpojenie1);
-		oIndex.Execute();
-		if (!(bool)Utilities.Functions.ShowSelError_xide(false, false, oIndex))
+		return Okno005.CelkPrepocet(x, oIndex => Okno006.NaplnOkno(this, oIndex), oDCP_DAN, () =>
 		{
-			return __Usual._NIL;
-		}
-		int nZmenene = 0;
-		while (!oIndex.EoF)
-		{
-			Okno006.NaplnOkno(this, oIndex);
-			string cDan = XSharp.RT.Functions.Str(oDCP_DAN.Value, 16, 2);
 			PrepocetDane();
 			BolaZmena = true;
-			if ((lVsetky || cDan != XSharp.RT.Functions.Str(oDCP_DAN.Value, 16, 2)) && (bool)UpdOdpady(oIndex))
-			{
-				nZmenene++;
-			}
-			oIndex.Skip();
-		}
-		oIndex.Close();
-		Utilities.Functions.OZT("Celkový prepočet", "Uložené záznamy: " + nZmenene.ToString());
-		return nZmenene;
+		}, oIndex => UpdOdpady(oIndex));
 	}
 
 	/// <summary>Moves the current record to another payer (asked for in a dialog).</summary>

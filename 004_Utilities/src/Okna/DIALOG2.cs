@@ -4,14 +4,12 @@ using XSharp.Internal;
 using Utilities;
 
 /// <summary>Shows two values to confirm or change.</summary>
-public class DIALOG2 : DialogWindow
+public class DIALOG2 : DialogOKNavrat
 {
 	protected FixedText oDCDialog2txt1;
 	protected SingleLineEdit oDCZadaj1;
 	protected FixedText oDCDialog2txt2;
 	protected SingleLineEdit oDCZadaj2;
-	protected PushButton oCCbtnOK;
-	protected PushButton oCCbtnNavrat;
 
 	public DIALOG2(params __Usual[] x) : base(x)
 	{
@@ -19,8 +17,7 @@ public class DIALOG2 : DialogWindow
 		oDCZadaj1 = new SingleLineEdit(this, DialogControlIds.DIALOG2_ZADAJ1, "Zadaj1");
 		oDCDialog2txt2 = new FixedText(this, DialogControlIds.DIALOG2_DIALOG2TXT2, "Dialog2txt2", "");
 		oDCZadaj2 = new SingleLineEdit(this, DialogControlIds.DIALOG2_ZADAJ2, "Zadaj2");
-		oCCbtnOK = new PushButton(this, DialogControlIds.DIALOG2_BTNOK, "btnOK", "OK");
-		oCCbtnNavrat = new PushButton(this, DialogControlIds.DIALOG2_BTNNAVRAT, "btnNavrat", "Návrat");
+		Tlacidla(DialogControlIds.DIALOG2_BTNOK, DialogControlIds.DIALOG2_BTNNAVRAT);
 		PostInit(x);
 	}
 
@@ -35,20 +32,6 @@ public class DIALOG2 : DialogWindow
 	public virtual __Usual SetValue2(params __Usual[] x)
 	{
 		oDCZadaj2.Value = x != null && x.Length > 0 ? x[0] : __Usual._NIL;
-		return this;
-	}
-
-	[ClipperCallingConvention(new string[] { })]
-	public virtual __Usual btnOK(params __Usual[] x)
-	{
-		EndDialog(1);
-		return this;
-	}
-
-	[ClipperCallingConvention(new string[] { })]
-	public virtual __Usual btnNavrat(params __Usual[] x)
-	{
-		EndDialog(0);
 		return this;
 	}
 }

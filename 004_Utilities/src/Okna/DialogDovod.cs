@@ -6,15 +6,13 @@ using static Global.Functions;
 using RT = XSharp.RT.Functions;
 
 /// <summary>Asks for a reason from the code list, a document and a coefficient.</summary>
-public class DialogDovod : DialogWindow
+public class DialogDovod : DialogOKNavrat
 {
 	protected FixedText oDCFixedText1;
 	protected ComboBox oDCcmbDovod;
 	protected FixedText oDCFixedText2;
 	protected ComboBox oDCcmbDoklad;
 	protected SingleLineEdit oDCKoeficient;
-	protected PushButton oCCbtnOK;
-	protected PushButton oCCbtnNavrat;
 
 	public DialogDovod(params __Usual[] x) : base(x)
 	{
@@ -23,8 +21,7 @@ public class DialogDovod : DialogWindow
 		oDCFixedText2 = new FixedText(this, DovodDialogIds.DIALOGDOVOD_FIXEDTEXT2, "FixedText2", "Doklad");
 		oDCcmbDoklad = new ComboBox(this, DovodDialogIds.DIALOGDOVOD_CMBDOKLAD, "cmbDoklad");
 		oDCKoeficient = new SingleLineEdit(this, DovodDialogIds.DIALOGDOVOD_KOEFICIENT, "Koeficient");
-		oCCbtnOK = new PushButton(this, DovodDialogIds.DIALOGDOVOD_BTNOK, "btnOK", "OK");
-		oCCbtnNavrat = new PushButton(this, DovodDialogIds.DIALOGDOVOD_BTNNAVRAT, "btnNavrat", "Návrat");
+		Tlacidla(DovodDialogIds.DIALOGDOVOD_BTNOK, DovodDialogIds.DIALOGDOVOD_BTNNAVRAT);
 		PostInit(x);
 	}
 
@@ -38,20 +35,6 @@ public class DialogDovod : DialogWindow
 		{
 			oDCcmbDovod.Value = G_CIS_ROZNE[0];
 		}
-		return this;
-	}
-
-	[ClipperCallingConvention(new string[] { })]
-	public virtual __Usual btnOK(params __Usual[] x)
-	{
-		EndDialog(1);
-		return this;
-	}
-
-	[ClipperCallingConvention(new string[] { })]
-	public virtual __Usual btnNavrat(params __Usual[] x)
-	{
-		EndDialog(0);
 		return this;
 	}
 }

@@ -31,8 +31,7 @@ public class FilterOkno : DialogWindow
 		oCCbtnAddFilter = new PushButton(this, FilterWindowIds.FILTEROKNO_BTNADDFILTER, "btnAddFilter", "Pridaj filter");
 		oCCbtnZrus = new PushButton(this, FilterWindowIds.FILTEROKNO_BTNZRUS, "btnZrus", "Zruš filter");
 		oCCbtnNavrat = new PushButton(this, FilterWindowIds.FILTEROKNO_BTNNAVRAT, "btnNavrat", "Návrat");
-		oDCComboBox1.FillUsing(new __Array(new __Usual[] { "=", "<>", ">", ">=", "<", "<=", "like" }));
-		oDCComboBox1.Value = "=";
+		Podmienka004.Operatory(oDCComboBox1, "like");
 		PostInit(x);
 	}
 
@@ -87,8 +86,8 @@ public class FilterOkno : DialogWindow
 	/// </summary>
 	__Usual Podmienka(string cButton)
 	{
-		string cOperator = Core.AllTrim(XSharp.RT.Functions.AsString(oDCComboBox1.Value));
-		string cHodnota = Core.AllTrim(XSharp.RT.Functions.AsString(oDCSingleLineEdit1.Value));
+		string cOperator = Podmienka004.Text(oDCComboBox1);
+		string cHodnota = Podmienka004.Text(oDCSingleLineEdit1);
 		if (SG_TYPE == "X")
 			PodmFilter = cOperator + cHodnota;
 		else if (SG_TYPE == "N")

@@ -26,8 +26,7 @@ public class HladajOkno : DialogWindow
 		oDCtheSingleLineEdit1 = new SingleLineEdit(this, FormControlIds.HLADAJOKNO_THESINGLELINEEDIT1, "theSingleLineEdit1");
 		oDCtheFixedText2 = new FixedText(this, FormControlIds.HLADAJOKNO_THEFIXEDTEXT2, "theFixedText2", "Typ poľa: " + SG_TYPE);
 		oCCHladaj = new PushButton(this, FormControlIds.SearchWindowSearchButton, "Hladaj", "Hľadaj");
-		oDCtheComboBox1.FillUsing(new __Array(new __Usual[] { "=", "<>", ">", ">=", "<", "<=" }));
-		oDCtheComboBox1.Value = "=";
+		Podmienka004.Operatory(oDCtheComboBox1);
 		PostInit(x);
 	}
 
@@ -41,8 +40,8 @@ public class HladajOkno : DialogWindow
 	[ClipperCallingConvention(new string[] { })]
 	public virtual __Usual Hladaj(params __Usual[] x)
 	{
-		string cOperator = Core.AllTrim(XSharp.RT.Functions.AsString(oDCtheComboBox1.Value));
-		string cHodnota = Core.AllTrim(XSharp.RT.Functions.AsString(oDCtheSingleLineEdit1.Value));
+		string cOperator = Podmienka004.Text(oDCtheComboBox1);
+		string cHodnota = Podmienka004.Text(oDCtheSingleLineEdit1);
 		if (cOperator.Length == 0)
 		{
 			HladajBUTTON = "BAD";

@@ -40,19 +40,13 @@ public class IndexOkno : DialogWindow
 	[ClipperCallingConvention(new string[] { })]
 	public virtual __Usual btnIndex(params __Usual[] x)
 	{
-		PodmTried = Core.AllTrim(XSharp.RT.Functions.AsString(oDCtheSingleLineEdit1.Value));
-		IndexBUTTON = "_Index";
-		EndDialog();
-		return this;
+		return Triedenie("_Index");
 	}
 
 	[ClipperCallingConvention(new string[] { })]
 	public virtual __Usual btnPridajIndex(params __Usual[] x)
 	{
-		PodmTried = Core.AllTrim(XSharp.RT.Functions.AsString(oDCtheSingleLineEdit1.Value));
-		IndexBUTTON = "_Pridaj_index";
-		EndDialog();
-		return this;
+		return Triedenie("_Pridaj_index");
 	}
 
 	[ClipperCallingConvention(new string[] { })]
@@ -60,6 +54,15 @@ public class IndexOkno : DialogWindow
 	{
 		PodmTried = "_Zrus_index";
 		IndexBUTTON = "_Zrus_index";
+		EndDialog();
+		return this;
+	}
+
+	/// <summary>The ordering in PodmTried as the user wrote it, and the button cButton.</summary>
+	__Usual Triedenie(string cButton)
+	{
+		PodmTried = Podmienka004.Text(oDCtheSingleLineEdit1);
+		IndexBUTTON = cButton;
 		EndDialog();
 		return this;
 	}

@@ -58,7 +58,7 @@ public class VyplnOkno : DialogWindow
 	[ClipperCallingConvention(new string[] { })]
 	public virtual __Usual Vypln(params __Usual[] x)
 	{
-		PodmVypln = Core.AllTrim(XSharp.RT.Functions.AsString(oDCVyraz.Value));
+		PodmVypln = Podmienka004.Text(oDCVyraz);
 		VyplnBUTTON = "Vypln";
 		EndDialog();
 		return this;

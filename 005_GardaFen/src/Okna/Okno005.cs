@@ -1,3 +1,4 @@
+using System;
 using VO;
 using XSharp;
 using static XSharp.RT.Functions;
@@ -39,5 +40,36 @@ internal static class Okno005
 	internal static __Usual Poradie(__Usual cDruh)
 	{
 		return AScan(G_A_POPIS, AllTrim(AsString(cDruh)));
+	}
+
+	/// <summary>
+	/// CelkPrepocet(cSql, lVsetky) of a fee window: goes through the selection cSql, fills the window
+	/// from each record (fNapln), recalculates it (fPrepocet) and saves through fUloz the records whose
+	/// value in oHodnota changes; with lVsetky every record. Tells how many it saved.
+	/// </summary>
+	internal static __Usual CelkPrepocet(__Usual[] x, Action<SQLSelect> fNapln, Control oHodnota, Action fPrepocet, Func<SQLSelect, __Usual> fUloz)
+	{
+		bool lVsetky = x.Length >= 2 && !x[1].IsNil && (bool)x[1];
+		SQLSelect oIndex = new SQLSelect(x.Length >= 1 ? x[0] : __Usual._NIL, oSpojenie1);
+		oIndex.Execute();
+		if (!(bool)Utilities.Functions.ShowSelError_xide(false, false, oIndex))
+		{
+			return __Usual._NIL;
+		}
+		int nZmenene = 0;
+		while (!oIndex.EoF)
+		{
+			fNapln(oIndex);
+			string cHodnota = Str(oHodnota.Value, 16, 2);
+			fPrepocet();
+			if ((lVsetky || cHodnota != Str(oHodnota.Value, 16, 2)) && (bool)fUloz(oIndex))
+			{
+				nZmenene++;
+			}
+			oIndex.Skip();
+		}
+		oIndex.Close();
+		Utilities.Functions.OZT("Celkový prepočet", "Uložené záznamy: " + nZmenene.ToString());
+		return nZmenene;
 	}
 }

@@ -105,30 +105,12 @@ public partial class W_Alkohol
 	[ClipperCallingConvention(new string[] { "cSql", "lVsetky" })]
 	public virtual __Usual CelkPrepocet(params __Usual[] x)
 	{
-		bool lVsetky = x.Length >= 2 && !x[1].IsNil && (bool)x[1];
-		SQLSelect oIndex = new SQLSelect(x.Length >= 1 ? x[0] : __Usual._NIL, oSpojenie1);
-		oIndex.Execute();
-		if (!(bool)ShowSelError_xide(false, false, oIndex))
+		return Okno005.CelkPrepocet(x, oIndex => NaplnAlkohol(oIndex), oDCspolu, () =>
 		{
-			return __Usual._NIL;
-		}
-		int nZmenene = 0;
-		while (!oIndex.EoF)
-		{
-			NaplnAlkohol(oIndex);
-			string cSpolu = Str(oDCspolu.Value, 16, 2);
 			increasedTaxEdit.Value = taxEdit.Value - paidTaxEdit.Value;
 			increasedPenaltyEdit.Value = oDCpokuty.Value - paidPenaltyEdit.Value;
 			oDCspolu.Value = EuroOdsekni(increasedTaxEdit.Value + increasedPenaltyEdit.Value);
-			if ((lVsetky || cSpolu != Str(oDCspolu.Value, 16, 2)) && (bool)UpdAlkohol(oIndex))
-			{
-				nZmenene++;
-			}
-			oIndex.Skip();
-		}
-		oIndex.Close();
-		OZT("Celkový prepočet", "Uložené záznamy: " + nZmenene.ToString());
-		return nZmenene;
+		}, oIndex => UpdAlkohol(oIndex));
 	}
 
 	/// <summary>Moves the current record to another payer (asked for in a dialog), as for the property tax.</summary>
