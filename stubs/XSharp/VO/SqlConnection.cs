@@ -163,13 +163,37 @@ namespace VO
 			return sql.Substring(i, j - i).ToLowerInvariant();
 		}
 
+		/// <summary>The statement's parameter markers (? outside string literals) as @p1, @p2, ...</summary>
+		static string Markers(string sql)
+		{
+			var sb = new System.Text.StringBuilder();
+			bool quoted = false; int n = 0;
+			foreach (char ch in sql)
+			{
+				if (ch == '\'') quoted = !quoted;
+				if (ch == '?' && !quoted) sb.Append("@p").Append(++n); else sb.Append(ch);
+			}
+			return sb.ToString();
+		}
+
+		/// <summary>A parameter from a usual: NIL is NULL, a date a date, a float a decimal.</summary>
+		static NpgsqlParameter Parameter(string name, __Usual v)
+		{
+			object o = __Usual.ToObject(v);
+			if (o is __Date d) o = d.IsEmpty ? (object)DBNull.Value : d.Value;
+			else if (o is __Float f) o = (decimal)(double)f;
+			else if (o is double dbl) o = (decimal)dbl;
+			return new NpgsqlParameter(name, o ?? DBNull.Value);
+		}
+
 		/// <summary>Translates and runs one T-SQL text (a batch counts as one statement). A query reads all rows.</summary>
-		internal SqlResult Run(string tsql, bool query, string func, IEnumerable<NpgsqlParameter> pars = null, bool translate = true)
+		internal SqlResult Run(string tsql, bool query, string func, IEnumerable<NpgsqlParameter> pars = null, bool translate = true, __Usual[] values = null)
 		{
 			var r = new SqlResult { Sql = tsql ?? "" };
 			if (!Connected) { Fail(func); r.Error = _status; return r; }
 			try { if (translate) r.Sql = SqlTranslator.Translate(tsql ?? "", InsertColumns, _db.Database); }
 			catch (Exception e) { r.Error = _status = SQLErrorInfo.From(e, func, tsql); return r; }
+			if (values != null && values.Length > 0) { r.Sql = Markers(r.Sql); pars = values.Select((v, i) => Parameter("p" + (i + 1), v)).ToList(); }
 			string w = FirstWord(r.Sql);
 			bool write = !new[] { "select", "with", "values", "show", "explain", "table" }.Contains(w);
 			bool sp = false;
@@ -244,12 +268,12 @@ namespace VO
 		public SQLErrorInfo ErrInfo => _status ?? new SQLErrorInfo();
 		public __Usual Status => _status == null ? __Usual._NIL : (__Usual)_status;
 
-		/// <summary>Runs the statement; false (and ErrInfo/Status set) on error.</summary>
+		/// <summary>Runs the statement with the values given for its ? markers; false (and ErrInfo/Status set) on error.</summary>
 		public bool Execute(params __Usual[] x)
 		{
 			NumSuccessfulRows = 0;
 			if (Connection == null) { _status = new SQLErrorInfo("No connection", "08003", "Execute"); return false; }
-			var r = Connection.Run(SQLString, false, "Execute");
+			var r = Connection.Run(SQLString, false, "Execute", values: x);
 			_status = r.Error;
 			NumSuccessfulRows = r.Affected;
 			return r.Error == null;

@@ -37,7 +37,7 @@ namespace VO
 
 		protected override void EnsureData() { if (!_executed) Execute(); }
 
-		/// <summary>Runs the select and reads its rows; false (Status/ErrInfo set) on error, never throws.</summary>
+		/// <summary>Runs the select with the values given for its ? markers and reads its rows; false (Status/ErrInfo set) on error, never throws.</summary>
 		public virtual bool Execute(params __Usual[] x)
 		{
 			_executed = true;
@@ -48,7 +48,7 @@ namespace VO
 				if (Connection == null) DsStatus = new SQLErrorInfo("No connection", "08003", "Execute");
 				else
 				{
-					var r = Connection.Run(_sql, true, "Execute");
+					var r = Connection.Run(_sql, true, "Execute", values: x);
 					DsStatus = r.Error;
 					if (r.Error == null)
 					{
