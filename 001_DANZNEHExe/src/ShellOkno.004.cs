@@ -39,8 +39,8 @@ public partial class ShellOkno
 		string cDruh = Core.Upper(Core.AllTrim(RT.AsString(x[1])));
 		string cTabulka = cDruh == "BYT" ? G_DBBYT : cDruh == "STAVBY" ? G_DBSTAVBY : G_DBPOZEMKY;
 		bool lVymerD = x.Length > 2 && !x[2].IsNil && (bool)x[2];
-		__Usual nSuma = SelectValueNumeric(cTabulka, "SUM(p_dan) as p_dan", "rodcis=" + Core.AllTrim(RT.AsString(x[0])) +
-			(lVymerD ? " and dop_vym='.T.'" : " and dop_vym<>'.T.'"));
+		__Usual nSuma = SelectValuePar("select SUM(p_dan) as p_dan from " + cTabulka + " where rodcis=?" +
+			(lVymerD ? " and dop_vym='.T.'" : " and dop_vym<>'.T.'"), "p_dan", RT.Val(RT.AsString(x[0])));
 		return (__Float)nSuma;
 	}
 
@@ -85,20 +85,21 @@ public partial class ShellOkno
 		string cRodcis = Core.AllTrim(RT.AsString(x[0]));
 		__Float nSuma = G_DANZNEHN
 			? (__Float)SumaDanZObjektov2013(RT.Val(cRodcis), "IbaSpl")
-			: (__Float)SelectValueNumeric((string)G_FORMAT[0], "SUM(p_dan) as p_dan", "rodcis=" + cRodcis);
+			: (__Float)SelectValuePar("select SUM(p_dan) as p_dan from " + G_FORMAT[0] + " where rodcis=?", "p_dan", RT.Val(cRodcis));
 		ZistiSumy1(nSuma, G_PRAV, true);
-		string cKde = "rodcis=" + cRodcis + " and " + G_RokPodmienka + " and " + G_KSPodmienka + " and isnull(id_mcasti,'')<>'DODP'";
-		if ((int)SelectPocet("splatky", cKde) == 0 &&
+		string cKde = "rodcis=? and " + G_RokPodmienka + " and " + G_KSPodmienka + " and isnull(id_mcasti,'')<>'DODP'";
+		SQLSelect oSpl = new SQLSelect("select * from splatky where " + cKde, oSpojenie1);
+		if ((!oSpl.Execute(RT.Val(cRodcis)) || oSpl.EoF) &&
 			!(bool)PridajRiadok("splatky", new __Usual[] { "tmst", ZistiTimeStamp(), "rodcis", RT.Val(cRodcis), "ks", G_INDKS[0], "a_rok", A_ROK, "id_mcasti", "" }))
 		{
 			return false;
 		}
-		string cSql = "update splatky set suma=" + CisloSql(nSuma);
+		string cSql = "update splatky set suma=?";
 		for (int i = 0; i < 4; i++)
 		{
-			cSql += ",spl" + (i + 1).ToString() + "=" + CisloSql((__Float)G_SUMASPL[i]);
+			cSql += ",spl" + (i + 1).ToString() + "=?";
 		}
-		if (!(bool)StmtExec(cSql + " where " + cKde))
+		if (!StmtExecPar(cSql + " where " + cKde, nSuma, G_SUMASPL[0], G_SUMASPL[1], G_SUMASPL[2], G_SUMASPL[3], RT.Val(cRodcis)))
 		{
 			Rollback();
 			return false;
@@ -231,7 +232,7 @@ public partial class ShellOkno
 			return null;
 		}
 		int nRodcis = (int)RT.Val(cRodcis);
-		SQLSelect oPopl = (SQLSelect)__Usual.ToObject(SQLSel("select * from evidpopl where rodcis=" + nRodcis.ToString()));
+		SQLSelect oPopl = (SQLSelect)__Usual.ToObject(SQLSel("select * from evidpopl where rodcis=?", nRodcis));
 		if (oPopl == null || oPopl.EoF)
 		{
 			OZT(cCaption, "Poplatník " + nRodcis.ToString() + " nie je v evidencii");

@@ -91,8 +91,8 @@ public partial class ShellOkno
 	[ClipperCallingConvention(new string[] { "cKs" })]
 	public virtual __Usual ZistiIdentUdaje(params __Usual[] x)
 	{
-		SQLSelect oSel = new SQLSelect("select priezvisko, prav, ulica from evidpopl where rodcis=" + Core.AllTrim(RT.Str(G_RODCIS)), oSpojenie1);
-		oSel.Execute();
+		SQLSelect oSel = new SQLSelect("select priezvisko, prav, ulica from evidpopl where rodcis=?", oSpojenie1);
+		oSel.Execute(G_RODCIS);
 		if (!(bool)ShowSelError_xide(false, false, oSel))
 		{
 			return false;

@@ -108,7 +108,7 @@ public partial class ShellOkno
 	{
 		Agenda006("odpady_zemne" + G_ROK, "ODPADY_ZEMNE");
 		ZistiIdentUdaje(G_INDKS[0]);
-		__Usual nRodcis1 = SelectValueNumeric(G_FORMAT[0], "max(rodcis1) as rodcis1", "rodcis=" + Core.AllTrim(RT.Str(G_RODCIS)));
+		__Usual nRodcis1 = SelectValuePar("select max(rodcis1) as rodcis1 from " + G_FORMAT[0] + " where rodcis=?", "rodcis1", G_RODCIS);
 		string cTmst = Z23.InsOdpadyZemne(nRodcis1 + 1);
 		if (cTmst.Length == 0)
 		{
@@ -206,10 +206,11 @@ public partial class ShellOkno
 	public virtual __Usual AktualizujPoplatok(params __Usual[] x)
 	{
 		string cTabulka = (string)G_FORMAT[0];
-		string cKde = x.Length >= 1 && !x[0].IsNil ? " where rodcis=" + Core.AllTrim(RT.Str(x[0])) : "";
-		if (!(bool)StmtExec("update " + cTabulka + " set uhrp_dan=isnull((select SUM(suma) from " + G_DBUHRADY + " u where u.rodcis=" + cTabulka +
-				".rodcis and u.rodcis1=" + cTabulka + ".rodcis1 and " + G_KSPodmienkaUhrady + "),0)" + cKde) ||
-			!(bool)StmtExec("update " + cTabulka + " set zvysp_dan=p_dan-uhrp_dan" + cKde))
+		__Usual[] aRodcis = x.Length >= 1 && !x[0].IsNil ? new __Usual[] { x[0] } : new __Usual[0];
+		string cKde = aRodcis.Length != 0 ? " where rodcis=?" : "";
+		if (!StmtExecPar("update " + cTabulka + " set uhrp_dan=isnull((select SUM(suma) from " + G_DBUHRADY + " u where u.rodcis=" + cTabulka +
+				".rodcis and u.rodcis1=" + cTabulka + ".rodcis1 and " + G_KSPodmienkaUhrady + "),0)" + cKde, aRodcis) ||
+			!StmtExecPar("update " + cTabulka + " set zvysp_dan=p_dan-uhrp_dan" + cKde, aRodcis))
 		{
 			Rollback();
 			return false;

@@ -55,18 +55,42 @@ public partial class ShellOkno : ShellWindow
 	[ClipperCallingConvention(new string[] { "cSql", "lShowErr" })]
 	public virtual __Usual StmtExec(params __Usual[] x)
 	{
-		__Usual cSql = x.Length >= 1 ? x[0] : __Usual._NIL;
 		__Usual lShowErr = x.Length >= 2 ? x[1] : __Usual._NIL;
+		return Vykonaj(x.Length >= 1 ? x[0] : __Usual._NIL, lShowErr.IsNil || (bool)lShowErr);
+	}
+
+	/// <summary>StmtExec of an SQL command with ? markers and their values; false on error, shown.</summary>
+	public bool StmtExecPar(string cSql, params __Usual[] aHodnoty)
+	{
+		return Vykonaj(cSql, true, aHodnoty);
+	}
+
+	bool Vykonaj(__Usual cSql, bool lShowErr, params __Usual[] aHodnoty)
+	{
 		SQLStatement oStmt = new SQLStatement(cSql, oSpojenie1);
-		if (!(bool)oStmt.Execute())
+		if (!oStmt.Execute(aHodnoty))
 		{
-			if (lShowErr.IsNil || (bool)lShowErr)
+			if (lShowErr)
 			{
 				OZT("Chyba SQL", RT.IVarGet(__Usual.ToObject(oStmt.ErrInfo), "ErrorMessage") + "\r\n" + "\r\n" + cSql);
 			}
 			return false;
 		}
 		return true;
+	}
+
+	/// <summary>SelectValueNumeric of a select with ? markers and their values: field cPole of its first row, 0 when none, NULL or on error (shown).</summary>
+	public __Usual SelectValuePar(string cSql, string cPole, params __Usual[] aHodnoty)
+	{
+		SQLSelect oSel = new SQLSelect(cSql, oSpojenie1);
+		if (!oSel.Execute(aHodnoty))
+		{
+			OZT("Chyba SelectValueNumeric", cSql);
+			return 0;
+		}
+		__Usual uHodnota = oSel.EoF || oSel.FIELDGET(cPole).IsNil ? (__Usual)0 : oSel.FIELDGET(cPole);
+		oSel.Close();
+		return uHodnota;
 	}
 
 	[ClipperCallingConvention(new string[] { })]

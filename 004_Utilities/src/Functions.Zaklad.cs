@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using VO;
 using XSharp;
 using XSharp.Internal;
@@ -44,13 +45,13 @@ namespace Utilities
 			return "";
 		}
 
-		/// <summary>Runs a select on oSpojenie1: the executed SQLSelect, or NIL after the error is shown.</summary>
+		/// <summary>Runs a select on oSpojenie1 with the values of its ? markers after the text: the executed SQLSelect, or NIL after the error is shown.</summary>
 		[ClipperCallingConvention(new string[] { "cSql" })]
 		public static __Usual SQLSel(params __Usual[] x)
 		{
 			__Usual cSql = x.Length >= 1 ? x[0] : __Usual._NIL;
 			SQLSelect oSel = new SQLSelect(cSql, Global.Functions.oSpojenie1);
-			oSel.Execute();
+			oSel.Execute(x.Skip(1).ToArray());
 			if (oSel.Status != __Usual._NIL)
 			{
 				OZT("Chyba SQLSelect", IVarGet(__Usual.ToObject(oSel.Status), "description") + "\r\n" + "\r\n" + cSql);
@@ -220,7 +221,8 @@ namespace Utilities
 					"saldo numeric(14,2) default 0)",
 				"delete from " + cTabulka,
 				"insert into " + cTabulka + " (rodcis) select rodcis from evidpopl where rodcis in (" + Global.Functions.EvidStmt + ")" };
-			bool lJe = !__Usual.__InexactEquals(SelectPocet("sysobjects", "name='" + SqlText(Lower(cTabulka)) + "'"), 0);
+			SQLSelect oJe = new SQLSelect("select * from sysobjects where name=?", Global.Functions.oSpojenie1);
+			bool lJe = oJe.Execute(Lower(cTabulka)) && !oJe.EoF;
 			for (int i = lJe ? 1 : 0; i < aPrikazy.Length; i++)
 			{
 				if (!(bool)ShellOknoSend("StmtExec", aPrikazy[i]))
@@ -267,9 +269,8 @@ namespace Utilities
 				{
 					__Float nNaByty = (__Float)Round(nSuma * nByty / nSpolu, 2);
 					__Float nNaStavby = (__Float)Round(nSuma * nStavby / nSpolu, 2);
-					string cSql = "update " + cTabulka + " set byty=" + CisloSql(nNaByty) + ",stavby=" + CisloSql(nNaStavby) +
-						",pozemky=" + CisloSql(nSuma - nNaByty - nNaStavby) + " where tmst='" + SqlText(oSel.FIELDGET("tmst")) + "'";
-					if (!(bool)ShellOknoSend("StmtExec", cSql))
+					string cSql = "update " + cTabulka + " set byty=?,stavby=?,pozemky=? where tmst=?";
+					if (!Global.Functions.oShellOkno.StmtExecPar(cSql, nNaByty, nNaStavby, nSuma - nNaByty - nNaStavby, oSel.FIELDGET("tmst")))
 					{
 						ShellOknoSend("Rollback");
 						oSel.Close();
@@ -286,12 +287,6 @@ namespace Utilities
 				OZT("Rozdelenie úhrad DzN", "Rozdelené úhrady: " + nRozdelene.ToString() + "\r\nBez dane z objektov: " + nBezDane.ToString());
 			}
 			return true;
-		}
-
-		/// <summary>A number as an SQL literal: 3 decimals, a dot for the decimal point.</summary>
-		internal static string CisloSql(__Float n)
-		{
-			return AllTrim(Str(n, 16, 3)).Replace(",", ".");
 		}
 
 		/// <summary>

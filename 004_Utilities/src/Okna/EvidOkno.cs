@@ -60,11 +60,12 @@ public class EvidOkno : PrehladOkno
 	public virtual __Usual NastavSkratka(params __Usual[] x)
 	{
 		__Usual nPocet = x != null && x.Length > 0 ? x[0] : __Usual._NIL;
-		string cRodcis = Core.AllTrim(RT.Str(FIELDGET("rodcis")));
+		__Usual nRodcis = FIELDGET("rodcis");
 		string cKs = RT.AsString(G_INDKS[0]);
-		if (!nPocet.IsNil && (int)nPocet > 0 && (int)Utilities.Functions.SelectPocet(G_DBESKRATKA, "rodcis=" + cRodcis + " and ks='" + cKs + "'") == 0)
+		SQLSelect oSkratka = new SQLSelect("select * from " + G_DBESKRATKA + " where rodcis=? and ks=?", oSpojenie1);
+		if (!nPocet.IsNil && (int)nPocet > 0 && (!oSkratka.Execute(nRodcis, cKs) || oSkratka.EoF))
 		{
-			if ((bool)RT.Send(oShellOkno, "StmtExec", "insert into " + G_DBESKRATKA + " (rodcis,ks,rozdel) values (" + cRodcis + ",'" + cKs + "'," + G_ROZDEL + ")"))
+			if (oShellOkno.StmtExecPar("insert into " + G_DBESKRATKA + " (rodcis,ks,rozdel) values (?,?,?)", nRodcis, cKs, G_ROZDEL))
 				RT.Send(oShellOkno, "Commit");
 			else
 				RT.Send(oShellOkno, "Rollback");

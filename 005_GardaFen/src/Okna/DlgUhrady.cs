@@ -28,10 +28,10 @@ public class DlgUhrady : DialogWindow
 	[ClipperCallingConvention(new string[] { "prodcis", "prodcis1" })]
 	public virtual __Usual NaplnView(params __Usual[] x)
 	{
-		string cSql = "select datuhr, suma, druh from " + G_DBUHRADY + " where rodcis=" + AllTrim(Str(x[0])) + " and rodcis1=" + AllTrim(Str(x[1]))
+		string cSql = "select datuhr, suma, druh from " + G_DBUHRADY + " where rodcis=? and rodcis1=?"
 			+ " order by convert(datetime, datuhr, 103)";
 		SQLSelect oSel = new SQLSelect(cSql, oSpojenie1);
-		oSel.Execute();
+		oSel.Execute(x[0], x[1]);
 		if (!(bool)Utilities.Functions.ShowSelError_xide(false, false, oSel))
 		{
 			return false;
