@@ -17,6 +17,7 @@ public class PrihlasenieOkno : PotvrdOkno
 		oDCUzivatel = new SingleLineEdit(this, 101, "Uzivatel");
 		new FixedText(this, 102, "Heslo");
 		oDCHeslo = new SingleLineEdit(this, 103, "Heslo");
+		oDCHeslo.SetStyle(0x20);	// ES_PASSWORD
 		Tlacidla(104, 105);
 		PostInit(x);
 	}

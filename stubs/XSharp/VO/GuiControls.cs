@@ -86,6 +86,14 @@ namespace VO
 			set => SetText(value);
 		}
 
+		/// <summary>Sets or clears a window style; of the edit styles only ES_PASSWORD (0x20, the text shown as stars) is kept.</summary>
+		public __Usual SetStyle(params __Usual[] x)
+		{
+			bool on = x.Length < 2 || Gui.Logic(x[1], true);
+			if (wc is WF.TextBox t && (Gui.Int(Gui.Arg(x, 0)) & 0x20) != 0) t.PasswordChar = on ? '*' : '\0';
+			return __Usual._NIL;
+		}
+
 		public __Usual ReadOnly
 		{
 			get => wc is WF.TextBoxBase t ? t.ReadOnly : !wc.Enabled;
