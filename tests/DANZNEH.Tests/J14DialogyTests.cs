@@ -24,7 +24,7 @@ namespace DANZNEH.Tests
 			Assert.Equal("01.02.2025 28.02.2025", XSharp.RT.Functions.DToC(G_DATUMOD) + " " + XSharp.RT.Functions.DToC(G_DATUMDO));
 
 			Directory.CreateDirectory(Path.Combine(XSharp.Core.Functions.WorkDir(), "help"));
-			File.WriteAllText(Path.Combine(XSharp.Core.Functions.WorkDir(), "help", "danzneh.rtf"), "Pomoc k programu");
+			File.WriteAllText(Path.Combine(XSharp.Core.Functions.WorkDir(), "help", "danzneh.rtf"), @"{\rtf1\ansi\deff0 {\b Pomoc} k programu}");
 			string cText = "";
 			Program.Dialogy.Enqueue(oOkno =>
 			{

@@ -40,7 +40,7 @@ namespace VO
 		internal virtual bool ShowsName => false;
 		internal virtual bool IsEdit => false;
 
-		internal void SetText(string s)
+		internal virtual void SetText(string s)
 		{
 			quiet = true;
 			try { wc.Text = s ?? ""; } finally { quiet = false; }
@@ -164,6 +164,14 @@ namespace VO
 		public RichEdit(params __Usual[] x) : base(x) { }
 		internal override WF.Control Create() => new WF.RichTextBox { Width = 460, Height = 110 };
 		internal override bool IsEdit => true;
+
+		/// <summary>Text in RTF is shown formatted.</summary>
+		internal override void SetText(string s)
+		{
+			if (s == null || !s.StartsWith("{\\rtf")) { base.SetText(s); return; }
+			quiet = true;
+			try { ((WF.RichTextBox)wc).Rtf = s; } catch (ArgumentException) { wc.Text = s; } finally { quiet = false; }
+		}
 	}
 
 	public class FixedText : TextControl
