@@ -99,7 +99,13 @@ public partial class ShellOkno
 	{
 		string cZaznam = VsVstup("Príloha k záznamu", "ID záznamu");
 		string cSubor = cZaznam == null ? null : VsSubor();
-		return cSubor == null ? __Usual._NIL : PripojPrilohu_IRSP(cZaznam, cSubor, true);
+		if (cSubor == null)
+		{
+			return __Usual._NIL;
+		}
+		__Usual cId = PripojPrilohu_IRSP(cZaznam, cSubor, true);
+		OZT("Príloha k záznamu", cSubor + "\r\nID v DMS: " + RT.AsString(cId));
+		return cId;
 	}
 
 	/// <summary>Asks for the ÚPVS submission id and tells its description and attachments; the text shown.</summary>

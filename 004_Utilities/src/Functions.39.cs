@@ -534,6 +534,11 @@ public static partial class Functions
 			Global.Functions.G_RB_TEAM=true;
 		}
 
+		if (!Empty(VYB_PARAM("IR_Work",t)))
+		{
+			Global.Functions.G_IR_Work=__Usual.__InexactEquals(VYB_PARAM("IR_Work",t),"ano");
+		}
+
 		if (__Usual.__InexactEquals(VYB_PARAM("IRSP2",t),"nie"))
 		{
 			Global.Functions.G_IRSP2=false;
