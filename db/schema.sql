@@ -112,6 +112,34 @@ create table if not exists posta.typzasielky (
 );
 create table if not exists posta.r_reg_plan (id varchar(10) primary key, popis varchar(60) default '', znacka varchar(20) default '');
 create table if not exists posta.r_spis (reg_plan_id varchar(10), rok_dennik integer, zalozeny_popis varchar(60) default '', povodca_kto varchar(60) default '');
+-- the registry's records and parameters (G_POSTA_DATABAZA): what WS_ZapisDoDMS, ZapisDatdorDoRegistratury
+-- (its workflow copy in this column order) and the ÚPVS templates (kod 'TlacVzor') read
+create table if not exists posta.r_zaznam (
+  id_zaznam varchar(36) primary key, kod_dennik varchar(10) default '', rok_dennik integer default 0,
+  evc_zaznam integer default 0, evc_zaznam_rok integer default 0, id_spis varchar(36) default '', poradie_spis integer default 0,
+  smer_posty varchar(1) default '', druh_posty1 varchar(40) default '', druh_posty2 varchar(40) default '',
+  druh_media varchar(40) default '', vec varchar(254) default '', evidovane_dna varchar(10) default '',
+  evidovane_dna_cas varchar(8) default '', evidovane_orgstr1 varchar(40) default '', evidovane_orgstr2 varchar(40) default '',
+  evidovane_kto varchar(40) default '', evidovane_popis varchar(100) default '', odoslane_znacka varchar(40) default '',
+  odoslane_dna varchar(10) default '', odoslane_orgstr1 varchar(40) default '', odoslane_orgstr2 varchar(40) default '',
+  odoslane_kto varchar(40) default '', odoslane_popis varchar(100) default '', pridelene_orgstr1 varchar(40) default '',
+  pridelene_orgstr2 varchar(40) default '', pridelene_komu varchar(40) default '', pridelene_popis varchar(100) default '',
+  pridelene_dna varchar(10) default '', pridelene_poznamka varchar(254) default '', odovzdane_dna varchar(10) default '',
+  prevzate_dna varchar(10) default '', vybavuje_orgstr1 varchar(40) default '', vybavuje_orgstr2 varchar(40) default '',
+  vybavuje_kto varchar(40) default '', vybavuje_popis varchar(100) default '', vybavenie_sposob varchar(40) default '',
+  vybavenie_do_kedy varchar(10) default '', vybavenie_do_kedy_p varchar(10) default '', vybavene_kedy varchar(10) default '',
+  vybavene_kedy_cas varchar(8) default '', vybavene_ako varchar(40) default '', vybavene_poznamka varchar(254) default '',
+  dokument_umiestnenie varchar(100) default '', dokument_pocet_stran integer default 0, dokument_pocet_priloh integer default 0,
+  dokument_typ varchar(40) default '', rekomando varchar(40) default '', postovne numeric(10,2) default 0,
+  interna varchar(1) default '', stav_zaznamu varchar(10) default '', stav_podatelna varchar(1) default '',
+  vybavuje_poznamka varchar(254) default '', id_ex_posta varchar(36) default '', evc_zaznam_dorucena varchar(40) default '',
+  ex_app_kod varchar(20) default '', cislo_konania varchar(40) default '', ulica_bc varchar(60) default '',
+  cislo_or varchar(10) default '', cislo_orz varchar(10) default '', cislo_su varchar(10) default '', psc varchar(6) default '',
+  mesto varchar(40) default '', nazov varchar(100) default '', barcode varchar(40) default '', ex_app_eid varchar(40) default '',
+  dorucene_dna varchar(10) default '', posta_dna varchar(10) default '', id1 varchar(36) default '',
+  zaznam_poznamka text default '', skupina_ph integer default 0
+);
+create table if not exists posta.paramsam (kod varchar(20) primary key, hodnota varchar(254) default '');
 
 -- 002_POMOCNE (J7-J10): the tables of the documents, penalty, instalment and interest windows
 -- The first 40 columns in the order of the original table: InsertIntoDoklady (004) and the

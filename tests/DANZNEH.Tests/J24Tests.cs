@@ -17,9 +17,10 @@ namespace DANZNEH.Tests
 		{
 			string cSubor = Path.Combine(Path.GetTempPath(), "j24_rozhodnutie.txt");
 			File.WriteAllText(cSubor, "Rozhodnutie J24");
-			bool lIrWork = G_IR_Work, lFormular999 = GFormular999;
+			bool lFormular999 = GFormular999;
 			string cKonanie = G_CISLO_KONANIA;
 			GuiSeam.FileAnswer = cFilter => cSubor;
+			GuiSeam.Messages.Clear();
 			try
 			{
 				// DMS: the file is kept with its metadata, and opened from what was kept
@@ -30,8 +31,7 @@ namespace DANZNEH.Tests
 				Assert.True((bool)VsMenu.Spusti("DmsOtvor", nId.ToString()));
 				Assert.Equal("Rozhodnutie J24", File.ReadAllText(vs2012lib.Fenrevia.Dms.Dms.Otvorene));
 
-				// IRSP: the attachment is kept under the registry record and its id answered
-				G_IR_Work = true;
+				// IRSP (IR_Work=ano in DAP.INI): the attachment is kept under the registry record and its id answered
 				string cPriloha = (string)VsMenu.Spusti("IrspPriloha", "J24-R7");
 				Assert.Equal("J24-R7", Sklad.Dokumenty.Single(d => d.Id.ToString() == cPriloha).IdZaznam);
 
@@ -60,11 +60,11 @@ namespace DANZNEH.Tests
 				string cXml = (string)VsMenu.Spusti("UpvsUradnyDokument", "J24/2026", "Daň sa vyrubuje.");
 				Assert.Contains("<a1165>J24/2026</a1165>", cXml);
 				Assert.Contains("<judgementDecision>Daň sa vyrubuje.</judgementDecision>", cXml);
+				Assert.DoesNotContain(GuiSeam.Messages, m => m.Contains("does not exist"));
 			}
 			finally
 			{
 				GuiSeam.FileAnswer = null;
-				G_IR_Work = lIrWork;
 				GFormular999 = lFormular999;
 				G_CISLO_KONANIA = cKonanie;
 			}
