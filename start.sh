@@ -5,6 +5,6 @@ cd "$(dirname "$0")"
 db/setup.sh
 dotnet build DANZNEH.csproj -c Debug -nologo -v q -clp:ErrorsOnly
 export MONO_IOMAP=all PGHOST=${PGHOST:-localhost}
-cd bin/Debug/net48 && mkdir -p tlac
+cd bin/Debug/net48 && mkdir -p tlac/nextform
 if [ -z "${DISPLAY:-}" ]; then exec xvfb-run -a -n $((100 + RANDOM % 5000)) mono DANZNEH.exe "$@"; fi
 exec mono DANZNEH.exe "$@"

@@ -224,6 +224,11 @@ public static partial class Functions
 
 		}
 
+		if (!Empty(VYB_PARAM("NextForm",t)))
+		{
+			Global.Functions.GNextForm=(string)VYB_PARAM("NextForm",t);
+		}
+
 		if (!Empty(VYB_PARAM("DBUhrady",t)))
 		{
 			Global.Functions.G_DBUHRADY = (string)VYB_PARAM("DBUhrady",t);

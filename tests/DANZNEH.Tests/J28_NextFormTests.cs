@@ -34,9 +34,14 @@ namespace DANZNEH.Tests
 			Func<string, string> fSubor = GuiSeam.FileAnswer;
 			try
 			{
-				GNextForm = Path.Combine(cDir, "archiv");
 				GuiSeam.FileAnswer = cFilter => cDavka.Replace('/', '\\');
 				Program.Odpoved = 6;
+				// archived into its own folder, the batch would be copied onto itself: refused, the batch stays whole
+				GNextForm = cDir;
+				string cObsah = File.ReadAllText(cDavka);
+				Program.Menu("NastavDatumDoruceniaNextForm");
+				Assert.Equal(cObsah, File.ReadAllText(cDavka));
+				GNextForm = Path.Combine(cDir, "archiv");
 				GuiSeam.Messages.Clear();
 				Program.Menu("NastavDatumDoruceniaNextForm");
 			}

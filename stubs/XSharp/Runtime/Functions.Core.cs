@@ -95,10 +95,14 @@ namespace XSharp.Core
 			catch (IOException) { return false; }
 			catch (UnauthorizedAccessException) { return false; }
 		}
-		/// <summary>Copies a file, overwriting the target; true on success.</summary>
+		/// <summary>Copies a file, overwriting the target; true on success, false onto the same file.</summary>
 		public static bool FCopy(string source, string target)
 		{
-			try { System.IO.File.Copy(FixPath(source), FixPath(target), true); return true; }
+			try
+			{
+				if (Path.GetFullPath(FixPath(source)) == Path.GetFullPath(FixPath(target))) return false;
+				System.IO.File.Copy(FixPath(source), FixPath(target), true); return true;
+			}
 			catch (IOException) { return false; }
 			catch (UnauthorizedAccessException) { return false; }
 		}

@@ -217,7 +217,7 @@ namespace VO
 		public WarningBox(params __Usual[] x) : base(Gui.Arg(x, 0), Gui.Arg(x, 1), Gui.Arg(x, 2), 0x30) { }
 	}
 
-	/// <summary>The open-file dialog: Show, then FileName ("" when cancelled).</summary>
+	/// <summary>The open-file dialog: Show, then FileName ("" when cancelled) with backslashes, as on Windows.</summary>
 	public class OpenDialog : VObject
 	{
 		public string Filter, FileName = "", Caption = "";
@@ -226,7 +226,7 @@ namespace VO
 		{
 			if (GuiSeam.FileAnswer != null) FileName = GuiSeam.FileAnswer(Filter) ?? "";
 			else using (var d = new WF.OpenFileDialog { Filter = Filter.Length > 0 ? Filter + "|" + Filter + "|*.*|*.*" : "*.*|*.*", Title = Caption })
-				FileName = d.ShowDialog() == WF.DialogResult.OK ? d.FileName : "";
+				FileName = d.ShowDialog() == WF.DialogResult.OK ? d.FileName.Replace('/', '\\') : "";
 			return FileName.Length > 0;
 		}
 	}
