@@ -93,8 +93,11 @@ create table if not exists cisulic (
   posta varchar(30) default '',
   id_ulica integer default 0
 );
-create table if not exists kody (kod varchar(10) primary key);
+create table if not exists kody (kod varchar(20) primary key);
 alter table kody add column if not exists chkzobrazuvodneupozornenie varchar(1) default 'T';
+-- a row per agenda code (CCODE: the format a Poplatky or Zmluvy item chooses)
+insert into kody (kod) values ('ODPADY'), ('ODPADY_ZEMNE'), ('STOCNE'), ('HROBY'), ('VEREJ'), ('ALKOHOL'), ('VEREJZB'), ('BYT'), ('ZMLUVY')
+  on conflict do nothing;
 create table if not exists preddef_posta (
   typzasielky varchar(60) default '',
   postovne numeric(10,2) default 0,
@@ -433,7 +436,7 @@ begin
       'id_mcasti integer default 0, id_upvs varchar(50) default '''')', t || r);
   end loop;
   -- the work journal (P_Zurnal) and the fee rates (NaplnFillUsing)
-  execute format('create table if not exists %I (id serial primary key, tmst varchar(30) default '''', kod varchar(10) default '''', ' ||
+  execute format('create table if not exists %I (id serial primary key, tmst varchar(30) default '''', kod varchar(20) default '''', ' ||
     'rodcis integer default 0, akcia varchar(1) default '''', druh varchar(1) default '''', tabulka varchar(30) default '''', ' ||
     'suma numeric(14,2) default 0, suma_pred numeric(14,2) default 0, uzivatel varchar(20) default '''', datum timestamp)', 'p_zurnal' || r);
   execute format('create table if not exists %I (tmst varchar(30) primary key, popis varchar(80) default '''', popis1 varchar(80) default '''', ' ||

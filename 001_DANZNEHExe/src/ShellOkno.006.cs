@@ -30,12 +30,12 @@ public partial class ShellOkno
 		oMenu.AddItem("Aktualizácia TELVEREL a úhrad", "AktualizaciaPelnevik");
 	}
 
-	/// <summary>The agenda of a fee: its table, its format (F2_CaseFormat) and the register's current payer.</summary>
+	/// <summary>The agenda of a fee: its table, its format (F2_CaseFormat), which is its code in kody (CCODE), and the register's current payer.</summary>
 	void Agenda006(string cTabulka, string cFormat)
 	{
 		G_FORMAT[0] = cTabulka;
 		G_FORMAT_BEZ_ROK[0] = Core.Lower(cFormat);
-		FORMATNAME = cFormat;
+		FORMATNAME = CCODE = cFormat;
 		G_RODCIS = (int)oEvidOkno.FIELDGET("rodcis");
 	}
 

@@ -47,6 +47,7 @@ namespace DANZNEH.Exe
 			{
 				NastavRok();
 			}
+			NastavNazvyRoka();
 			SpracujZnovuIni();
 			SpracujCmd();
 

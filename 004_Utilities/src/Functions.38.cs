@@ -220,6 +220,8 @@ namespace Utilities
 
                 G_BANKA = (string)(__Usual) (VYB_PARAM("Banka", mDAP_INI));
 
+                G_VERSION = (string)(__Usual) (VYB_PARAM("VERSION", mDAP_INI));
+
                 // These flags are true only for "ano" in any letter case. A missing key or any
                 // other value gives false.
                 G_InfoDoklady = XSharp.RT.Functions.__StringEquals(XSharp.Core.Functions.Lower((string)(__Usual) (VYB_PARAM("InfoDoklady", mDAP_INI))), "ano");

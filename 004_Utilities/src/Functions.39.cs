@@ -152,6 +152,14 @@ public static partial class Functions
 
 		Global.Functions.G_KodObce=(string)VYB_PARAM("KodObce",t);
 
+		Global.Functions.G_NazovUradu=(string)VYB_PARAM("NazovUradu",t);
+		Global.Functions.G_UlicaUradu=(string)VYB_PARAM("UlicaUradu",t);
+		Global.Functions.G_PscMestoUradu=(string)VYB_PARAM("PscMestoUradu",t);
+		Global.Functions.G_IcoUradu=(string)VYB_PARAM("IcoUradu",t);
+		Global.Functions.G_MENO_STAROSTU=(string)VYB_PARAM("MENO_STAROSTU",t);
+
+		Global.Functions.G_DEBUGWRITE=(string)VYB_PARAM("DEBUGWRITE",t);
+
 		// Unguarded "ano" comparisons reset the switch to false when the key is absent.
 		Global.Functions.G_Tlaclib1=__Usual.__InexactEquals(VYB_PARAM("Tlaclib1",t),"ano");
 

@@ -21,6 +21,22 @@ namespace DANZNEH.Tests
 		}
 
 		[Fact]
+		public void J01_YearOfAktualnyDatumNamesTheYearsConditionsAndTables()
+		{
+			try
+			{
+				Program.Nastavenia("AktualnyDatum=15.03.2019");
+				Assert.Equal("2019|a_rok='2019'|a_rok='2019'|byt2019|stavby2019|pozemky2019|pes2019|autpred2019|autnevyh2019|2018|2018",
+					string.Join("|", G_ROK, G_RokPodmienka, G_RokPodmienkaNedopl, G_DBBYT, G_DBSTAVBY, G_DBPOZEMKY, G_DBPES, G_DBAUTPRED, G_DBAUTNEVYH, G_ROK_PREDCH, G_ROK_LAST));
+			}
+			finally
+			{
+				Program.Nastavenia();
+			}
+			Assert.Equal("byt" + XSharp.RT.Functions.Year(XSharp.RT.Functions.Today()), G_DBBYT);
+		}
+
+		[Fact]
 		public void J01_SignInRefusesWrongPasswordAndArchivedUser()
 		{
 			Assert.False((bool)Utilities.Functions.kontrola_zakodovaneho_hesla(Program.Uzivatel, "zle"));

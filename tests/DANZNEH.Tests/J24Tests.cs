@@ -57,9 +57,11 @@ namespace DANZNEH.Tests
 				__Array aFormular = (__Array)VsMenu.Spusti("UpvsFormular", "ico://sk/00000001", "Rozhodnutie o dani");
 				Assert.Equal("esmao.eforms.bratislava.obec_999", (string)aFormular[0]);
 				Assert.Contains("<RecipientId>ico://sk/00000001</RecipientId>", (string)aFormular[2]);
+				Assert.Contains("<VlastnikOdosielatel>Obec Vzorová,Hlavná 1,900 01 Vzorová</VlastnikOdosielatel>", (string)aFormular[2]);
 				string cXml = (string)VsMenu.Spusti("UpvsUradnyDokument", "J24/2026", "Daň sa vyrubuje.");
 				Assert.Contains("<a1165>J24/2026</a1165>", cXml);
 				Assert.Contains("<judgementDecision>Daň sa vyrubuje.</judgementDecision>", cXml);
+				Assert.Contains("<IdentifierValue>00312345</IdentifierValue>", cXml);
 			}
 			finally
 			{

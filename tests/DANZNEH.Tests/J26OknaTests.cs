@@ -62,7 +62,6 @@ namespace DANZNEH.Tests
 				J15PrehliadanieTests.Zatvor();
 			}
 
-			Sql.Prikaz("insert into kody (kod) values ('" + CCODE + "')");
 			Program.Dialogy.Enqueue(oOkno =>
 			{
 				oOkno.GetControl("chkNezobrazovat").UserInput(true);

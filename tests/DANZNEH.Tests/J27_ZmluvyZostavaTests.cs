@@ -8,7 +8,7 @@ namespace DANZNEH.Tests
 {
 	/// <summary>
 	/// J27: the overall contract report from the shell's menu, each variant over contracts made
-	/// here in the contract table zmluvy (G_FORMAT[0]), payer keys 2701-2705.
+	/// here in the contract table zmluvy (the contracts' agenda), payer keys 2701-2705.
 	/// </summary>
 	[Collection("Program")]
 	public class J27_ZmluvyZostavaTests
@@ -28,18 +28,12 @@ namespace DANZNEH.Tests
 			Sql.Prikaz($"insert into uhrady (tmst, rodcis, rodcis1, kspopl, druh, suma, datuhr) values ('{cTmst}', {nRodcis}, {nRodcis1}, '05', '{cDruh}', {nSuma}, '{cDatum}')");
 		}
 
-		/// <summary>Runs the menu item over the contract table zmluvy.</summary>
+		/// <summary>Runs the menu item (on the contracts' agenda it chooses); the agenda in force before is kept.</summary>
 		static __Usual Zostava(string cMetoda)
 		{
-			string cFormat = (string)G_FORMAT[0];
-			G_FORMAT[0] = "zmluvy";
-			try
+			using (new Agenda006())
 			{
 				return Program.Menu(cMetoda);
-			}
-			finally
-			{
-				G_FORMAT[0] = cFormat;
 			}
 		}
 
@@ -64,7 +58,7 @@ namespace DANZNEH.Tests
 			Sql.Prikaz($"insert into nedopl (tmst, a_rok, rodcis, rodcis1, rodcis2, ks, nedopl, rok, popis, zvysok) values ('J27-N2701', '{Rok}', 2701, 5, 1, '05', 25, '{RokPredch}', 'nedoplatok', 10)");
 			Predmet("všetky");
 			Program.Odpoved = 6;
-			Assert.True((bool)Zostava("ZmluvyZostava"));
+			Assert.True((bool)Zostava("ZmluvyZostava005"));
 			int nPor = (int)Sql.Hodnota("select por_cis from zmluvyzost05 where rodcis=2701");
 			Assert.Equal($"6050102701|Zmluvná2701 Eva Ing.|Z2701|120.00|50.00|15.02.{Rok}|{RokPredch}|25.00|0.00",
 				Riadok($"select trim(varsym)||'|'||trim(poplatnik)||'|'||trim(rozhod)||'|'||dan||'|'||uhrady||'|'||trim(datuhr)||'|'||trim(roknedopl)||'|'||nedopl||'|'||saldo1 from zmluvyzost05 where por_cis={nPor}"));
@@ -78,17 +72,16 @@ namespace DANZNEH.Tests
 			Zmluva(2702, "Nájom bytu", 200, 80);
 			Uhrada("J27-U2702", 2702, 1, "6", 120, "10.03." + Rok);
 			Sql.Prikaz($"insert into urok (tmst, a_rok, rodcis, ks, urokcelkom, urokzvysok) values ('J27-R2702', '{Rok}', 2702, '05', 7, 7)");
-			string cVerzia = G_VERSION;
 			try
 			{
-				G_VERSION = "Podunajské Fendano";
+				Program.Nastavenia("VERSION=Podunajské Fendano");
 				Program.Odpoved = 6;
 				GuiSeam.Messages.Clear();
-				Assert.True((bool)Zostava("ZmluvyZostava"), string.Join(" | ", GuiSeam.Messages));
+				Assert.True((bool)Zostava("ZmluvyZostava005"), string.Join(" | ", GuiSeam.Messages));
 			}
 			finally
 			{
-				G_VERSION = cVerzia;
+				Program.Nastavenia();
 			}
 			Assert.Equal($"Zmluvná2702 Eva Ing.|Z2702|prevodom|200|120.00|10.03.{Rok}|80.00",
 				Riadok("select trim(varsym)||'|'||trim(poplatnik)||'|'||trim(evc)||'|'||trim(spos_uhrady)::numeric::int||'|'||predpis||'|'||trim(uhrada)||'|'||trim(saldo) from zmluvyzost where rodcis=2702 order by por_cis limit 1"));
@@ -104,7 +97,7 @@ namespace DANZNEH.Tests
 			Zmluva(2704, "Nájom bytu", 70, 70);
 			Predmet("Nájom garáže");
 			Program.Odpoved = 6;
-			Assert.True((bool)Zostava("pov_ZmluvyZostava"));
+			Assert.True((bool)Zostava("pov_ZmluvyZostava005"));
 			Assert.Contains(G_ZMLUVY, u => ((string)u).Trim() == "Nájom garáže");
 			Assert.Equal("Nájom garáže", G_TLAC_RP2HLAV);
 			Assert.Equal("6050102703|Zmluvná2703 Eva,Ing.|60.00|60.00",
@@ -128,7 +121,7 @@ namespace DANZNEH.Tests
 				oOkno.GetControl("btnOK").UserInput(true);
 			});
 			GuiSeam.Messages.Clear();
-			Assert.True((bool)Zostava("BuildContractStatement"));
+			Assert.True((bool)Zostava("BuildContractStatement005"));
 			Assert.Equal($"|Zmluvná2705 Eva Ing.|Z2705|90.00|40.00|01.04.{Rok}|50.00|7|20.00|10.00|01.06.{Rok}|10.00|60.00|60.00",
 				Riadok("select trim(varsym)||'|'||trim(poplatnik)||'|'||trim(evc)||'|'||predpis||'|'||trim(uhrada)||'|'||trim(datuhr)||'|'||zvysok||'|'||trim(polozka)||'|'||suma_polozky||'|'||uhrada_polozky||'|'||trim(datuhr_polozky)||'|'||trim(zvysok_polozky)||'|'||trim(saldo)||'|'||saldo1 from zmluvyzost where rodcis=2705"));
 			Assert.Contains(GuiSeam.Messages, m => m.StartsWith("Zostava:"));

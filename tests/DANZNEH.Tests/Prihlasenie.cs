@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using VO;
 using Xunit;
 using XSharp;
@@ -45,6 +46,35 @@ namespace DANZNEH.Tests
 				oDlg.oDCHeslo.Value = cHeslo;
 				oDlg.OK();
 			});
+		}
+
+		/// <summary>DAP.INI as the tests found it.</summary>
+		static readonly string DapIni = File.ReadAllText("DAP.INI");
+
+		/// <summary>
+		/// The start again on DAP.INI with these lines added (none: DAP.INI as it is), its sign-in
+		/// cancelled: the settings are read anew, the shell and its connection stay.
+		/// </summary>
+		public static void Nastavenia(params string[] aRiadky)
+		{
+			SQLConnection oSpojenie = oSpojenie1;
+			File.WriteAllText("DAP.INI", DapIni + "\n" + string.Join("\n", aRiadky) + "\n");
+			G_ROK = "";
+			GToDay = XSharp.RT.Functions.Today();
+			Dialogy.Enqueue(oOkno => ((PrihlasenieOkno)oOkno).Zrusit());
+			try
+			{
+				Assert.False((bool)DANZNEH.Exe.Functions.Prihlasenie());
+			}
+			finally
+			{
+				File.WriteAllText("DAP.INI", DapIni);
+				if (oSpojenie1 != oSpojenie)
+				{
+					oSpojenie1.Disconnect();
+					oSpojenie1 = oSpojenie;
+				}
+			}
 		}
 
 		/// <summary>Runs the shell's menu item with this method name, as a click on it would.</summary>
