@@ -224,6 +224,8 @@ namespace Utilities
                 // other value gives false.
                 G_InfoDoklady = XSharp.RT.Functions.__StringEquals(XSharp.Core.Functions.Lower((string)(__Usual) (VYB_PARAM("InfoDoklady", mDAP_INI))), "ano");
 
+                GRZaznamCezDoklad = XSharp.RT.Functions.__StringEquals(XSharp.Core.Functions.Lower((string)(__Usual) (VYB_PARAM("RZaznamCezDoklad", mDAP_INI))), "ano");
+
                 G_InfoTelverel = XSharp.RT.Functions.__StringEquals(XSharp.Core.Functions.Lower((string)(__Usual) (VYB_PARAM("InfoTelverel", mDAP_INI))), "ano");
 
                 G_ExportDoExcel = XSharp.RT.Functions.__StringEquals(XSharp.Core.Functions.Lower((string)(__Usual) (VYB_PARAM("ExportDoExcel", mDAP_INI))), "ano");

@@ -37,7 +37,7 @@ namespace DANZNEH.Tests
 				Assert.Equal("druhý", (string)oOkno.GetControl("popis").Value);
 				Assert.Equal("upravený", (string)Sql.Hodnota("select popis from doklady where tmst='J07A'"));
 
-				GRZaznamCezDoklad = true;
+				Assert.True(GRZaznamCezDoklad, "RZaznamCezDoklad=ano of DAP.INI");
 				oCheckBox2.UserInput(true);
 				((PushButton)oOkno.GetControl("btnExportDoReg")).Click();
 				Assert.Contains(vs2012lib.Sklad.Zaznamy, z => z.Tmst == "J07A" && z.Uzivatel == Program.Uzivatel);
@@ -45,7 +45,6 @@ namespace DANZNEH.Tests
 			}
 			finally
 			{
-				GRZaznamCezDoklad = false;
 				oCheckBox2.UserInput(false);
 				oOkno.EndWindow();
 			}
