@@ -175,6 +175,8 @@ create table if not exists penale (
   zuhrady numeric(12,2) default 0,
   pozn varchar(60) default ''
 );
+-- J8: the ECB rates that the penalty window's panel PnlSadzbaECB lists, newest first.
+create table if not exists sadzbaecb (platnaod date primary key, sadzba numeric(6,2) not null);
 create table if not exists splatky (
   tmst varchar(30) primary key,
   rodcis integer default 0,
