@@ -45,8 +45,10 @@ public partial class ShellOkno
 		return new SQLSelect("select * from " + cTabulka + " order by tmst", oSpojenie1);
 	}
 
+	/// <summary>Shows a 002 window as the window the shell's browse commands work on.</summary>
 	static __Usual Ukaz002(DataWindow oOkno)
 	{
+		oAktualneOkno = oOkno;
 		oOkno.Show();
 		return oOkno;
 	}

@@ -12,6 +12,13 @@ public partial class PenaleOkno
 		POMOCNE.Ovladace.Vytvor(this, typeof(POMOCNE.PenaltyWindowIds), "PENALEOKNO_");
 		PostInit(x);
 	}
+
+	/// <summary>The caption's "[...]" part with the record, the count, the filter and the ordering (the shell's browse commands call it).</summary>
+	[ClipperCallingConvention(new string[] { "ppointer" })]
+	public virtual __Usual StavRiadok(params __Usual[] x)
+	{
+		return Okno005.StavRiadok(this, x);
+	}
 }
 
 /// <summary>The panel of the ECB rate that the penalty window opens: the rates of table sadzbaecb, newest first; it is shown and left open until OK.</summary>

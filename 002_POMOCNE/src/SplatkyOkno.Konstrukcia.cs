@@ -1,5 +1,6 @@
 using VO;
 using XSharp;
+using XSharp.Internal;
 
 /// <summary>The construction of the instalments window: an edit for each field of the instalment.</summary>
 public partial class SplatkyOkno
@@ -21,5 +22,12 @@ public partial class SplatkyOkno
 		new FixedText(this, 110, "SC_SPLZVYSOK", "Zvyšok");
 		new SingleLineEdit(this, 111, "SPLZVYSOK");
 		PostInit(x);
+	}
+
+	/// <summary>The caption's "[...]" part with the record, the count, the filter and the ordering (the shell's browse commands call it).</summary>
+	[ClipperCallingConvention(new string[] { "ppointer" })]
+	public virtual __Usual StavRiadok(params __Usual[] x)
+	{
+		return Okno005.StavRiadok(this, x);
 	}
 }

@@ -13,6 +13,13 @@ public partial class UrokOkno
 		PostInit(x);
 	}
 
+	/// <summary>The caption's "[...]" part with the record, the count, the filter and the ordering (the shell's browse commands call it).</summary>
+	[ClipperCallingConvention(new string[] { "ppointer" })]
+	public virtual __Usual StavRiadok(params __Usual[] x)
+	{
+		return Okno005.StavRiadok(this, x);
+	}
+
 	/// <summary>Shows the record as a form.</summary>
 	[ClipperCallingConvention(new string[] { })]
 	public virtual __Usual Rôzne_Obraz(params __Usual[] x)

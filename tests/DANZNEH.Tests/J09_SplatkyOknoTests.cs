@@ -5,14 +5,14 @@ using static Global.Functions;
 
 namespace DANZNEH.Tests
 {
-	/// <summary>J9: the instalments window from the shell's menu remembers the field that got the focus.</summary>
+	/// <summary>J9: the instalments window from the shell's menu remembers the field that got the focus; the shell's column sum works on it.</summary>
 	[Collection("Program")]
 	public class J09_SplatkyOknoTests
 	{
 		[Fact]
-		public void J09_FocusedFieldIsRemembered()
+		public void J09_FocusedFieldIsRememberedAndSummed()
 		{
-			Sql.Prikaz("insert into splatky (tmst, rodcis, suma) values ('J09A', 901, 40)");
+			Sql.Prikaz("insert into splatky (tmst, rodcis, suma, uhrady) values ('J09A', 901, 40, 10), ('J09B', 901, 30, 5)");
 			SplatkyOkno oOkno = (SplatkyOkno)__Usual.ToObject(Program.Menu("OtvorSplatky"));
 			try
 			{
@@ -20,6 +20,14 @@ namespace DANZNEH.Tests
 				Assert.Equal("SUMA", pFokusMenoDBFPrem);
 				oOkno.GetControl("UHRADY").UserInput(10);
 				Assert.Equal("UHRADY", pFokusMenoDBFPrem);
+				__Usual nSuma = __Usual._NIL;
+				Program.Dialogy.Enqueue(oDlg =>
+				{
+					nSuma = oDlg.GetControl("Suma").Value;
+					((SumaDlg)oDlg).btnSuma();
+				});
+				Program.Menu("_Suma");
+				Assert.Equal(15.0, (double)nSuma);
 			}
 			finally
 			{
