@@ -198,6 +198,12 @@ public partial class W_MesPredpisSub2013 : VO.DataWindow {
 			XSharp.RT.Functions.AAdd(P_A_PROG, server.FIELDGET(ListColumns._prog));
 			XSharp.RT.Functions.AAdd(HsValues, server.FIELDGET(ListColumns._hsro));
 			XSharp.RT.Functions.AAdd(AnaValues, server.FIELDGET(ListColumns._ana));
+			// The row whose KSPOPL is the agenda's G_INDKS[0] is the window's own fee, which a
+			// quarter without a selection posts (as in W_MesPredpisSub).
+			if (XSharp.__Usual.__InexactEquals(server.FIELDGET(ListColumns._kspopl), Global.Functions.G_INDKS[0])) {
+				P_KS = XSharp.Core.Functions.AllTrim((string)server.FIELDGET(ListColumns.ConstantSymbol));
+				P_POPIS = XSharp.Core.Functions.AllTrim((string)server.FIELDGET(ListColumns._popis));
+			}
 			server.Skip();
 		}
 

@@ -34,19 +34,11 @@ public partial class W_MesPredpisSub2013 : DataWindow
 		return this;
 	}
 
-	/// <summary>
-	/// The month lists of the assessed charges of the fee codes, from the year's documents; the KS and
-	/// description of the charge listed last become the window's own (a quarter without a selection posts them).
-	/// </summary>
+	/// <summary>The month lists of the assessed charges of the fee codes, from the year's documents.</summary>
 	[ClipperCallingConvention(new string[] { })]
 	public virtual __Usual NaplnListViewDan(params __Usual[] x)
 	{
-		__Usual uPosledny = App.NaplnDan(this, KsValues, P_A_KSPOPL, P_A_POPIS, null);
-		if (uPosledny.IsArray)
-		{
-			P_KS = ((__Array)uPosledny)[0];
-			P_POPIS = ((__Array)uPosledny)[1];
-		}
+		App.NaplnDan(this, KsValues, P_A_KSPOPL, P_A_POPIS, null);
 		return this;
 	}
 

@@ -12,9 +12,11 @@ namespace DANZNEH.Tests
 		[Fact]
 		public void J12_MonthAndQuarterArePostedToAccountingByFeeCode()
 		{
-			Sql.Prikaz("insert into samo.cispopl (rok, ks, kspopl, popis, p_udal, p_umd) values ('" + G_ROK + "', 'J12', '24', 'Poplatok J12', '633004', '319')");
+			__Array aIndks = G_INDKS;
+			G_INDKS = new __Array(new __Usual[] { "24" });
+			Sql.Prikaz("insert into samo.cispopl (rok, ks, kspopl, popis, p_udal, p_umd) values ('" + G_ROK + "', 'J12', '24', 'Poplatok J12', '633004', '319'), ('" + G_ROK + "', 'J12B', '31', 'Daň J12B', '633001', '121')");
 			Sql.Prikaz("insert into doklady (tmst, a_rok, ks, datum, sumadokl, druhpredpisu, druhdokl) values ('J12-1', '" + G_ROK + "', '24', '05.05." + G_ROK + "', 50, '6', 'Výmer')"
-				+ ", ('J12-2', '" + G_ROK + "', '24', '20.08." + G_ROK + "', 30.5, '6', 'Výmer')");
+				+ ", ('J12-2', '" + G_ROK + "', '24', '20.08." + G_ROK + "', 30.5, '6', 'Výmer'), ('J12-3', '" + G_ROK + "', '31', '10.12." + G_ROK + "', 7, '6', 'Výmer')");
 			W_MesPredpisSub2013 oOkno = (W_MesPredpisSub2013)__Usual.ToObject(Program.Menu("MesPredpisSub2013"));
 			try
 			{
@@ -22,13 +24,14 @@ namespace DANZNEH.Tests
 				((PushButton)oOkno.GetControl("btnMaj")).Click();
 				Assert.Equal("50.00|24|319", Sql.Hodnota("select f.sk_total||'|'||f.objed||'|'||p.umd from samo.predpisy f join samo.polozky p on p.idvl=f.idvl where f.varsym='" + G_ROK + "05' and f.konsym='J12'").ToString());
 				Assert.Equal(1, ((ListView)oOkno.GetControl("ListViewUct5")).ItemCount);
-				((ListView)oOkno.GetControl("ListViewDan8")).UserInput(1);
+				// Without a selection the quarter goes out under the agenda's own fee (KSPOPL G_INDKS[0]).
 				((PushButton)oOkno.GetControl("btnKvartal3")).Click();
-				Assert.Equal(30.5, (double)Sql.Hodnota("select sk_total from samo.predpisy where varsym='" + G_ROK + "15' and konsym='J12'"));
+				Assert.Equal("30.50|J12|Poplatok J12", Sql.Hodnota("select sk_total||'|'||konsym||'|'||textfa from samo.predpisy where varsym='" + G_ROK + "15'").ToString());
 			}
 			finally
 			{
 				oOkno.EndWindow();
+				G_INDKS = aIndks;
 			}
 		}
 	}

@@ -78,13 +78,12 @@ namespace Uctovnictvo
 		/// Fills the twelve lists of assessed charges (through the window's AddItemDan) and the transfer table
 		/// from the year's documents (doklady): for each month and each code of aKs (only those of the fee
 		/// cKsPopl when it is given) the sum of the documents of its fee code (aKsPopl) and kind, fines and
-		/// penalties apart. Returns {KS, description} of the last row listed, NIL when there is none.
+		/// penalties apart.
 		/// </summary>
 		internal static __Usual NaplnDan(DataWindow oOkno, __Array aKs, __Array aKsPopl, __Array aPopis, string cKsPopl)
 		{
 			int nKodov = (int)RT.ALen(aKs);
 			__Float[,] aSumy = new __Float[13, nKodov];
-			__Usual uPosledny = __Usual._NIL;
 			SQLSelect oSel = new SQLSelect("select ks, druhdokl, substring(datum,4,2) as mesiac, sum(sumadokl) as suma from doklady where " + Glob.G_RokPodmienka
 				+ " and len(druhpredpisu)>0 and druhpredpisu<>'X' group by ks, druhdokl, substring(datum,4,2)", Glob.oSpojenie1);
 			oSel.Execute();
@@ -132,7 +131,6 @@ namespace Uctovnictvo
 					oPrenos.FIELDPUT("KS", aKs[j]);
 					oPrenos.FIELDPUT("KSPOPL", aKsPopl[j]);
 					oPrenos.FIELDPUT("POPIS", aPopis[j]);
-					uPosledny = new __Array(aKs[j], aPopis[j]);
 				}
 			}
 			if (!oPrenos.Update())
@@ -140,7 +138,7 @@ namespace Uctovnictvo
 				Util.OZT("Chyba SQL", RT.IVarGet(oPrenos.Status, "Description"));
 			}
 			RT.Send(Glob.oShellOkno, "Commit");
-			return uPosledny;
+			return __Usual._NIL;
 		}
 
 		/// <summary>
