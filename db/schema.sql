@@ -512,8 +512,8 @@ end $$;
 -- person list), graves (InsHrobZemne) and sewage of the year; for the transfer of sewage payments
 -- (NaplnUhrady) the sewage and payment tables, the accounting database's payments and the work
 -- journal of each year from 2012. Dates are dd.mm.yyyy text and logicals .T./.F., as the code writes them.
--- The person list has the seven columns btnPridat writes by position; the stay dates datumod1/datumdo1
--- that ZistiPocetOsoboDni reads cannot stand beside them (a positional insert names every column).
+-- The person list has the seven columns btnPridat writes by position first, then the stay dates
+-- datumod1/datumdo1 that ZistiPocetOsoboDni reads.
 create table if not exists ciskoef (
   id serial primary key, skratka varchar(3) default '', popis varchar(60) default '', druh varchar(10) default '',
   pzakl numeric(14,5) default 0, param1 numeric(14,5) default 0, param2 numeric(14,5) default 0, pobyv numeric(14,5) default 0
@@ -540,7 +540,7 @@ begin
   end loop;
   execute format('create table if not exists %I (idzoznam serial primary key, vla_tmst varchar(30) default '''', priezv varchar(40) default '''', ' ||
     'meno varchar(30) default '''', datnar varchar(10) default '''', rc varchar(12) default '''', ulica varchar(60) default '''', ' ||
-    'poznamka varchar(100) default '''')', 'odpady_zoznam' || r);
+    'poznamka varchar(100) default '''', datumod1 varchar(10) default '''', datumdo1 varchar(10) default '''')', 'odpady_zoznam' || r);
   execute format('create table if not exists %I (tmst varchar(30) primary key, rodcis integer default 0, meno varchar(30) default '''', ' ||
     'ks varchar(10) default '''', prav varchar(3) default ''.F.'', rodcis1 integer default 0, a_rok varchar(4) default '''', ' ||
     'ulica varchar(60) default '''', pocet integer default 0, typ_odpad varchar(60) default '''', supcis integer default 0, ' ||

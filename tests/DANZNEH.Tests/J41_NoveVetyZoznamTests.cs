@@ -75,5 +75,15 @@ namespace DANZNEH.Tests
 				oOkno.EndWindow();
 			}
 		}
+
+		[Fact]
+		public void J41_PersonDaysOfStaysOnList()
+		{
+			string cRok = G_ROK;
+			Sql.Prikaz("insert into odpady_zoznam" + cRok + " (vla_tmst, priezv, datumod1, datumdo1) values ('J41D', 'Prvý', '01.03." + cRok + "', '03.03." + cRok + "'), " +
+				"('J41D', 'Druhý', '10.03." + cRok + "', '19.03." + cRok + "'), ('J41D', 'Tretí', '05.03." + cRok + "', '')");
+			__Array aVysledok = (__Array)Z23_pelnevik.Functions.ZistiPocetOsoboDni("J41D");
+			Assert.Equal("13|2", aVysledok[0].ToString() + "|" + aVysledok[1].ToString());
+		}
 	}
 }

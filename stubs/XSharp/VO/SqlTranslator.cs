@@ -2,7 +2,8 @@
 // only for the forms PostgreSQL can't take as functions (those are in stubs/sqlserver/tsql.sql):
 // convert(type, x[, style]), top n, @@identity, char(n), select ... into, [names], identity columns,
 // COLLATE, alias = expr, X.dbo.T, AS 'alias', IF ... BEGIN ... END ELSE ..., NULL ordering,
-// newline-separated batches and positional inserts into tables with an identity column.
+// newline-separated batches and positional inserts into tables with an identity column (N values fill the
+// first N other columns).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -312,7 +313,8 @@ namespace VO
 			t.Insert(f, new T(K.Raw, "create table " + name + " as "));
 		}
 
-		// insert [into] T values/select ... : T-SQL skips identity columns, so name the others
+		// insert [into] T values/select ... : T-SQL skips identity columns, so name the others;
+		// N values fill the first N of them, as PostgreSQL fills a table's first N columns
 		static void InsertColumns(List<T> t, Func<string, string> ic)
 		{
 			int f = Next(t, -1);
@@ -323,7 +325,10 @@ namespace VO
 			int ne = NameEnd(t, n), v = Next(t, ne - 1);
 			if (ic == null || !(IsW(t, v, "values") || IsW(t, v, "select") || At(t, v)?.K == K.Open && IsW(t, Next(t, v), "select"))) return;
 			string cols = ic(Emit(t, n, ne));
-			if (cols != null) t.Insert(ne, new T(K.Raw, " (" + cols + ")"));
+			if (cols == null) return;
+			int o = IsW(t, v, "values") ? Next(t, v) : -1, c = At(t, o)?.K == K.Open ? Items(t, o + 1, Match(t, o)).Count : 0;
+			if (c > 0) cols = string.Join(",", cols.Split(',').Take(c));
+			t.Insert(ne, new T(K.Raw, " (" + cols + ")"));
 		}
 
 		// IF cond BEGIN ... END [ELSE BEGIN ... END]: a select of CASE when both sides are one-value selects, else a DO block
