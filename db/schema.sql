@@ -125,7 +125,7 @@ create table if not exists doklady (
   datum varchar(10) default '',
   datdor varchar(10) default '',
   popis varchar(60) default '',
-  druhdokl varchar(10) default '',
+  druhdokl varchar(30) default '',
   cisdokl varchar(20) default '',
   sumadokl numeric(12,2) default 0,
   a_rok varchar(4) default '',
@@ -175,15 +175,39 @@ create table if not exists penale (
   zuhrady numeric(12,2) default 0,
   pozn varchar(60) default ''
 );
+-- splatky: AktPocetSplatokDovyrub2013 writes its 66 columns by position (c03, c51-c55, c62, c66: no code names them)
 create table if not exists splatky (
   tmst varchar(30) primary key,
   rodcis integer default 0,
-  pov_rodcis integer default 0,
-  priezvisko varchar(40) default '',
+  c03 varchar(10) default '',
   ks varchar(10) default '',
+  rc varchar(12) default '',
+  priezvisko varchar(40) default '',
   suma numeric(12,2) default 0,
+  splzvysok numeric(12,2) default 0,
+  pocet varchar(3) default '',
+  spl1 numeric(12,2) default 0, spl2 numeric(12,2) default 0, spl3 numeric(12,2) default 0, spl4 numeric(12,2) default 0,
+  spl5 numeric(12,2) default 0, spl6 numeric(12,2) default 0, spl7 numeric(12,2) default 0, spl8 numeric(12,2) default 0,
+  spl9 numeric(12,2) default 0, spl10 numeric(12,2) default 0, spl11 numeric(12,2) default 0, spl12 numeric(12,2) default 0,
+  spl13 numeric(12,2) default 0,
+  splzvys1 numeric(12,2) default 0, splzvys2 numeric(12,2) default 0, splzvys3 numeric(12,2) default 0, splzvys4 numeric(12,2) default 0,
+  splzvys5 numeric(12,2) default 0, splzvys6 numeric(12,2) default 0, splzvys7 numeric(12,2) default 0, splzvys8 numeric(12,2) default 0,
+  splzvys9 numeric(12,2) default 0, splzvys10 numeric(12,2) default 0, splzvys11 numeric(12,2) default 0, splzvys12 numeric(12,2) default 0,
+  splzvys13 numeric(12,2) default 0,
+  datspl1 varchar(10) default '', datspl2 varchar(10) default '', datspl3 varchar(10) default '', datspl4 varchar(10) default '',
+  datspl5 varchar(10) default '', datspl6 varchar(10) default '', datspl7 varchar(10) default '', datspl8 varchar(10) default '',
+  datspl9 varchar(10) default '', datspl10 varchar(10) default '', datspl11 varchar(10) default '', datspl12 varchar(10) default '',
+  datspl13 varchar(10) default '',
+  a_rok varchar(4) default '',
   uhrady numeric(12,2) default 0,
-  splzvysok numeric(12,2) default 0
+  c51 numeric(12,2) default 0, c52 numeric(12,2) default 0, c53 numeric(12,2) default 0,
+  c54 varchar(10) default '', c55 varchar(3) default '',
+  pov_rodcis integer default 0,
+  id_mcasti varchar(10) default '',
+  sumabyty numeric(14,3) default 0, sumastavby numeric(14,3) default 0, sumapozemky numeric(14,3) default 0,
+  sumabsp numeric(12,2) default 0, c62 numeric(12,2) default 0,
+  suma_aup numeric(12,2) default 0, suma_auz numeric(12,2) default 0, suma_pes numeric(12,2) default 0,
+  c66 varchar(10) default ''
 );
 create table if not exists urok (
   tmst varchar(30) primary key,
@@ -383,7 +407,7 @@ create table if not exists samo.polozky (
 -- maintenance, documents, exports and code lists. The year tables (<name><year>) are made for the
 -- current year, the year the program starts in.
 alter table evidpopl add column if not exists obecp integer default 0;
-alter table evidpopl add column if not exists pom_ind varchar(10) default '';
+alter table evidpopl add column if not exists pom_ind integer default 0;
 alter table evidpopl add column if not exists psc varchar(6) default '';
 alter table evidpopl add column if not exists mesto varchar(40) default '';
 alter table evidpopl add column if not exists rc varchar(12) default '';
@@ -437,7 +461,72 @@ begin
     'rodcis integer default 0, akcia varchar(1) default '''', druh varchar(1) default '''', tabulka varchar(30) default '''', ' ||
     'suma numeric(14,2) default 0, suma_pred numeric(14,2) default 0, uzivatel varchar(20) default '''', datum timestamp)', 'p_zurnal' || r);
   execute format('create table if not exists %I (tmst varchar(30) primary key, popis varchar(80) default '''', popis1 varchar(80) default '''', ' ||
-    'ks varchar(2) default '''', poplatok numeric(12,2) default 0, cspisu numeric(12,2) default 0)', 'spravpop_cisel' || r);
+    'ks varchar(10) default '''', poplatok numeric(12,2) default 0, cspisu numeric(12,2) default 0)', 'spravpop_cisel' || r);
+end $$;
+-- the library calls of J16-J22, J25: the register's row key, the population register's
+-- streets (G_EVIDOBYV), the saved parameters of an agenda, the services, the cadastre's owners (G_IKNtext),
+-- a document's split, the registry's workflow, and the year's dog and vending-machine tables with their
+-- sub_ tables; e_skratka<year> is the payer-to-code table G_DBESKRATKA under the year's name
+alter table evidpopl add column if not exists tmst varchar(30) default '';
+alter table nedopl add column if not exists typ varchar(30) default '';
+alter table pokuty add column if not exists id_mcasti integer default 0;
+alter table dovpredpis add column if not exists id_mcasti integer default 0;
+alter table kody add column if not exists genrpt varchar(3) default '', add column if not exists triedenie varchar(3) default '',
+  add column if not exists priamy_zapis varchar(3) default '', add column if not exists euro varchar(3) default '',
+  add column if not exists typvymeru varchar(3) default '', add column if not exists diakritika varchar(3) default '',
+  add column if not exists prenosnedopl varchar(3) default '', add column if not exists ibajeden varchar(3) default '';
+create schema if not exists evidobyv;
+create table if not exists evidobyv.eo_ulica (
+  id_ulica integer default 0, ulica varchar(60) default '', or_cislo integer default 0, or_cislo1 varchar(10) default '',
+  sup_cislo integer default 0, obec varchar(40) default '', psc varchar(6) default '', cast_obce varchar(40) default '',
+  budova_charakter varchar(40) default ''
+);
+create table if not exists popissluzieb (typ varchar(10) default '', popis varchar(80) default '');
+create table if not exists iknvl (crc integer default 0, crc1 integer default 0);
+create table if not exists iknuz (crc integer default 0);
+-- RozdelDokladNaBSP writes by position: the document, the tax of flats, buildings, land, then its split
+create table if not exists predpisdodokladu (
+  tmst varchar(30) default '', dan_byty numeric(16,3) default 0, dan_stavby numeric(16,3) default 0, dan_pozemky numeric(16,3) default 0,
+  byty numeric(16,3) default 0, stavby numeric(16,3) default 0, pozemky numeric(16,3) default 0
+);
+-- ZapisDatdorDoRegistratury copies a posta.r_zaznam row here by position, with the action, time, user and date
+create table if not exists posta.r_zaznam_workflow (
+  id_zaznam varchar(250), kod_dennik varchar(250), rok_dennik varchar(250), evc_zaznam varchar(250), evc_zaznam_rok varchar(250),
+  id_spis varchar(250), poradie_spis varchar(250), smer_posty varchar(250), druh_posty1 varchar(250), druh_posty2 varchar(250),
+  druh_media varchar(250), vec varchar(250), evidovane_dna varchar(250), evidovane_dna_cas varchar(250), evidovane_orgstr1 varchar(250),
+  evidovane_orgstr2 varchar(250), evidovane_kto varchar(250), evidovane_popis varchar(250), odoslane_znacka varchar(250),
+  odoslane_dna varchar(250), odoslane_orgstr1 varchar(250), odoslane_orgstr2 varchar(250), odoslane_kto varchar(250),
+  odoslane_popis varchar(250), pridelene_orgstr1 varchar(250), pridelene_orgstr2 varchar(250), pridelene_komu varchar(250),
+  pridelene_popis varchar(250), pridelene_dna varchar(250), pridelene_poznamka varchar(250), odovzdane_dna varchar(250),
+  prevzate_dna varchar(250), vybavuje_orgstr1 varchar(250), vybavuje_orgstr2 varchar(250), vybavuje_kto varchar(250),
+  vybavuje_popis varchar(250), vybavenie_sposob varchar(250), vybavenie_do_kedy varchar(250), vybavenie_do_kedy_p varchar(250),
+  vybavene_kedy varchar(250), vybavene_kedy_cas varchar(250), vybavene_ako varchar(250), vybavene_poznamka varchar(250),
+  dokument_umiestnenie varchar(250), dokument_pocet_stran varchar(250), dokument_pocet_priloh varchar(250), dokument_typ varchar(250),
+  rekomando varchar(250), postovne varchar(250), akcia varchar(250), interna varchar(250), stav_zaznamu varchar(250),
+  stav_podatelna varchar(250), cas varchar(250), kto varchar(250), datum varchar(250), vybavuje_poznamka varchar(250),
+  id_ex_posta varchar(250), evc_zaznam_dorucena varchar(250), ex_app_kod varchar(250), cislo_konania varchar(250), ulica_bc varchar(250),
+  cislo_or varchar(250), cislo_orz varchar(250), cislo_su varchar(250), psc varchar(250), mesto varchar(250), nazov varchar(250),
+  barcode varchar(250), ex_app_eid varchar(250), dorucene_dna varchar(250), posta_dna varchar(250), id1 varchar(250)
+);
+do $$
+declare r text := extract(year from current_date)::text; t text;
+begin
+  execute format('create or replace view %I as select * from eskratka', 'e_skratka' || r);
+  foreach t in array array['pes', 'autpred', 'autnevyh'] loop
+    execute format('create table if not exists %I (tmst varchar(30) primary key, rodcis integer default 0, p_dan numeric(14,2) default 0)', t || r);
+  end loop;
+  execute format('create table if not exists %I (id serial primary key, tmst varchar(30) default '''', rodcis integer default 0, ' ||
+    'porcis integer default 0, znamka varchar(20) default '''', datumod varchar(10) default '''', datumdo varchar(10) default '''', ' ||
+    'druh varchar(40) default '''', drzanie_od varchar(10) default '''', typ_majit varchar(20) default '''', datumodhl varchar(10) default '''', ' ||
+    'sadzba numeric(12,2) default 0, ulava numeric(12,2) default 0, predpis numeric(12,2) default 0, chkdodvymer varchar(3) default ''.F.'', ' ||
+    'splatka integer default 0, aktualny varchar(1) default '''')', 'sub_pes' || r);
+  foreach t in array array['sub_autpred', 'sub_autnevyh'] loop
+    execute format('create table if not exists %I (id serial primary key, tmst varchar(30) default '''', rodcis integer default 0, ' ||
+      'porcis integer default 0, datumod varchar(10) default '''', datumdo varchar(10) default '''', druh varchar(40) default '''', ' ||
+      'ident_cislo varchar(30) default '''', vyrob_cislo varchar(30) default '''', adresa_prev varchar(60) default '''', ' ||
+      'sadzba numeric(12,2) default 0, ulava numeric(12,2) default 0, predpis numeric(12,2) default 0, chkdodvymer varchar(3) default ''.F.'', ' ||
+      'splatka integer default 0, aktualny varchar(1) default '''')', t || r);
+  end loop;
 end $$;
 -- the accounting address book: InsertAdresar writes its 52 columns by position
 create table if not exists samo.adresar (

@@ -12,7 +12,7 @@ using Core = XSharp.Core.Functions;
 /// </summary>
 public partial class ShellOkno
 {
-	/// <summary>The notices and the payer register, made when the shell is.</summary>
+	/// <summary>The notices and the payer register (its server is dbevidpopl), made when the shell is.</summary>
 	[ClipperCallingConvention(new string[] { })]
 	public override __Usual PostInit(params __Usual[] x)
 	{
@@ -20,6 +20,7 @@ public partial class ShellOkno
 		oInfoOkno = new InfOznam(this);
 		oInfoKataster = new InfOznam(this);
 		oEvidOkno = oEvidOknoBr = new EvidOkno(this);
+		dbevidpopl = oEvidOkno.Server;
 		oEvidOkno.Show();
 		oEvidOkno.StavRiadok();
 		return __Usual._NIL;
@@ -69,6 +70,7 @@ public partial class ShellOkno
 	{
 		__Usual cFilter = x != null && x.Length > 2 ? x[2] : __Usual._NIL;
 		oEvidOkno.Use(new SQLSelect(EvidOkno.EvidSelect(cFilter.IsNil ? EvidFilter : (string)cFilter), oSpojenie1));
+		dbevidpopl = oEvidOkno.Server;
 		oEvidOkno.Show();
 		oEvidOkno.StavRiadok();
 		return oEvidOkno;

@@ -3,7 +3,7 @@ using static Global.Functions;
 
 namespace DANZNEH.Tests
 {
-	/// <summary>J21: a new document of a payer, numbered within the payer and journalled.</summary>
+	/// <summary>J21: a new document of a payer, numbered within the payer and journalled; the correcting document of a prescription.</summary>
 	[Collection("Program")]
 	public class J21_DokladyTests
 	{
@@ -20,6 +20,15 @@ namespace DANZNEH.Tests
 			Assert.Equal(15.5m, (decimal)Sql.Hodnota("select sumadokl" + cKde));
 			Assert.Equal("Malý", (string)Sql.Hodnota("select priezvisko" + cKde));
 			Assert.Equal("doklady", (string)Sql.Hodnota("select tabulka from p_zurnal" + G_ROK + " where tmst='" + cTmst + "' and rodcis=2101 and akcia='N'"));
+		}
+
+		[Fact]
+		public void J21_DocumentsOffTheirPrescriptionGetCorrectingDocument()
+		{
+			Sql.Prikaz("insert into doklady (tmst, rodcis, rodcis2, ks, a_rok, druhpredpisu, sumadokl) values ('J21B', 2111, 1, '05', '" + G_ROK + "', '6', 120)");
+			Program.Odpoved = 6;
+			Utilities.Functions.AutomatickeVytvorenieDokladu(2111, 1, 150);
+			Assert.Equal("Oprava predpisu|30.00", (string)Sql.Hodnota("select druhdokl||'|'||sumadokl from doklady where rodcis=2111 and tmst<>'J21B'"));
 		}
 	}
 }

@@ -8,12 +8,17 @@ using WF = System.Windows.Forms;
 
 namespace DANZNEH.Tests
 {
-	/// <summary>Keeps the globals the 006 agenda items change and gives them back; closes the edit forms left open.</summary>
+	/// <summary>
+	/// Keeps the globals the 006 agenda items change, and those an agenda gives the 004 library calls, and
+	/// gives them back; closes the edit forms left open.
+	/// </summary>
 	sealed class Agenda006 : IDisposable
 	{
 		readonly __Usual uFormat = G_FORMAT[0], uBezRoku = G_FORMAT_BEZ_ROK[0];
 		readonly string cFormatName = FORMATNAME, cKs = G_KSYMBOL, cRok = G_ROK, cARok = A_ROK, cVerzia = G_VERSION;
-		readonly int nRodcis = G_RODCIS;
+		readonly string cPodmienka = G_PODMIENKA, cKod = CCODE, cOpbk = G_OPBK;
+		readonly int nRodcis = G_RODCIS, nRozdel = G_ROZDEL;
+		readonly bool lDzn = G_DANZNEHN;
 
 		public void Dispose()
 		{
@@ -25,6 +30,11 @@ namespace DANZNEH.Tests
 			A_ROK = cARok;
 			G_VERSION = cVerzia;
 			G_RODCIS = nRodcis;
+			G_PODMIENKA = cPodmienka;
+			CCODE = cKod;
+			G_OPBK = cOpbk;
+			G_ROZDEL = nRozdel;
+			G_DANZNEHN = lDzn;
 			foreach (WF.Form oForm in oShellOkno.Form.MdiChildren.Where(f => f.Text.Contains("-oprava]")))
 			{
 				oForm.Close();
