@@ -30,5 +30,24 @@ namespace DANZNEH.Tests
 			Utilities.Functions.AutomatickeVytvorenieDokladu(2111, 1, 150);
 			Assert.Equal("Oprava predpisu|30.00", (string)Sql.Hodnota("select druhdokl||'|'||sumadokl from doklady where rodcis=2111 and tmst<>'J21B'"));
 		}
+
+		[Fact]
+		public void J21_DeliveryDateGoesToRegistryRecordAndItsWorkflow()
+		{
+			Sql.Prikaz("insert into doklady (tmst, rodcis, a_rok, cisposta) values ('J21C', 2121, '" + G_ROK + "', '17')");
+			Sql.Prikaz("insert into posta.r_zaznam (id_zaznam, rok_dennik, evc_zaznam_rok, smer_posty, zaznam_poznamka) values ('Z21', " + G_ROK + ", 17, 'O', 'prvá')");
+			string cVerzia = G_VERSION;
+			G_VERSION = "Velrifen";
+			try
+			{
+				Utilities.Functions.ZapisDatdorDoRegistratury(XSharp.RT.Functions.CToD("05.03." + G_ROK), "J21C");
+			}
+			finally
+			{
+				G_VERSION = cVerzia;
+			}
+			Assert.Equal("05.03." + G_ROK + "|O|1", (string)Sql.Hodnota("select dorucene_dna||'|'||stav_podatelna||'|'||skupina_ph from posta.r_zaznam where id_zaznam='Z21'"));
+			Assert.Equal("DZN - zápis dátumu doručenia|05.03." + G_ROK, (string)Sql.Hodnota("select akcia||'|'||dorucene_dna from posta.r_zaznam_workflow where id_zaznam='Z21'"));
+		}
 	}
 }
