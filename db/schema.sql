@@ -502,8 +502,8 @@ begin
     'add column if not exists el integer default 0, add column if not exists roknadobud integer default 0, ' ||
     'add column if not exists dovulavy varchar(20) default '''', add column if not exists dat_osl_od varchar(10) default '''', ' ||
     'add column if not exists oslob varchar(20) default '''', add column if not exists druh varchar(10) default '''', ' ||
-    'add column if not exists osl_roky integer default 0, add column if not exists dat_oslob date, ' ||
-    'add column if not exists pocosl integer default 0, add column if not exists exp_doba date, ' ||
+    'add column if not exists osl_roky integer default 0, add column if not exists dat_oslob varchar(10) default '''', ' ||
+    'add column if not exists pocosl integer default 0, add column if not exists exp_doba varchar(10) default '''', ' ||
     'add column if not exists pozn varchar(250) default '''', add column if not exists a_ins varchar(4) default ''''', 'byt' || r);
 end $$;
 

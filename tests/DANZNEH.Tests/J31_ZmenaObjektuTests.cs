@@ -16,6 +16,8 @@ namespace DANZNEH.Tests
 			Sql.Prikaz("insert into alkohol (tmst, a_rok, rodcis, rodcis1, datumod, datumdo, p_dan) values ('J31A', '" + G_ROK + "', 3101, 1, '2026-01-01', '2026-12-31', 50)");
 			Sql.Prikaz("insert into doklady (tmst, a_rok, ks, rodcis, rodcis1, rodcis2, popis, sumadokl, druhpredpisu) values ('J31D', '" + G_ROK + "', '" + G_INDKS[0] + "', 3101, 7, 1, 'J31 výmer', 50, '6')");
 			Control oCelkovo = oEvidOkno.GetControl("CheckBox2");
+			// the register shows its rows as a browse; the overall view's box stands above them
+			Assert.Single(oEvidOkno.Form.Controls.Find("CheckBox2", false));
 			using (new Agenda006())
 			try
 			{

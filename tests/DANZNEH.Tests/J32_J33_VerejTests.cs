@@ -5,7 +5,7 @@ using static Global.Functions;
 
 namespace DANZNEH.Tests
 {
-	/// <summary>J32, J33: the public-space fee windows from the shell's menu recalculate the fee after an edit.</summary>
+	/// <summary>J32, J33: the public-space fee windows from the shell's menu recalculate the fee after an edit and write it when the user returns or moves on.</summary>
 	[Collection("Program")]
 	public class J32_J33_VerejTests
 	{
@@ -28,7 +28,8 @@ namespace DANZNEH.Tests
 				DataWindow oOkno = J30_W_AlkoholTests.Otvor("Verej006", 3201, "J32A");
 				Assert.Equal(186.0, Poplatok(oOkno, 12));
 				Assert.Equal(31, (int)oOkno.GetControl("DNI").Value);
-				oOkno.EndWindow();
+				oOkno.DoMenuCommand("_Návrat");
+				Assert.Equal("12.00|31|186.00", Sql.Hodnota("select vymera||'|'||dni||'|'||p_dan from verej where tmst='J32A'").ToString());
 			}
 		}
 
@@ -37,12 +38,14 @@ namespace DANZNEH.Tests
 		{
 			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko, prav) values (3301, 'Stánok', '.F.')");
 			Sql.Prikaz("insert into ciskoef (skratka, popis, druh, pzakl) values ('VER', 'd3', 'd', 2)");
-			Sql.Prikaz("insert into verejzb (tmst, rodcis, rodcis1, druh, datumod, datumdo, vymera) values ('J33A', 3301, 1, 'd3', '2026-01-01', '2026-01-31', 10)");
+			Sql.Prikaz("insert into verejzb (tmst, rodcis, rodcis1, druh, datumod, datumdo, vymera) values ('J33A', 3301, 1, 'd3', '2026-01-01', '2026-01-31', 10), ('J33B', 3301, 2, 'd3', '2026-02-01', '2026-02-28', 1)");
 			using (new Agenda006())
 			{
 				DataWindow oOkno = J30_W_AlkoholTests.Otvor("OknoVerejZB", 3301, "J33A");
 				Assert.IsType<W_VerejZB>(oOkno);
 				Assert.Equal(62.0, Poplatok(oOkno, 12));
+				oOkno.DoMenuCommand("Rôzne_Dopredu");
+				Assert.Equal(62.0, (double)Sql.Hodnota("select p_dan from verejzb where tmst='J33A'"));
 				oOkno.EndWindow();
 			}
 		}

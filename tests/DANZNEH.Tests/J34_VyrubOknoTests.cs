@@ -12,12 +12,12 @@ namespace DANZNEH.Tests
 	[Collection("Program")]
 	public class J34_VyrubOknoTests
 	{
-		/// <summary>A flat of payer nRodcis whose tax is already right: r16a 200 less 10 % is 180.</summary>
+		/// <summary>A flat of payer nRodcis whose tax is already right: r16a 200 less 10 % is 180; no exemption dates.</summary>
 		static void Byt(string cTmst, int nRodcis)
 		{
 			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko, prav, ulica) values (" + nRodcis + ", 'Bytový', '.F.', 'Hlavná 1')");
-			Sql.Prikaz("insert into " + G_DBBYT + " (tmst, rodcis, rodcis1, priezvisko, ks, ulica, cisku, r16a, perc_znizenie, r23a, p_dan, uhrp_dan, zvysp_dan, spolu, dat_oslob, exp_doba) values " +
-				"('" + cTmst + "', " + nRodcis + ", 1, 'Bytový', '02', 'Hlavná 1', '800001', 200, 10, 20, 180, 50, 130, 130, '2026-01-01', '2026-12-31')");
+			Sql.Prikaz("insert into " + G_DBBYT + " (tmst, rodcis, rodcis1, priezvisko, ks, ulica, cisku, r16a, perc_znizenie, r23a, p_dan, uhrp_dan, zvysp_dan, spolu) values " +
+				"('" + cTmst + "', " + nRodcis + ", 1, 'Bytový', '02', 'Hlavná 1', '800001', 200, 10, 20, 180, 50, 130, 130)");
 		}
 
 		[Fact]
@@ -54,7 +54,7 @@ namespace DANZNEH.Tests
 				VyrubOkno oOprava = Oprava(oOkno);
 				oOprava.GetControl("R16A").UserInput(300);
 				oOprava.DoMenuCommand("OK");
-				Assert.Equal("300.00|30.00|270.00|270.00", Sql.Hodnota("select r16a||'|'||r23a||'|'||p_dan||'|'||spolu from " + G_DBBYT + " where tmst='J34E'").ToString());
+				Assert.Equal("300.00|30.00|270.00|270.00|          ", Sql.Hodnota("select r16a||'|'||r23a||'|'||p_dan||'|'||spolu||'|'||dat_oslob from " + G_DBBYT + " where tmst='J34E'").ToString());
 
 				oOprava = Oprava(oOkno);
 				oOprava.GetControl("R16A").UserInput(500);
@@ -70,6 +70,7 @@ namespace DANZNEH.Tests
 		public void J34_BulkRecalculationCheckPrintAndCopy()
 		{
 			Byt("J34B", 3402);
+			Sql.Prikaz("update " + G_DBBYT + " set p_dan=0 where tmst='J34B'");
 			Sql.Prikaz("insert into uhrady (tmst, rodcis, rodcis1, kspopl, druh, suma, datuhr) values ('J34U', 3402, 1, '" + G_INDKS[0] + "', '6', 50, '15.02.2026')");
 			Directory.CreateDirectory(G_TEMP_TXT);
 			using (new Agenda006())
@@ -77,7 +78,8 @@ namespace DANZNEH.Tests
 				DataWindow oOkno = J30_W_AlkoholTests.Otvor("OknoVyrub", 3402, "J34B");
 				Program.Dialogy.Enqueue(oDlg => ((PushButton)oDlg.GetControl("btnVsetky")).Click());
 				oOkno.DoMenuCommand("Užívateľ__1");
-				Assert.Equal(G_ROK, (string)Sql.Hodnota("select a_ins from " + G_DBBYT + " where tmst='J34B'"));
+				Assert.Equal(G_ROK + "|180.00", Sql.Hodnota("select a_ins||'|'||p_dan from " + G_DBBYT + " where tmst='J34B'").ToString());
+				Assert.Contains("3402", File.ReadAllText(Path.Combine(G_TEMP_TXT, "prepVyrub.txt")));
 				Program.Dialogy.Enqueue(oDlg => ((PushButton)oDlg.GetControl("btnZmenene")).Click());
 				oOkno.DoMenuCommand("Kontrola");
 				Assert.Contains("Bez závad", File.ReadAllText(Path.Combine(G_TEMP_TXT, "kontrVyrub.txt")));

@@ -17,6 +17,10 @@ public class EvidOkno : PrehladOkno
 	public EvidOkno(__Usual oOwner) : base(oOwner, "[Evid. poplatníkov]", EvidSelect(EvidFilter))
 	{
 		oDCCheckBox2 = new CheckBox(this, 101, "CheckBox2", "Celkový pohľad");
+		// The box stands above the register's rows, which the window shows as a browse.
+		System.Windows.Forms.Control oBox = Form.Controls.Find("CheckBox2", true)[0];
+		oBox.Dock = System.Windows.Forms.DockStyle.Top;
+		Form.Controls.Add(oBox);
 	}
 
 	/// <summary>The register's select under a filter.</summary>

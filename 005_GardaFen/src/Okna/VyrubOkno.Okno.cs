@@ -112,6 +112,7 @@ public partial class VyrubOkno
 			oEdit.ReadOnly = true;
 		}
 		NameKuCombo.Disable();
+		oDCdat_oslob.Value = oDCexp_doba.Value = __Date.NullDate();
 		PostInit(x);
 	}
 

@@ -57,7 +57,10 @@ namespace VO
 
 		public __Usual Owner => owner == null ? __Usual._NIL : (__Usual)owner;
 
-		/// <summary>The value: what was assigned, or the user's text read back in the type of the value it replaced.</summary>
+		/// <summary>
+		/// The value: what was assigned, or the user's text read back in the type of the value it replaced;
+		/// a control holding a date takes a text as the date it reads as, as a date FieldSpec would.
+		/// </summary>
 		public virtual __Usual Value
 		{
 			get
@@ -65,7 +68,7 @@ namespace VO
 				if (modified) { value = Gui.Parse(wc.Text, value.Value); modified = false; }
 				return value;
 			}
-			set { this.value = value; modified = false; SetText(Gui.Str(value)); }
+			set { this.value = value.IsString && this.value.IsDate ? (__Usual)XSharp.RT.Functions.CToD((string)value) : value; modified = false; SetText(Gui.Str(this.value)); }
 		}
 
 		public __Usual CurrentText

@@ -307,13 +307,16 @@ namespace VO
 	/// <summary>
 	/// A window over a DataServer: x[0] owner, x[1] resource id (ignored), x[2] server, x[3] extra.
 	/// Each control whose Name is a field of the server shows that field and follows the server's
-	/// record; a user's edit is written back with FIELDPUT when the control loses focus. The form
+	/// record; a user's edit is written back with FIELDPUT when the control loses focus. Before the
+	/// record pointer moves and when the window closes, the fields whose controls changed (typed or
+	/// assigned by the code) go to the server, which writes the changed row to its table. The form
 	/// view (the default) shows the controls, the browse view a grid of the server's rows.
 	/// </summary>
 	public class DataWindow : Window
 	{
 		DataServer server;
 		Dictionary<string, string> fields = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+		readonly Dictionary<Control, string> shown = new Dictionary<Control, string>();   // what each bound control showed of its field
 		__Symbol view = new __Symbol("FORMVIEW");
 		internal WF.DataGridView grid;
 		bool sync;
@@ -330,13 +333,14 @@ namespace VO
 
 		public __Usual Use(params __Usual[] x)
 		{
-			if (server != null) server.Notified -= OnNotified;
+			if (server != null) { server.Notified -= OnNotified; server.Moving -= Save; }
 			server = Gui.Obj(x, 0) as DataServer;
 			fields = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 			if (server == null) return false;
 			int n = (int)server.FCount;
 			for (int i = 1; i <= n; i++) { string f = server.FieldName(i); if (f != null) fields[f.Trim()] = f; }
 			server.Notified += OnNotified;
+			server.Moving += Save;
 			Browser.auto = null;
 			foreach (var c in controls) Bind(c);
 			if (IsBrowse) FillGrid();
@@ -347,7 +351,7 @@ namespace VO
 
 		internal override void Bind(Control c)
 		{
-			if (server != null && !string.IsNullOrEmpty(c.Name) && fields.TryGetValue(c.Name, out string f)) c.SetQuiet(server.FIELDGET(f));
+			if (server != null && !string.IsNullOrEmpty(c.Name) && fields.TryGetValue(c.Name, out string f)) { c.SetQuiet(server.FIELDGET(f)); shown[c] = Gui.Str(c.Value); }
 		}
 
 		/// <summary>Writes a user's edit to its field; the other controls keep what they show (a recalculation may have set them).</summary>
@@ -357,7 +361,23 @@ namespace VO
 			bool was = sync;
 			sync = true;
 			try { server.FIELDPUT(f, c.Value); } finally { sync = was; }
+			shown[c] = Gui.Str(c.Value);
 			if (IsBrowse && grid != null) UpdateRow();
+		}
+
+		/// <summary>The controls whose value changed since they showed their field write it to the server; the server writes (and commits) the changed row.</summary>
+		void Save()
+		{
+			if (server == null || sync) return;
+			sync = true;
+			try
+			{
+				foreach (var c in controls)
+					if (fields.TryGetValue(c.Name ?? "", out string f) && shown.TryGetValue(c, out string s) && s != Gui.Str(c.Value)) { server.FIELDPUT(f, c.Value); shown[c] = Gui.Str(c.Value); }
+				if (IsBrowse && grid != null) UpdateRow();
+				if (server.Changed) server.Commit();
+			}
+			finally { sync = false; }
 		}
 
 		void OnNotified()
@@ -393,7 +413,7 @@ namespace VO
 			string f = FieldOf(Gui.Arg(x, 0));
 			if (server != null && fields.ContainsKey(f)) server.FIELDPUT(x);
 			var c = GetControl(f);
-			if (c != null) c.SetQuiet(Gui.Arg(x, 1));
+			if (c != null) { c.SetQuiet(Gui.Arg(x, 1)); shown[c] = Gui.Str(c.Value); }
 			return Gui.Arg(x, 1);
 		}
 
@@ -427,6 +447,7 @@ namespace VO
 			};
 			grid.SelectionChanged += (s, e) => GridMoved();
 			grid.CellDoubleClick += (s, e) => MouseButtonDoubleClick(new MouseEvent());
+			f.FormClosing += (s, e) => { if (!e.Cancel) Save(); };
 			f.Controls.Add(grid);
 			grid.BringToFront();
 		}
@@ -482,6 +503,7 @@ namespace VO
 		void GridMoved()
 		{
 			if (sync || server == null || grid.CurrentRow == null) return;
+			Save();
 			sync = true;
 			try { server.GoTo(grid.CurrentRow.Index + 1); } finally { sync = false; }
 			foreach (var c in controls) Bind(c);

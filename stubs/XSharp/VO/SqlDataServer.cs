@@ -1,7 +1,7 @@
 // Stand-in for the VO DataServer class (the base of SQLSelect): a result held in memory, with the
 // VO record pointer (RecNo, EoF, BoF, Skip, GoTop, GoBottom, GoTo), field access by symbol, name or
 // position (FIELDGET, FIELDPUT, FieldInfo, DBStruct), a buffer of changed and appended rows that
-// Update/Commit write back, and the Notified event that a DataWindow listens to.
+// Update/Commit write back, and the Notified and Moving events that a DataWindow listens to.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -34,6 +34,8 @@ namespace VO
 
 		/// <summary>Raised after every move and every change of the data.</summary>
 		public event Action Notified;
+		/// <summary>Raised before Skip, GoTop, GoBottom, GoTo and Append leave the current record.</summary>
+		public event Action Moving;
 		int suspended;
 		protected void Notify() { if (suspended == 0) Notified?.Invoke(); }
 		/// <summary>Moves and changes notify no window until ResetNotification.</summary>
@@ -70,15 +72,17 @@ namespace VO
 			EnsureData();
 			int n = x != null && x.Length > 0 && !x[0].IsNil ? (int)x[0] : 1;
 			if (n == 0) { Notify(); return true; }
+			Moving?.Invoke();
 			return MoveTo(DsPos + n);
 		}
 
-		public bool GoTop(params __Usual[] x) { EnsureData(); return MoveTo(0); }
-		public bool GoBottom(params __Usual[] x) { EnsureData(); return MoveTo(DsRows.Count - 1); }
+		public bool GoTop(params __Usual[] x) { EnsureData(); Moving?.Invoke(); return MoveTo(0); }
+		public bool GoBottom(params __Usual[] x) { EnsureData(); Moving?.Invoke(); return MoveTo(DsRows.Count - 1); }
 
 		public bool GoTo(params __Usual[] x)
 		{
 			EnsureData();
+			Moving?.Invoke();
 			int n = x != null && x.Length > 0 && !x[0].IsNil ? (int)x[0] : 1;
 			return MoveTo(n < 1 ? DsRows.Count : n - 1);
 		}
@@ -159,6 +163,7 @@ namespace VO
 		public virtual bool Append(params __Usual[] x)
 		{
 			EnsureData();
+			Moving?.Invoke();
 			DsRows.Add(new Row { Orig = new object[DsColumns.Count], Cur = new object[DsColumns.Count], New = true });
 			return MoveTo(DsRows.Count - 1);
 		}
@@ -186,6 +191,8 @@ namespace VO
 		}
 
 		public virtual bool Commit(params __Usual[] x) => Update();
+		/// <summary>Some row has changes not yet written.</summary>
+		internal bool Changed => DsRows.Any(r => r.Dirty);
 
 		/// <summary>Drops the changes not yet written.</summary>
 		public virtual bool Rollback(params __Usual[] x)
