@@ -22,6 +22,7 @@ public partial class ShellOkno
 		oMenu.AddItem("Stočné", "Stocne006");
 		oMenu.AddItem("Hroby", "Hroby006");
 		oMenu.AddItem("Verejné priestranstvo", "Verej006");
+		oMenu.AddItem("Verejné priestranstvo - Verejne", "Verejne006");
 		oMenu.AddItem("Poplatok agendy", "PoplatokAgendy");
 		oMenu.AddItem("Nová veta odpadov - Zemné", "OdpadyZemneNovaVeta");
 		oMenu.AddItem("Prenos úhrad faktúr stočného", "PrenosUhradStocne");
@@ -95,10 +96,21 @@ public partial class ShellOkno
 		return OtvorAgendu("verej", "VEREJ");
 	}
 
-	/// <summary>The fee window of the agenda in force.</summary>
+	[ClipperCallingConvention(new string[] { })]
+	public virtual __Usual Verejne006(params __Usual[] x)
+	{
+		return OtvorAgendu("verej", "VEREJNE");
+	}
+
+	/// <summary>The fee window of the agenda in force; with none chosen (the register's EVIDPOPL) a message.</summary>
 	[ClipperCallingConvention(new string[] { })]
 	public virtual __Usual PoplatokAgendy(params __Usual[] x)
 	{
+		if (FORMATNAME == "EVIDPOPL")
+		{
+			OZT("Poplatok agendy", "Nie je zvolená agenda");
+			return false;
+		}
 		return Z23.F_OpenPoplatokOkno();
 	}
 

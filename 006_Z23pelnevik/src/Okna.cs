@@ -11,19 +11,83 @@ internal static class Okno006
 	/// <summary>
 	/// PostInit of a fee window: without uExtra the browse with the update menu; with it, uExtra is
 	/// the calling browse and the form is its edit form (caption cCaption) over its current record.
+	/// Returns the calling browse (null for a browse).
 	/// </summary>
-	internal static void PostInit(DataWindow oOkno, __Usual[] x, string cCaption)
+	internal static DataWindow PostInit(DataWindow oOkno, __Usual[] x, string cCaption)
 	{
 		__Usual uExtra = x.Length >= 4 ? x[3] : __Usual._NIL;
 		if (uExtra.IsNil)
 		{
 			oOkno.Menu = new Z_UPDATEMENU();
-			return;
+			return null;
 		}
 		oOkno.ViewAs(new __Symbol("FORMVIEW"));
 		oOkno.Menu = new UHRMENU();
 		oOkno.Caption = cCaption;
 		NaplnOkno(oOkno, IVarGet(uExtra, "Server"));
+		return __Usual.ToObject(uExtra) as DataWindow;
+	}
+
+	/// <summary>
+	/// The values of the edit form's controls go to the fields of their names in the server's current
+	/// record (dates and logicals as the table's dd.mm.yyyy and .T./.F. text), which is written; false
+	/// (told and rolled back) when it can't be.
+	/// </summary>
+	internal static __Usual Uloz(Window oOkno, __Usual uServer)
+	{
+		DataServer oServer = (DataServer)__Usual.ToObject(uServer);
+		for (int i = 1; i <= oServer.FCount; i++)
+		{
+			Control oControl = oOkno.GetControl(oServer.FieldName(i));
+			if (oControl != null)
+			{
+				oServer.FIELDPUT(i, oControl.Value);
+			}
+		}
+		if (!oServer.Commit())
+		{
+			Utilities.Functions.OZT("Chyba zápisu", oServer.ErrInfo.ErrorMessage);
+			oServer.Rollback();
+			Send(oShellOkno, "Rollback");
+			return false;
+		}
+		return true;
+	}
+
+	/// <summary>OK of an edit form: its record goes to the table, the form closes and the browse shows its selection again on that record.</summary>
+	internal static __Usual OK(DataWindow oOkno, DataWindow oBrowse)
+	{
+		__Usual nRecNo = oBrowse.Server.RecNo;
+		if ((bool)Uloz(oOkno, oBrowse.Server))
+		{
+			oOkno.EndWindow();
+			Utilities.Functions.SP4_ReOpenPoplatokOkno(nRecNo, __Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, oBrowse);
+		}
+		return __Usual._NIL;
+	}
+
+	/// <summary>Opustiť of an edit form: it closes without saving (after a change, when the user confirms it) and the browse shows its selection again.</summary>
+	internal static __Usual Opustit(DataWindow oOkno, DataWindow oBrowse, bool lZmena)
+	{
+		if (lZmena && !(bool)Utilities.Functions.OznamOtazka("Varovanie", "Chceš skutočne návrat bez zápisu ?"))
+		{
+			return __Usual._NIL;
+		}
+		oOkno.EndWindow();
+		Utilities.Functions.SP4_ReOpenPoplatokOkno(oBrowse.Server.RecNo, __Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, oBrowse);
+		return __Usual._NIL;
+	}
+
+	/// <summary>
+	/// Celkový prepočet of a browse: its edit form oOprava goes through the browse's selection,
+	/// recalculates each record (PrepocetDane) and saves those whose fee changes; then the browse again.
+	/// </summary>
+	internal static __Usual CelkPrepocet(DataWindow oBrowse, DataWindow oOprava)
+	{
+		Okno005.CelkPrepocet(new __Usual[] { IVarGet(oBrowse.Server, "SQLString") }, oIndex => NaplnOkno(oOprava, oIndex), oOprava.GetControl("P_DAN"),
+			() => Send(oOprava, "PrepocetDane"), oIndex => Uloz(oOprava, oIndex));
+		Utilities.Functions.SP4_ReOpenPoplatokOkno(__Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, oBrowse);
+		return __Usual._NIL;
 	}
 
 	/// <summary>

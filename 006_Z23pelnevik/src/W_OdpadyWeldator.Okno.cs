@@ -13,6 +13,8 @@ public partial class W_OdpadyWeldator
 	protected CheckBox oDCkorekcia;
 	protected ListView oDCZoznamView;
 	protected bool BolaZmena;
+	/// <summary>The browse an edit form belongs to (uExtra).</summary>
+	protected DataWindow oAktBrowser;
 
 	/// <summary>(owner, resource id, server, uExtra): without uExtra the fee browse, with it the edit form of that browse.</summary>
 	public W_OdpadyWeldator(params __Usual[] x) : base(x)
@@ -51,8 +53,26 @@ public partial class W_OdpadyWeldator
 
 	public override __Usual PostInit(params __Usual[] x)
 	{
-		Okno006.PostInit(this, x, "[Odpady-oprava]");
+		oAktBrowser = Okno006.PostInit(this, x, "[Odpady-oprava]");
 		return __Usual._NIL;
+	}
+
+	public override __Usual OK(params __Usual[] x)
+	{
+		return Okno006.OK(this, oAktBrowser);
+	}
+
+	[ClipperCallingConvention(new string[] { })]
+	public virtual __Usual Opustiť(params __Usual[] x)
+	{
+		return Okno006.Opustit(this, oAktBrowser, BolaZmena);
+	}
+
+	/// <summary>Celkový prepočet: the selection recalculated on an edit form of this browse.</summary>
+	[ClipperCallingConvention(new string[] { })]
+	public virtual __Usual Užívateľ__1(params __Usual[] x)
+	{
+		return Okno006.CelkPrepocet(this, new W_OdpadyWeldator(Owner, __Usual._NIL, __Usual._NIL, this));
 	}
 
 	[ClipperCallingConvention(new string[] { })]

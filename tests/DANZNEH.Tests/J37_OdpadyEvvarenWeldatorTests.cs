@@ -1,3 +1,4 @@
+using System.Linq;
 using VO;
 using XSharp;
 using Xunit;
@@ -5,7 +6,7 @@ using static Global.Functions;
 
 namespace DANZNEH.Tests
 {
-	/// <summary>Job J37: the waste fee windows of Evvaren and Weldator from the shell's menu.</summary>
+	/// <summary>Job J37: the waste fee windows of Evvaren and Weldator from the shell's menu: the edit form saves with OK, not with Návrat; the bulk recalculation.</summary>
 	[Collection("Program")]
 	public class J37_OdpadyEvvarenWeldatorTests
 	{
@@ -29,7 +30,8 @@ namespace DANZNEH.Tests
 				oOprava.GetControl("POCETNADOB").UserInput(1);
 				// 12 a year for the 184 days of 365 (366), cut to cents
 				Assert.Equal(XSharp.RT.Functions.Year(XSharp.RT.Functions.Today()) % 4 == 0 ? 6.03 : 6.04, (double)oOprava.GetControl("P_DAN").Value);
-				oOprava.EndWindow();
+				oOprava.DoMenuCommand("OK");
+				Assert.Equal((double)oOprava.GetControl("P_DAN").Value, (double)Sql.Hodnota("select p_dan from odpady" + G_ROK + " where rodcis=3701 and od1='01.07." + G_ROK + "' and pocetnadob=1"));
 				oOkno.EndWindow();
 			}
 		}
@@ -51,7 +53,13 @@ namespace DANZNEH.Tests
 				oOprava.GetControl("POCETNADOB").UserInput(2);
 				// 25 x 1 chair x 2 containers, plus last year's 20 x 3 less the 50 assessed then
 				Assert.Equal(60.0, (double)oOprava.GetControl("P_DAN").Value);
-				oOprava.EndWindow();
+				Program.Odpoved = 6;
+				oOprava.DoMenuCommand("Opustiť");
+				Assert.Equal("Chceš skutočne návrat bez zápisu ?", GuiSeam.Messages.Last());
+				Assert.Equal("0.00|0", Sql.Hodnota("select p_dan||'|'||pocetnadob from odpady" + G_ROK + " where tmst='J37W'").ToString());
+				// Celkový prepočet: no containers, last year's settlement alone
+				oOkno.DoMenuCommand("Užívateľ__1");
+				Assert.Equal(10.0, (double)Sql.Hodnota("select p_dan from odpady" + G_ROK + " where tmst='J37W'"));
 
 				oOkno.DoMenuCommand("Rôzne_Nová_veta");
 				Assert.Equal(2, (int)Sql.Hodnota("select max(rodcis1) from odpady" + G_ROK + " where rodcis=3702"));

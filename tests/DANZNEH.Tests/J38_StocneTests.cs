@@ -29,7 +29,8 @@ namespace DANZNEH.Tests
 				Assert.Equal(105.0, (double)oOprava.GetControl("VODSTO3").Value);
 				Assert.Equal(105.0, (double)oOprava.GetControl("P_DAN").Value);
 				Assert.Equal(100.0, (double)oOprava.GetControl("SPOLU").Value);
-				oOprava.EndWindow();
+				oOprava.DoMenuCommand("OK");
+				Assert.Equal("130.00|105.00|105.00", Sql.Hodnota("select konstav3||'|'||vodsto3||'|'||p_dan from stocne" + G_ROK + " where tmst='J38S'").ToString());
 
 				oOkno.DoMenuCommand("Rôzne_Nová_veta");
 				Assert.Equal("2|J38 Vodný", Sql.Hodnota("select rodcis1||'|'||priezvisko from stocne" + G_ROK + " where rodcis=3801 and tmst<>'J38S'").ToString());

@@ -1,3 +1,4 @@
+using System.Linq;
 using VO;
 using XSharp;
 using Xunit;
@@ -23,9 +24,13 @@ namespace DANZNEH.Tests
 				W_Verej oVerej = (W_Verej)__Usual.ToObject(Program.Menu("Verej006"));
 				Assert.Equal(1, oVerej.Server.RecCount);
 				Assert.Equal("[Verejné priestranstvo]  Veta:1/1", oVerej.Caption);
-				FORMATNAME = "VEREJNE";
-				W_Verejne oVerejne = (W_Verejne)__Usual.ToObject(Program.Menu("PoplatokAgendy"));
+				W_Verejne oVerejne = (W_Verejne)__Usual.ToObject(Program.Menu("Verejne006"));
 				Assert.Equal(3901, (int)oVerejne.FIELDGET("rodcis"));
+				((DataWindow)__Usual.ToObject(Program.Menu("PoplatokAgendy"))).EndWindow();
+				// no agenda chosen: a message, no window
+				FORMATNAME = "EVIDPOPL";
+				Assert.False((bool)Program.Menu("PoplatokAgendy"));
+				Assert.Equal("Nie je zvolená agenda", GuiSeam.Messages.Last());
 
 				oCelkovo.UserInput(true);
 				W_HrobyZemne oHroby = (W_HrobyZemne)__Usual.ToObject(Program.Menu("Hroby006"));
