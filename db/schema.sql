@@ -96,7 +96,7 @@ create table if not exists cisulic (
 create table if not exists kody (kod varchar(20) primary key);
 alter table kody add column if not exists chkzobrazuvodneupozornenie varchar(1) default 'T';
 -- a row per agenda code (CCODE: the format a Poplatky or Zmluvy item chooses)
-insert into kody (kod) values ('ODPADY'), ('ODPADY_ZEMNE'), ('STOCNE'), ('HROBY'), ('VEREJ'), ('ALKOHOL'), ('VEREJZB'), ('BYT'), ('ZMLUVY')
+insert into kody (kod) values ('ODPADY'), ('ODPADY_ZEMNE'), ('STOCNE'), ('HROBY'), ('VEREJ'), ('VEREJNE'), ('ALKOHOL'), ('VEREJZB'), ('BYT'), ('ZMLUVY')
   on conflict do nothing;
 create table if not exists preddef_posta (
   typzasielky varchar(60) default '',
