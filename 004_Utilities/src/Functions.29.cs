@@ -65,38 +65,20 @@ namespace Utilities
             }
             else if (RT.__StringEquals(Global.Functions.G_EuroDHM, "H"))
             {
-                // cislo2 holds the decimals after the comma. Only the third decimal decides
-                // whether to round up, so 12.34000 stays as it is, while 12.34500 goes up.
-                cislo2 = Core.AllTrim(RT.SubStr(cislo, ciarka + 1));
+                // cislo2 holds the decimals after the comma or point. Only the third decimal decides
+                // whether to round up, so 12.34000 gives 12.34, while 12.34500 goes up.
+                cislo2 = Core.AllTrim(RT.SubStr(cislo, ciarka + bodka + 1));
 
                 if (RT.__StringEquals(RT.SubStr(cislo2, 3, 1), "0"))
                 {
                     //Zaokruhli sa na cely cent
+                    cislo = RT.SubStr(cislo, 1, ciarka + bodka + 2);
                 }
                 else
                 {
-                    uint centy;
-                    if (ciarka != 0)
-                    {
-                        // The first two decimals are read as a whole number of cents and raised by
-                        // one, for example 12.34500 gives 34 + 1 = 35, so the text becomes
-                        // "12.35". When the cents are 00 the decimals are kept as they were.
-                        centy = (uint)RT.Val(RT.SubStr(cislo, ciarka + 1, 2));
-                        if (centy != 0) //nie na nule
-                        {
-                            cislo2 = Core.AllTrim(RT.Str(centy + 1));
-                        }
-                        cislo = RT.SubStr(cislo, 1, ciarka - 1) + "," + cislo2;
-                    }
-                    else if (bodka != 0)
-                    {
-                        centy = (uint)RT.Val(RT.SubStr(cislo, bodka + 1, 2));
-                        if (centy != 0)
-                        {
-                            cislo2 = Core.AllTrim(RT.Str(centy + 1));
-                        }
-                        cislo = RT.SubStr(cislo, 1, bodka - 1) + "." + cislo2;
-                    }
+                    // The amount cut to cents gets one cent more (away from zero), carried into the
+                    // euros: 12.34500 gives 12.35, 12.05100 gives 12.06 and 99.99100 gives 100.00.
+                    cislo = RT.Str(RT.Val(RT.SubStr(cislo, 1, ciarka + bodka + 2)) + (RT.Val(cislo) < 0 ? -0.01 : 0.01), 18, 2);
                 }
             }
             else if (RT.__StringEquals(Global.Functions.G_EuroDHM, "M"))
@@ -271,33 +253,18 @@ namespace Utilities
             uint ciarka = Core.At(",", cislo);
             uint bodka = Core.At(".", cislo);
 
-            cislo2 = Core.AllTrim(RT.SubStr(cislo, ciarka + 1));
+            cislo2 = Core.AllTrim(RT.SubStr(cislo, ciarka + bodka + 1));
 
             if (RT.__StringEquals(RT.SubStr(cislo2, 3, 1), "0"))
             {
                 //Zaokruhli sa na cely cent
+                cislo = RT.SubStr(cislo, 1, ciarka + bodka + 2);
             }
             else
             {
-                uint desatiny;
-                if (ciarka != 0)
-                {
-                    desatiny = (uint)RT.Val(RT.SubStr(cislo, ciarka + 1, 2));
-                    if (desatiny != 0) //nie na nule
-                    {
-                        cislo2 = Core.AllTrim(RT.Str(desatiny + 1));
-                    }
-                    cislo = RT.SubStr(cislo, 1, ciarka - 1) + "," + cislo2;
-                }
-                else if (bodka != 0)
-                {
-                    desatiny = (uint)RT.Val(RT.SubStr(cislo, bodka + 1, 2));
-                    if (desatiny != 0)
-                    {
-                        cislo2 = Core.AllTrim(RT.Str(desatiny + 1));
-                    }
-                    cislo = RT.SubStr(cislo, 1, bodka - 1) + "." + cislo2;
-                }
+                // One cent more than the amount cut to cents, away from zero and carried into the euros:
+                // 12.05100 gives 12.06 and 99.99100 gives 100.00.
+                cislo = RT.Str(RT.Val(RT.SubStr(cislo, 1, ciarka + bodka + 2)) + (RT.Val(cislo) < 0 ? -0.01 : 0.01), 18, 2);
             }
 
             return RT.Val(cislo);
@@ -319,7 +286,7 @@ namespace Utilities
             uint ciarka = Core.At(",", cislo);
             uint bodka = Core.At(".", cislo);
 
-            cislo2 = Core.AllTrim(RT.SubStr(cislo, ciarka + 1));
+            cislo2 = Core.AllTrim(RT.SubStr(cislo, ciarka + bodka + 1));
 
             if (RT.__StringEquals(RT.SubStr(cislo2, 3, 1), "0"))
             {
@@ -327,25 +294,8 @@ namespace Utilities
             }
             else
             {
-                uint desatiny;
-                if (ciarka != 0)
-                {
-                    desatiny = (uint)RT.Val(RT.SubStr(cislo, ciarka + 1, 1));
-                    if (desatiny != 0) //nie na nule
-                    {
-                        cislo2 = Core.AllTrim(RT.Str(desatiny + 1));
-                    }
-                    cislo = RT.SubStr(cislo, 1, ciarka - 1) + "," + cislo2;
-                }
-                else if (bodka != 0)
-                {
-                    desatiny = (uint)RT.Val(RT.SubStr(cislo, bodka + 1, 1));
-                    if (desatiny != 0)
-                    {
-                        cislo2 = Core.AllTrim(RT.Str(desatiny + 1));
-                    }
-                    cislo = RT.SubStr(cislo, 1, bodka - 1) + "." + cislo2;
-                }
+                // One tenth more than the amount cut to tenths, away from zero: 12.95100 gives 13.0.
+                cislo = RT.Str(RT.Val(RT.SubStr(cislo, 1, ciarka + bodka + 1)) + (RT.Val(cislo) < 0 ? -0.1 : 0.1), 18, 1);
             }
 
             return RT.Val(cislo);
@@ -366,7 +316,7 @@ namespace Utilities
             uint ciarka = Core.At(",", cislo);
             uint bodka = Core.At(".", cislo);
 
-            cislo2 = Core.AllTrim(RT.SubStr(cislo, ciarka + 1));
+            cislo2 = Core.AllTrim(RT.SubStr(cislo, ciarka + bodka + 1));
 
             if (RT.__StringEquals(RT.SubStr(cislo2, 3, 1), "0"))
             {
@@ -374,25 +324,9 @@ namespace Utilities
             }
             else
             {
-                uint desatiny;
-                if (ciarka != 0)
-                {
-                    desatiny = (uint)RT.Val(RT.SubStr(cislo, ciarka + 1, 3));
-                    if (desatiny != 0) //nie na nule
-                    {
-                        cislo2 = Core.AllTrim(RT.Str(desatiny + 1));
-                    }
-                    cislo = RT.SubStr(cislo, 1, ciarka - 1) + "," + cislo2;
-                }
-                else if (bodka != 0)
-                {
-                    desatiny = (uint)RT.Val(RT.SubStr(cislo, bodka + 1, 3));
-                    if (desatiny != 0)
-                    {
-                        cislo2 = Core.AllTrim(RT.Str(desatiny + 1));
-                    }
-                    cislo = RT.SubStr(cislo, 1, bodka - 1) + "." + cislo2;
-                }
+                // One more in the third decimal than the amount cut to three, away from zero: 12.05100
+                // gives 12.052 and 12.99910 gives 13.000.
+                cislo = RT.Str(RT.Val(RT.SubStr(cislo, 1, ciarka + bodka + 3)) + (RT.Val(cislo) < 0 ? -0.001 : 0.001), 18, 3);
             }
 
             return RT.Val(cislo);
