@@ -20,10 +20,10 @@ public abstract class PotvrdOkno : DialogWindow
 		oCCZrusit = new PushButton(this, nZrusit, "Zrusit");
 	}
 
-	/// <summary>The text of an edit without the spaces around it.</summary>
+	/// <summary>The text of an edit without the spaces around it; "" while it is untouched (NIL).</summary>
 	protected static string Text(SingleLineEdit oEdit)
 	{
-		return XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.AsString(oEdit.Value));
+		return oEdit.Value.IsNil ? "" : XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.AsString(oEdit.Value));
 	}
 
 	/// <summary>Takes the values of the edits when OK is pressed.</summary>

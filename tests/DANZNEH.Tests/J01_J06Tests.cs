@@ -86,6 +86,9 @@ namespace DANZNEH.Tests
 				oDlg.OK();
 			});
 			Assert.Equal("02.1.1975", (string)Program.Menu("DatumNarodenia"));
+			// an edit left untouched is an empty birth number
+			Program.Dialogy.Enqueue(oOkno => ((VstupOkno)oOkno).OK());
+			Assert.Equal("", (string)Program.Menu("DatumNarodenia"));
 			Assert.Equal("12.03.2005", (string)DANZNEH.Exe.Functions.DatumNarodeniazRC("050312/1234"));
 			Assert.Equal("", (string)DANZNEH.Exe.Functions.DatumNarodeniazRC(""));
 			Assert.Equal("ab   ", (string)DANZNEH.Exe.Functions.DoplnMedzery("ab", 5));

@@ -17,7 +17,10 @@ namespace DANZNEH.Tests
 				Program.Dialogy.Enqueue(oOkno =>
 				{
 					VstupOkno oDlg = (VstupOkno)oOkno;
-					oDlg.oDCHodnota.Value = cHodnota;
+					if (cHodnota != null) // null: the edit is left untouched
+					{
+						oDlg.oDCHodnota.Value = cHodnota;
+					}
 					oDlg.OK();
 				});
 			}

@@ -37,9 +37,12 @@ namespace DANZNEH.Tests
 
 				// identity: found by the birth number among the identities the service holds
 				Sklad.PridajIdentitu(new Identita { PersonalID = "8001011234", GivenName = "Ján", FamilyName = "Vzorný", URI = "rc://sk/8001011234_vzorny_jan", EdeskStatus = 3, StreetName = "Hlavná", BuildingNumber = "12" });
-				string cIdentita = (string)VsMenu.Spusti("IrspIdentita", "8001011234", "");
+				string cIdentita = (string)VsMenu.Spusti("IrspIdentita", "8001011234", null);
 				Assert.Contains("URI: rc://sk/8001011234_vzorny_jan\r\nDoručovanie: Ano", cIdentita);
 				Assert.Contains("Ulica: Hlavná 12", cIdentita);
+				// both edits left untouched: no search key, the service is not asked
+				Assert.Contains("Doručovanie: XXX", (string)VsMenu.Spusti("IrspIdentita", null, null));
+				Assert.Contains(GuiSeam.Messages, m => m.Contains("prázdne meno aj IČO"));
 
 				// ÚPVS: the submission's description and its documents from the DMS register
 				Sql.Prikaz("delete from samo.dms_metadata_ext where id_podanie='J24-P1'");

@@ -6,10 +6,10 @@ using Core = XSharp.Core.Functions;
 /// <summary>What the browse's condition dialogs (IndexOkno, VyplnOkno, FilterOkno, HladajOkno) share.</summary>
 internal static class Podmienka004
 {
-	/// <summary>The text of a control without the spaces around it.</summary>
+	/// <summary>The text of a control without the spaces around it; "" while it is untouched (NIL).</summary>
 	internal static string Text(Control oControl)
 	{
-		return Core.AllTrim(XSharp.RT.Functions.AsString(oControl.Value));
+		return oControl.Value.IsNil ? "" : Core.AllTrim(XSharp.RT.Functions.AsString(oControl.Value));
 	}
 
 	/// <summary>The comparison operators (=, &lt;&gt;, &gt;, &gt;=, &lt;, &lt;= and aDalsie) in the combo box, "=" chosen.</summary>
