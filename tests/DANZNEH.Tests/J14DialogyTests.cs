@@ -26,14 +26,21 @@ namespace DANZNEH.Tests
 			Directory.CreateDirectory(Path.Combine(XSharp.Core.Functions.WorkDir(), "help"));
 			File.WriteAllText(Path.Combine(XSharp.Core.Functions.WorkDir(), "help", "danzneh.rtf"), @"{\rtf1\ansi\deff0 {\b Pomoc} k programu}");
 			string cText = "";
-			Program.Dialogy.Enqueue(oOkno =>
+			int nSpravy = GuiSeam.Messages.Count;
+			for (int i = 0; i < 2; i++)
 			{
-				RtfHelp oDlg = (RtfHelp)oOkno;
-				cText = oDlg.Caption + ": " + (string)oDlg.GetControl("HelpText").TextValue;
-				oDlg.btnOK();
-			});
-			Assert.True((bool)Program.Menu("Pomoc"));
-			Assert.Equal("Help: Pomoc k programu", cText);
+				Program.Dialogy.Enqueue(oOkno =>
+				{
+					RtfHelp oDlg = (RtfHelp)oOkno;
+					oDlg.Form.Show(); // laid out as on the screen: the bold word, then the rest
+					System.Windows.Forms.Application.DoEvents();
+					cText = oDlg.Caption + ": " + (string)oDlg.GetControl("HelpText").TextValue;
+					oDlg.btnOK();
+				});
+				Assert.True((bool)Program.Menu("Pomoc"));
+				Assert.Equal("Help: Pomoc k programu", cText);
+			}
+			Assert.Equal(nSpravy, GuiSeam.Messages.Count);
 		}
 	}
 }

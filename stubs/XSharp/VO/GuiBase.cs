@@ -304,7 +304,19 @@ namespace VO
 	public class App : VObject
 	{
 		public ShellWindow Shell;
-		public App(params __Usual[] x) { }
+
+		/// <summary>An exception in a window's event (a layout, a handler) is shown as an error; the program goes on.</summary>
+		public App(params __Usual[] x)
+		{
+			WF.Application.ThreadException -= ShowError;
+			WF.Application.ThreadException += ShowError;
+		}
+
+		static void ShowError(object sender, System.Threading.ThreadExceptionEventArgs e)
+		{
+			Console.Error.WriteLine(e.Exception);
+			Gui.Message("Error", e.Exception.Message, 0x10);
+		}
 
 		/// <summary>Starts a command line; 33 when it started, 2 when it could not be started (Win32 WinExec codes).</summary>
 		public int Run(params __Usual[] x)

@@ -162,6 +162,27 @@ namespace VO
 	public class RichEdit : TextControl
 	{
 		public RichEdit(params __Usual[] x) : base(x) { }
+
+		/// <summary>
+		/// Mono lays out a line of rich text and then notes its first run's font in a static table of
+		/// kerned fonts with Add; when that run changed meanwhile (a bold word before a longer line) the
+		/// font is already there and the layout ends with an ArgumentException. The table takes a font twice.
+		/// </summary>
+		static RichEdit()
+		{
+			Type line = typeof(WF.TextBoxBase).Assembly.GetType("System.Windows.Forms.Line");
+			var f = line?.GetField("kerning_fonts", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+			if (f == null) return;
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(line.TypeHandle);
+			f.SetValue(null, new KerningFonts((System.Collections.Hashtable)f.GetValue(null)));
+		}
+
+		sealed class KerningFonts : System.Collections.Hashtable
+		{
+			public KerningFonts(System.Collections.IDictionary d) : base(d) { }
+			public override void Add(object key, object value) => this[key] = value;
+		}
+
 		internal override WF.Control Create() => new WF.RichTextBox { Width = 460, Height = 110 };
 		internal override bool IsEdit => true;
 
