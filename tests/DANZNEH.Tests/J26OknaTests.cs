@@ -1,7 +1,9 @@
+using System.Linq;
 using VO;
 using XSharp;
 using Xunit;
 using static Global.Functions;
+using WF = System.Windows.Forms;
 
 namespace DANZNEH.Tests
 {
@@ -35,6 +37,25 @@ namespace DANZNEH.Tests
 			{
 				G_POSTA_DATABAZA = cPosta;
 			}
+		}
+
+		[Fact]
+		public void J26_StreetIsPickedInTheListInsideItsDialog()
+		{
+			Sql.Prikaz("insert into cisulic (ulica, psc, posta) values ('J26 Agátová', '90101', 'Malacky'), ('J26 Brezová', '90102', 'Malacky')");
+			WF.DataGridView oGrid = null;
+			Program.Dialogy.Enqueue(oOkno =>
+			{
+				oOkno.Form.Show(); // as on the screen: the list is a control of the dialog
+				oGrid = oOkno.Form.Controls[0].Controls.OfType<WF.Form>().Single().Controls.OfType<WF.DataGridView>().Single();
+				Assert.True(oGrid.Visible);
+				WF.DataGridViewRow oRiadok = oGrid.Rows.Cast<WF.DataGridViewRow>().Single(r => (string)r.Cells["ULICA"].Value == "J26 Brezová");
+				oGrid.CurrentCell = oRiadok.Cells["ULICA"]; // a click on the street's row
+				((CisUlicOkno)oOkno).btnOK();
+			});
+			__Usual oDlg = Program.Menu("CisUlic");
+			Assert.Equal("J26 Brezová", (string)XSharp.RT.Functions.IVarGet(XSharp.RT.Functions.IVarGet(oDlg, "oDCCisUlicList"), "Ulica"));
+			Assert.True(oGrid.IsDisposed);
 		}
 
 		[Fact]

@@ -48,6 +48,15 @@ namespace VO
 				form.Controls.Add(host);
 			}
 			if (!(this is DialogWindow) && Gui.Obj(Owner) is Window ow && ow != this && ow.Form.IsMdiContainer) form.MdiParent = ow.Form;
+			// A data window owned by a dialog is one of the dialog's controls, placed in turn: shown inside it and gone with it.
+			if (this is DataWindow && Gui.Obj(Owner) is DialogWindow dlg)
+			{
+				form.TopLevel = false;
+				form.FormBorderStyle = WF.FormBorderStyle.None;
+				form.Size = new System.Drawing.Size(480, 220);
+				dlg.Place(form);
+				dlg.Form.Shown += (s, e) => form.Enabled = true; // a modal dialog's loop disables every other form, this one too
+			}
 			form.FormClosing += (s, e) =>
 			{
 				if (!closing && e.CloseReason == WF.CloseReason.UserClosing && !Gui.Logic(QueryClose(), true)) e.Cancel = true;
@@ -85,6 +94,15 @@ namespace VO
 			lastButton = button ? c : null;
 			Host.Controls.Add(wc);
 			Bind(c);
+		}
+
+		/// <summary>Places a window inside this one, on a row of its own.</summary>
+		internal void Place(WF.Control wc)
+		{
+			wc.Location = new System.Drawing.Point(8, nextY);
+			nextY += wc.Height + 6;
+			lastLabel = lastButton = null;
+			Host.Controls.Add(wc);
 		}
 
 		internal void RemoveControl(Control c)
