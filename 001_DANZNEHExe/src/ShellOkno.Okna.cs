@@ -12,13 +12,14 @@ using Core = XSharp.Core.Functions;
 /// </summary>
 public partial class ShellOkno
 {
-	/// <summary>The notices and the payer register, made when the shell is.</summary>
+	/// <summary>The notices, the documents panel (InfoDoklady=ano) and the payer register, made when the shell is.</summary>
 	[ClipperCallingConvention(new string[] { })]
 	public override __Usual PostInit(params __Usual[] x)
 	{
 		oHodinyOkno = new HodinyOkno(this);
 		oInfoOkno = new InfOznam(this);
 		oInfoKataster = new InfOznam(this);
+		oInfoDoklady = G_InfoDoklady ? new InfoDokladyOkno(this) : null;
 		oEvidOkno = oEvidOknoBr = new EvidOkno(this);
 		oEvidOkno.Show();
 		oEvidOkno.StavRiadok();

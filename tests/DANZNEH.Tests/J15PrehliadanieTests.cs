@@ -127,6 +127,38 @@ namespace DANZNEH.Tests
 		}
 
 		[Fact]
+		public void J15_DocumentsPanelListsThePayerOfEachFeeWindow()
+		{
+			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko) values (1531, 'J15 Doklady A'), (1532, 'J15 Doklady B')");
+			Sql.Prikaz("insert into doklady (tmst, rodcis, popis) values ('J15-1531-1', 1531, 'Výmer A'), ('J15-1531-2', 1531, 'Upomienka A'), ('J15-1532-1', 1532, 'Výmer B')");
+			G_InfoDoklady = true; // InfoDoklady=ano: the shell makes the panel
+			oEvidOkno.EndWindow();
+			oShellOkno.PostInit();
+			using (new Agenda006())
+			{
+				try
+				{
+					InfoDokladyOkno oPanel = (InfoDokladyOkno)oInfoDoklady;
+					foreach (string cPoplatnik in new[] { "1531 Výmer A|Upomienka A", "1532 Výmer B" })
+					{
+						Poplatnik(int.Parse(cPoplatnik.Substring(0, 4)));
+						Program.Menu("Odpady006");
+						Zatvor();
+						Assert.Equal("Doklady poplatníka " + cPoplatnik, oPanel.Caption + " " + string.Join("|",
+							((ListView)oPanel.GetControl("Doklady")).GetAllItems().Select(o => (string)XSharp.RT.Functions.Send(o, "GetText", "POPIS"))));
+					}
+					Assert.True(oPanel.Form.Visible);
+				}
+				finally
+				{
+					((Window)oInfoDoklady).EndWindow();
+					oInfoDoklady = null;
+					G_InfoDoklady = false;
+				}
+			}
+		}
+
+		[Fact]
 		public void J15_EuroFillUsesChosenRoundingAndPlaces()
 		{
 			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko) values (1521, 'J15 Euro')");
