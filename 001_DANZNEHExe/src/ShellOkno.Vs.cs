@@ -74,15 +74,21 @@ public partial class ShellOkno
 	[ClipperCallingConvention(new string[] { })]
 	public __Usual DmsZapis(params __Usual[] x)
 	{
-		string cZaznam = VsVstup("Zápis do DMS", "ID záznamu");
+		return VsUlozSubor("Zápis do DMS", (cZaznam, cSubor) => WS_ZapisDoDMS("notifikácia", cZaznam, GEvcZaznamRok, G_KOD_POSTA, cSubor, __Usual._NIL, "ShellOkno"));
+	}
+
+	/// <summary>Asks for the registry record and the file, stores them through fUloz and tells the id it gives (NIL when cancelled).</summary>
+	__Usual VsUlozSubor(string cNazov, System.Func<string, string, __Usual> fUloz)
+	{
+		string cZaznam = VsVstup(cNazov, "ID záznamu");
 		string cSubor = cZaznam == null ? null : VsSubor();
 		if (cSubor == null)
 		{
 			return __Usual._NIL;
 		}
-		__Usual nId = WS_ZapisDoDMS("notifikácia", cZaznam, GEvcZaznamRok, G_KOD_POSTA, cSubor, __Usual._NIL, "ShellOkno");
-		OZT("Zápis do DMS", cSubor + "\r\nID v DMS: " + RT.AsString(nId));
-		return nId;
+		__Usual uId = fUloz(cZaznam, cSubor);
+		OZT(cNazov, cSubor + "\r\nID v DMS: " + RT.AsString(uId));
+		return uId;
 	}
 
 	/// <summary>Asks for the DMS id and opens that document.</summary>
@@ -97,15 +103,7 @@ public partial class ShellOkno
 	[ClipperCallingConvention(new string[] { })]
 	public __Usual IrspPriloha(params __Usual[] x)
 	{
-		string cZaznam = VsVstup("Príloha k záznamu", "ID záznamu");
-		string cSubor = cZaznam == null ? null : VsSubor();
-		if (cSubor == null)
-		{
-			return __Usual._NIL;
-		}
-		__Usual cId = PripojPrilohu_IRSP(cZaznam, cSubor, true);
-		OZT("Príloha k záznamu", cSubor + "\r\nID v DMS: " + RT.AsString(cId));
-		return cId;
+		return VsUlozSubor("Príloha k záznamu", (cZaznam, cSubor) => PripojPrilohu_IRSP(cZaznam, cSubor, true));
 	}
 
 	/// <summary>Asks for the ÚPVS submission id and tells its description and attachments; the text shown.</summary>

@@ -80,7 +80,7 @@ namespace Uctovnictvo
 		/// cKsPopl when it is given) the sum of the documents of its fee code (aKsPopl) and kind, fines and
 		/// penalties apart.
 		/// </summary>
-		internal static __Usual NaplnDan(DataWindow oOkno, __Array aKs, __Array aKsPopl, __Array aPopis, string cKsPopl)
+		internal static void NaplnDan(DataWindow oOkno, __Array aKs, __Array aKsPopl, __Array aPopis, string cKsPopl)
 		{
 			int nKodov = (int)RT.ALen(aKs);
 			__Float[,] aSumy = new __Float[13, nKodov];
@@ -89,7 +89,7 @@ namespace Uctovnictvo
 			oSel.Execute();
 			if (!(bool)Util.ShowSelError_xide(false, false, oSel))
 			{
-				return __Usual._NIL;
+				return;
 			}
 			while (!oSel.EoF)
 			{
@@ -138,7 +138,6 @@ namespace Uctovnictvo
 				Util.OZT("Chyba SQL", RT.IVarGet(oPrenos.Status, "Description"));
 			}
 			RT.Send(Glob.oShellOkno, "Commit");
-			return __Usual._NIL;
 		}
 
 		/// <summary>
