@@ -72,6 +72,7 @@ namespace DANZNEH.Exe
 				if ((bool)kontrola_zakodovaneho_hesla(oDlg.cUzivatel, oDlg.cHeslo))
 				{
 					SQL_KOD_LOGIN = oDlg.cUzivatel;
+					G_KOD_POSTA = oDlg.cUzivatel;
 					G_PocetStartov++;
 					oShellOkno = new ShellOkno_external_class(new App());
 					oShellOkno.Show();

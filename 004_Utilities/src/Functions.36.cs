@@ -370,7 +370,7 @@ namespace Utilities
             }
             else
             {
-                if (!(Core.AllTrim(Core.Upper((string)nacitane_HESLO)) == Core.AllTrim(Core.Upper(pom))))
+                if (pom == " " || !(Core.AllTrim(Core.Upper((string)nacitane_HESLO)) == Core.AllTrim(Core.Upper(pom))))
                 {
                     nieco = true;
                     new ErrorBox(__Usual._NIL,

@@ -37,9 +37,10 @@ namespace DANZNEH.Tests
 		}
 
 		[Fact]
-		public void J01_SignInRefusesWrongPasswordAndArchivedUser()
+		public void J01_SignInRefusesWrongPasswordUnknownAndArchivedUser()
 		{
 			Assert.False((bool)Utilities.Functions.kontrola_zakodovaneho_hesla(Program.Uzivatel, "zle"));
+			Assert.False((bool)Utilities.Functions.kontrola_zakodovaneho_hesla("NIKTO", ""));
 			Sql.Prikaz("insert into samo.a_user (uzivatel, heslo, exe) values ('ARCHIV1', 'Heslo1', 'X')");
 			Assert.False((bool)Utilities.Functions.kontrola_zakodovaneho_hesla("ARCHIV1", "Heslo1"));
 			Assert.True((bool)Utilities.Functions.kontrola_zakodovaneho_hesla(Program.Uzivatel, Program.Heslo.ToLower()));

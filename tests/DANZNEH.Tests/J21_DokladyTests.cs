@@ -47,7 +47,7 @@ namespace DANZNEH.Tests
 				G_VERSION = cVerzia;
 			}
 			Assert.Equal("05.03." + G_ROK + "|O|1", (string)Sql.Hodnota("select dorucene_dna||'|'||stav_podatelna||'|'||skupina_ph from posta.r_zaznam where id_zaznam='Z21'"));
-			Assert.Equal("DZN - zápis dátumu doručenia|05.03." + G_ROK, (string)Sql.Hodnota("select akcia||'|'||dorucene_dna from posta.r_zaznam_workflow where id_zaznam='Z21'"));
+			Assert.Equal("DZN - zápis dátumu doručenia|05.03." + G_ROK + "|" + Program.Uzivatel, (string)Sql.Hodnota("select akcia||'|'||dorucene_dna||'|'||kto from posta.r_zaznam_workflow where id_zaznam='Z21'"));
 		}
 	}
 }

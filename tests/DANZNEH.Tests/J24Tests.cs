@@ -28,6 +28,7 @@ namespace DANZNEH.Tests
 				DmsDokument oDok = Sklad.Dokumenty.Single(d => d.Id == nId);
 				Assert.Equal("J24-Z1", (string)oDok.Metadata.id_ext_app);
 				Assert.Equal("Notifikácia", (string)oDok.Metadata.DRUH);
+				Assert.Equal(Program.Uzivatel, oDok.Uzivatel);
 				Assert.True((bool)VsMenu.Spusti("DmsOtvor", nId.ToString()));
 				Assert.Equal("Rozhodnutie J24", File.ReadAllText(vs2012lib.Fenrevia.Dms.Dms.Otvorene));
 
