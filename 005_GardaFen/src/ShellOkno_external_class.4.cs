@@ -107,6 +107,7 @@ public partial class ShellOkno_external_class : ShellOkno
 						{
 							Send(loShell, "Commit");
 							ZapisDatdorDoSplatky(__Usual._NIL, __Usual._NIL, CToD((string)laz[lnPom - 1]), ldDatPr1, lcTmst);
+							if (GZapisDatdorPovoleny) { ZapisDatdorDoRegistratury(CToD((string)laz[lnPom - 1]), lcTmst); }
 						}
 					}
 				}

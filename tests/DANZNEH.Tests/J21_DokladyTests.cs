@@ -34,17 +34,30 @@ namespace DANZNEH.Tests
 		[Fact]
 		public void J21_DeliveryDateGoesToRegistryRecordAndItsWorkflow()
 		{
-			Sql.Prikaz("insert into doklady (tmst, rodcis, a_rok, cisposta) values ('J21C', 2121, '" + G_ROK + "', '17')");
+			Sql.Prikaz("insert into doklady (tmst, rodcis, a_rok, ks, cisposta) values ('J21C', 2121, '" + G_ROK + "', '13', '17')");
 			Sql.Prikaz("insert into posta.r_zaznam (id_zaznam, rok_dennik, evc_zaznam_rok, smer_posty, zaznam_poznamka) values ('Z21', " + G_ROK + ", 17, 'O', 'prvá')");
-			string cVerzia = G_VERSION;
+			string cDir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "j21-" + System.Guid.NewGuid().ToString("N"));
+			System.IO.Directory.CreateDirectory(System.IO.Path.Combine(cDir, "archiv"));
+			string cDavka = System.IO.Path.Combine(cDir, "davka.xml");
+			System.IO.File.WriteAllText(cDavka, "<davka><zasielka><id>NF/17/" + G_ROK + "</id><datum_dorucenia>" + G_ROK + "-03-05</datum_dorucenia></zasielka></davka>");
+			string cVerzia = G_VERSION, cArchiv = GNextForm;
+			bool lPovoleny = GZapisDatdorPovoleny;
+			System.Func<string, string> fSubor = VO.GuiSeam.FileAnswer;
 			G_VERSION = "Velrifen";
+			GZapisDatdorPovoleny = true;
+			GNextForm = System.IO.Path.Combine(cDir, "archiv");
+			VO.GuiSeam.FileAnswer = cFilter => cDavka.Replace('/', '\\');
 			try
 			{
-				Utilities.Functions.ZapisDatdorDoRegistratury(XSharp.RT.Functions.CToD("05.03." + G_ROK), "J21C");
+				Program.Menu("NastavDatumDoruceniaNextForm");
 			}
 			finally
 			{
 				G_VERSION = cVerzia;
+				GNextForm = cArchiv;
+				GZapisDatdorPovoleny = lPovoleny;
+				VO.GuiSeam.FileAnswer = fSubor;
+				System.IO.Directory.Delete(cDir, true);
 			}
 			Assert.Equal("05.03." + G_ROK + "|O|1", (string)Sql.Hodnota("select dorucene_dna||'|'||stav_podatelna||'|'||skupina_ph from posta.r_zaznam where id_zaznam='Z21'"));
 			Assert.Equal("DZN - zápis dátumu doručenia|05.03." + G_ROK + "|" + Program.Uzivatel, (string)Sql.Hodnota("select akcia||'|'||dorucene_dna||'|'||kto from posta.r_zaznam_workflow where id_zaznam='Z21'"));
