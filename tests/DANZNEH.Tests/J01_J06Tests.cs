@@ -37,6 +37,30 @@ namespace DANZNEH.Tests
 		}
 
 		[Fact]
+		public void J01_InLastYearTheRatesAndFlatsOpenOnLastYearsTables()
+		{
+			string cMinuly = (XSharp.RT.Functions.Year(XSharp.RT.Functions.Today()) - 1).ToString();
+			Sql.Prikaz("insert into spravpop_cisel" + cMinuly + " (tmst, popis, ks, poplatok) values ('J01M', 'Sadzba minulého roka', '05', 12)");
+			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko) values (1051, 'Bytový')");
+			Sql.Prikaz("insert into byt" + cMinuly + " (tmst, rodcis, priezvisko) values ('J01B', 1051, 'Bytový')");
+			try
+			{
+				Program.Nastavenia("AktualnyDatum=15.03." + cMinuly);
+				Assert.Equal("Sadzba minulého roka - 12.00\r\n", (string)Program.Menu("SadzbyPoplatku"));
+				using (new Agenda006())
+				{
+					DataWindow oOkno = J30_W_AlkoholTests.Otvor("OknoVyrub", 1051, "J01B");
+					Assert.Equal("Bytový", oOkno.Server.FIELDGET("priezvisko").ToString().Trim());
+					oOkno.EndWindow();
+				}
+			}
+			finally
+			{
+				Program.Nastavenia();
+			}
+		}
+
+		[Fact]
 		public void J01_SignInRefusesWrongPasswordAndArchivedUser()
 		{
 			Assert.False((bool)Utilities.Functions.kontrola_zakodovaneho_hesla(Program.Uzivatel, "zle"));

@@ -74,5 +74,30 @@ namespace DANZNEH.Tests
 				G_CISLO_KONANIA = cKonanie;
 			}
 		}
+
+		[Fact]
+		public void J24_UradnyListSignedByTheMatchingCisVeduciRowElseByTheMayor()
+		{
+			bool lUradnyList = GFormular_UradnyList;
+			GFormular_UradnyList = true;
+			GuiSeam.Messages.Clear();
+			try
+			{
+				Sql.Prikaz("insert into cisveduci (id, meno, funkcia, ks, datplatod, datplatdo) values (2401, 'Iná Agenda', 'vedúca', '<99>', '01/01/2020', ''), " +
+					"(2402, 'Starý Podpis', 'bývalý', null, '01/01/2010', '31/12/2019')");
+				Assert.Contains("<FormattedName>Ján Vzorný</FormattedName>", (string)((__Array)VsMenu.Spusti("UpvsFormular", "ico://sk/00000001", "Rozhodnutie"))[2]);
+				Sql.Prikaz("insert into cisveduci (id, meno, funkcia, ks, datplatod, datplatdo) values (2403, 'Eva Podpisová', 'prednostka', '<01><" + G_KSYMBOL + ">', '01/01/2020', '')");
+				Sql.Prikaz("insert into cisveducizastupenie (id_cisveduci, meno, funkcia, datplatod, datplatdo) values (2403, 'Peter Zástupca', 'zástupca', '01/01/2020', '')");
+				string cXml = (string)((__Array)VsMenu.Spusti("UpvsFormular", "ico://sk/00000001", "Rozhodnutie"))[2];
+				Assert.Contains("<FormattedName>Eva Podpisová</FormattedName>", cXml);
+				Assert.Contains("<FormattedName>Peter Zástupca</FormattedName>", cXml);
+				Assert.Contains("<OfficialDocumentLogo>iVBORw0KGgo", cXml);   // the PNG placeholder in the print-template folder
+				Assert.DoesNotContain(GuiSeam.Messages, m => m.Contains("does not exist") || m.Contains("neexistuje"));
+			}
+			finally
+			{
+				GFormular_UradnyList = lUradnyList;
+			}
+		}
 	}
 }

@@ -8,10 +8,10 @@ namespace DANZNEH.Tests
 	/// <summary>Test data through the program's own statement path, and reading it back.</summary>
 	public static class Sql
 	{
-		/// <summary>Runs SQL and commits: through the shell once signed in, else on a connection of its own.</summary>
-		public static void Prikaz(string cSql)
+		/// <summary>Runs SQL and commits: through the shell once signed in (unless lVlastne), else on a connection of its own.</summary>
+		public static void Prikaz(string cSql, bool lVlastne = false)
 		{
-			if (oShellOkno != null)
+			if (oShellOkno != null && !lVlastne)
 			{
 				Assert.True((bool)oShellOkno.StmtExec(cSql), cSql);
 				oShellOkno.Commit();

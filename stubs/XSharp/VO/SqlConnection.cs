@@ -235,7 +235,8 @@ namespace VO
 			return r;
 		}
 
-		/// <summary>For a positional INSERT: the table's columns without its identity (or serial) columns, or null when it has none.</summary>
+		/// <summary>For a positional INSERT: the table's columns without its identity (or serial) columns, or null when it has none
+		/// or doesn't exist (not kept, so a table made later is asked again).</summary>
 		string InsertColumns(string table)
 		{
 			if (_insertColumns.TryGetValue(table, out string cols)) return cols;
@@ -243,7 +244,7 @@ namespace VO
 				"from pg_attribute a left join pg_attrdef d on d.adrelid = a.attrelid and d.adnum = a.attnum " +
 				"where a.attrelid = to_regclass(@t) and a.attnum > 0 and not a.attisdropped order by a.attnum",
 				true, "Execute", new[] { new NpgsqlParameter("t", table) }, false);
-			if (r.Error != null) return null;
+			if (r.Error != null || r.Rows.Count == 0) return null;
 			cols = r.Rows.Any(x => (bool)x[1]) ? string.Join(",", r.Rows.Where(x => !(bool)x[1]).Select(x => "\"" + ((string)x[0]).Replace("\"", "\"\"") + "\"")) : null;
 			_insertColumns[table] = cols;
 			return cols;
