@@ -290,16 +290,6 @@ create table if not exists nedopl (
   zvysok numeric(12,2) default 0,
   chkdovyrub varchar(3) default '.F.'
 );
-create table if not exists uhrady (
-  tmst varchar(30) primary key,
-  id serial,
-  rodcis integer default 0,
-  rodcis1 integer default 0,
-  kspopl varchar(10) default '',
-  druh char(1) default ' ',
-  suma numeric(12,2) default 0,
-  datuhr varchar(10) default ''
-);
 create table if not exists pokuty (
   tmst varchar(30) primary key,
   a_rok varchar(4) default '',
@@ -449,13 +439,6 @@ alter table cispristup add column if not exists program varchar(20) default '';
 alter table cispristup add column if not exists popis varchar(60) default '';
 alter table cispristup add column if not exists ksymbol varchar(2) default '';
 alter table cispristup add column if not exists typ_ws varchar(10) default '';
-alter table uhrady add column if not exists byty numeric(14,3) default 0;
-alter table uhrady add column if not exists stavby numeric(14,3) default 0;
-alter table uhrady add column if not exists pozemky numeric(14,3) default 0;
-alter table uhrady add column if not exists pes numeric(12,2) default 0;
-alter table uhrady add column if not exists aup numeric(12,2) default 0;
-alter table uhrady add column if not exists aun numeric(12,2) default 0;
-alter table uhrady add column if not exists popis varchar(60) default '';
 alter table splatky add column if not exists id_mcasti varchar(10) default '';
 alter table penale add column if not exists a_rok varchar(4) default '';
 alter table nedopl add column if not exists uhrady numeric(12,2) default 0;
@@ -695,15 +678,16 @@ begin
       'p_dan numeric(14,2) default 0, uhrp_dan numeric(14,2) default 0, zvysp_dan numeric(14,2) default 0, pokuty numeric(14,2) default 0, ' ||
       'uhrpok numeric(14,2) default 0, zvyspok numeric(14,2) default 0, spolu numeric(14,2) default 0, cfaktury varchar(20) default '''', ' ||
       'cfaktury1 varchar(20) default '''', cfaktury2 varchar(20) default '''', cfaktury3 varchar(20) default '''')', 'stocne' || y);
-    -- the payments in the order NaplnUhrady writes them; from 2013 byty, stavby, pozemky, from 2015 id_upvs
+    -- the payments (G_DBUHRADY) in the order NaplnUhrady writes them; from 2013 byty, stavby, pozemky, from
+    -- 2015 id_upvs; then the shares of dogs and vehicles that RozdelenieUhrad2013 sets
     execute format('create table if not exists %I (id varchar(30) default '''', datuhr varchar(10) default '''', datprev varchar(10) default '''', ' ||
       'evc varchar(20) default '''', varsym varchar(20) default '''', ks varchar(10) default '''', suma numeric(12,2) default 0, ' ||
       'ico varchar(12) default '''', meno varchar(100) default '''', popis varchar(160) default '''', prav varchar(3) default '''', ' ||
       'ucet varchar(30) default '''', stav varchar(1) default '''', typ varchar(3) default '''', zdroj varchar(10) default '''', ' ||
-      'druh varchar(1) default '''', rodcis integer default 0, poznamka varchar(30) default '''', rodcis1 integer default 0, ' ||
+      'druh char(1) default '' '', rodcis integer default 0, poznamka varchar(30) default '''', rodcis1 integer default 0, ' ||
       'urok numeric(12,2) default 0, penale numeric(12,2) default 0, pokuta numeric(12,2) default 0, kspopl varchar(10) default '''', ' ||
       'text varchar(30) default '''', byty numeric(14,3) default 0, stavby numeric(14,3) default 0, pozemky numeric(14,3) default 0, ' ||
-      'id_upvs varchar(50) default '''')', 'uhrady' || y);
+      'id_upvs varchar(50) default '''', pes numeric(12,2) default 0, aup numeric(12,2) default 0, aun numeric(12,2) default 0)', 'uhrady' || y);
     execute format('create table if not exists samo.%I (idpar varchar(30) default '''', iddc varchar(30) default '''', ' ||
       'varsymdc varchar(20) default '''', datum varchar(10) default '''', evcdc varchar(20) default '''', suma numeric(12,2) default 0, ' ||
       'icodc varchar(12) default '''', menodc varchar(100) default '''', popisdc varchar(100) default '''')', 'trans_dc' || y);

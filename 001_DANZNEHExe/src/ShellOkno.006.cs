@@ -31,13 +31,31 @@ public partial class ShellOkno
 		oMenu.AddItem("Aktualizácia TELVEREL a úhrad", "AktualizaciaPelnevik");
 	}
 
-	/// <summary>The agenda of a fee: its table, its format (F2_CaseFormat), which is its code in kody (CCODE), and the register's current payer.</summary>
+	/// <summary>
+	/// The agenda of a fee: its table, its format (F2_CaseFormat), which is its code in kody (CCODE),
+	/// the register's current payer, and the fee codes of its format's cispristup rows of the year
+	/// (G_INDKS, G_KSYMBOL, G_KSPodmienkaUhrady), which stay as they are when it has none.
+	/// </summary>
 	void Agenda006(string cTabulka, string cFormat)
 	{
 		G_FORMAT[0] = cTabulka;
 		G_FORMAT_BEZ_ROK[0] = Core.Lower(cFormat);
 		FORMATNAME = CCODE = cFormat;
 		G_RODCIS = (int)oEvidOkno.FIELDGET("rodcis");
+		SQLSelect oSel = new SQLSelect("select ksymbol from cispristup where a_rok=? and program='POPLATKY' and lower(format)=?", oSpojenie1);
+		oSel.Execute(G_ROK, Core.Lower(cFormat));
+		__Array aKody = new __Array();
+		for (; !oSel.EoF; oSel.Skip())
+		{
+			aKody.Add(Core.AllTrim(RT.AsString(oSel.FIELDGET("ksymbol"))));
+		}
+		oSel.Close();
+		if (aKody.Length != 0)
+		{
+			G_INDKS = aKody;
+			G_KSYMBOL = (string)aKody[0];
+			G_KSPodmienkaUhrady = "(" + (string)KSPodmienkaPoc(true) + ")";
+		}
 	}
 
 	/// <summary>
@@ -133,23 +151,14 @@ public partial class ShellOkno
 	}
 
 	/// <summary>
-	/// The sewage invoices paid in accounting become payments (NaplnUhrady); the yearly payment
-	/// tables are named by G_DBUHRADY with the year in its last four characters.
+	/// The sewage invoices paid in accounting become payments (NaplnUhrady) in the year's payment
+	/// table G_DBUHRADY, whose last four characters name the year.
 	/// </summary>
 	[ClipperCallingConvention(new string[] { })]
 	public virtual __Usual PrenosUhradStocne(params __Usual[] x)
 	{
-		string cUhrady = G_DBUHRADY;
 		Agenda006("stocne" + G_ROK, "STOCNE");
-		G_DBUHRADY = "uhrady" + G_ROK;
-		try
-		{
-			return Z23.NaplnUhrady();
-		}
-		finally
-		{
-			G_DBUHRADY = cUhrady;
-		}
+		return Z23.NaplnUhrady();
 	}
 
 	[ClipperCallingConvention(new string[] { })]

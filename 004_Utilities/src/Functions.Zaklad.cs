@@ -247,7 +247,7 @@ namespace Utilities
 		{
 			__Usual pBezOznamov = x.Length >= 1 ? x[0] : __Usual._NIL;
 			string cTabulka = Global.Functions.G_DBUHRADY;
-			SQLSelect oSel = (SQLSelect)__Usual.ToObject(SQLSel("select tmst,rodcis,suma from " + cTabulka + " where kspopl='02' and rodcis1=1"));
+			SQLSelect oSel = (SQLSelect)__Usual.ToObject(SQLSel("select id,rodcis,suma from " + cTabulka + " where kspopl='02' and rodcis1=1"));
 			if (oSel == null)
 			{
 				return false;
@@ -269,8 +269,8 @@ namespace Utilities
 				{
 					__Float nNaByty = (__Float)Round(nSuma * nByty / nSpolu, 2);
 					__Float nNaStavby = (__Float)Round(nSuma * nStavby / nSpolu, 2);
-					string cSql = "update " + cTabulka + " set byty=?,stavby=?,pozemky=? where tmst=?";
-					if (!Global.Functions.oShellOkno.StmtExecPar(cSql, nNaByty, nNaStavby, nSuma - nNaByty - nNaStavby, oSel.FIELDGET("tmst")))
+					string cSql = "update " + cTabulka + " set byty=?,stavby=?,pozemky=? where id=?";
+					if (!Global.Functions.oShellOkno.StmtExecPar(cSql, nNaByty, nNaStavby, nSuma - nNaByty - nNaStavby, oSel.FIELDGET("id")))
 					{
 						ShellOknoSend("Rollback");
 						oSel.Close();

@@ -26,8 +26,8 @@ namespace DANZNEH.Tests
 			try
 			{
 				Program.Nastavenia("AktualnyDatum=15.03.2019");
-				Assert.Equal("2019|a_rok='2019'|a_rok='2019'|byt2019|stavby2019|pozemky2019|pes2019|autpred2019|autnevyh2019|2018|2018",
-					string.Join("|", G_ROK, G_RokPodmienka, G_RokPodmienkaNedopl, G_DBBYT, G_DBSTAVBY, G_DBPOZEMKY, G_DBPES, G_DBAUTPRED, G_DBAUTNEVYH, G_ROK_PREDCH, G_ROK_LAST));
+				Assert.Equal("2019|a_rok='2019'|a_rok='2019'|byt2019|stavby2019|pozemky2019|pes2019|autpred2019|autnevyh2019|uhrady2019|2018|2018",
+					string.Join("|", G_ROK, G_RokPodmienka, G_RokPodmienkaNedopl, G_DBBYT, G_DBSTAVBY, G_DBPOZEMKY, G_DBPES, G_DBAUTPRED, G_DBAUTNEVYH, G_DBUHRADY, G_ROK_PREDCH, G_ROK_LAST));
 			}
 			finally
 			{

@@ -25,7 +25,7 @@ namespace DANZNEH.Tests
 
 		static void Uhrada(string cTmst, int nRodcis, int nRodcis1, string cDruh, int nSuma, string cDatum)
 		{
-			Sql.Prikaz($"insert into uhrady (tmst, rodcis, rodcis1, kspopl, druh, suma, datuhr) values ('{cTmst}', {nRodcis}, {nRodcis1}, '05', '{cDruh}', {nSuma}, '{cDatum}')");
+			Sql.Prikaz($"insert into {G_DBUHRADY} (id, rodcis, rodcis1, kspopl, druh, suma, datuhr) values ('{cTmst}', {nRodcis}, {nRodcis1}, '05', '{cDruh}', {nSuma}, '{cDatum}')");
 		}
 
 		/// <summary>Runs the menu item (on the contracts' agenda it chooses); the agenda in force before is kept.</summary>

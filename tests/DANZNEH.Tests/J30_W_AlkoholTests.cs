@@ -70,7 +70,7 @@ namespace DANZNEH.Tests
 		{
 			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko, prav) values (3002, 'Starý', '.F.'), (3011, 'Nový', '.F.')");
 			Sql.Prikaz("insert into eskratka (rodcis, ks) values (3011, '" + G_INDKS[0] + "')");
-			Sql.Prikaz("insert into uhrady (tmst, rodcis, rodcis1, kspopl, druh, suma, datuhr) values ('J30U', 3002, 1, '" + G_INDKS[0] + "', '6', 40, '15.02.2026')");
+			Sql.Prikaz("insert into " + G_DBUHRADY + " (id, rodcis, rodcis1, kspopl, druh, suma, datuhr) values ('J30U', 3002, 1, '" + G_INDKS[0] + "', '6', 40, '15.02.2026')");
 			Alkohol("('J30C', 3002, 1, 'Starý', '2026-01-01', '2026-12-31', 81101, 0, 0, 100, 0, 10, 4), ('J30D', 3002, 2, 'Starý', '2026-01-01', '2026-12-31', 81101, 0, 0, 0, 0, 0, 0)");
 			using (new Agenda006())
 			{

@@ -71,7 +71,7 @@ namespace DANZNEH.Tests
 		{
 			Byt("J34B", 3402);
 			Sql.Prikaz("update " + G_DBBYT + " set p_dan=0 where tmst='J34B'");
-			Sql.Prikaz("insert into uhrady (tmst, rodcis, rodcis1, kspopl, druh, suma, datuhr) values ('J34U', 3402, 1, '" + G_INDKS[0] + "', '6', 50, '15.02.2026')");
+			Sql.Prikaz("insert into " + G_DBUHRADY + " (id, rodcis, rodcis1, kspopl, druh, suma, datuhr) values ('J34U', 3402, 1, '" + G_INDKS[0] + "', '6', 50, '15.02.2026')");
 			Directory.CreateDirectory(G_TEMP_TXT);
 			using (new Agenda006())
 			{

@@ -16,7 +16,8 @@ namespace DANZNEH.Tests
 	{
 		readonly __Usual uFormat = G_FORMAT[0], uBezRoku = G_FORMAT_BEZ_ROK[0];
 		readonly string cFormatName = FORMATNAME, cKs = G_KSYMBOL, cRok = G_ROK, cARok = A_ROK, cVerzia = G_VERSION;
-		readonly string cPodmienka = G_PODMIENKA, cKod = CCODE, cOpbk = G_OPBK;
+		readonly string cPodmienka = G_PODMIENKA, cKod = CCODE, cOpbk = G_OPBK, cUhrady = G_DBUHRADY, cKsUhrady = G_KSPodmienkaUhrady;
+		readonly __Array aIndks = G_INDKS;
 		readonly int nRodcis = G_RODCIS, nRozdel = G_ROZDEL;
 		readonly bool lDzn = G_DANZNEHN;
 
@@ -35,6 +36,9 @@ namespace DANZNEH.Tests
 			G_OPBK = cOpbk;
 			G_ROZDEL = nRozdel;
 			G_DANZNEHN = lDzn;
+			G_DBUHRADY = cUhrady;
+			G_KSPodmienkaUhrady = cKsUhrady;
+			G_INDKS = aIndks;
 			foreach (WF.Form oForm in oShellOkno.Form.MdiChildren.Where(f => f.Text.Contains("-oprava]")))
 			{
 				oForm.Close();

@@ -15,7 +15,7 @@ namespace DANZNEH.Tests
 			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko, prav, ulica) values (3801, 'J38 Vodný', '.F.', 'Riečna 8')");
 			Sql.Prikaz("insert into ciskoef (skratka, popis, param1, param2) values ('STK', 'J38 1', 1.5, 2), ('STK', 'J38 2', 1.5, 2), ('STK', 'J38 3', 1.5, 2), ('STK', 'J38 4', 1.5, 2)");
 			Sql.Prikaz("insert into stocne" + G_ROK + " (tmst, rodcis, rodcis1, pocstav) values ('J38S', 3801, 1, 100)");
-			Sql.Prikaz("insert into uhrady (tmst, rodcis, rodcis1, kspopl, suma) values ('J38U', 3801, 1, '05', 5)");
+			Sql.Prikaz("insert into " + G_DBUHRADY + " (id, rodcis, rodcis1, kspopl, suma) values ('J38U', 3801, 1, '05', 5)");
 			using (new Agenda006())
 			{
 				J15PrehliadanieTests.Poplatnik(3801);
