@@ -79,7 +79,8 @@ public partial class ShellOkno
 
 	/// <summary>
 	/// The fee window of G_FORMAT[0]: the current payer's rows, or all of them in the overall view
-	/// (CheckBox2), under the filter UnicavoFilter in the order SQL_BYORDER.
+	/// (CheckBox2), under the filter UnicavoFilter in the order SQL_BYORDER; the documents panel
+	/// shows the current payer's documents, as the Poplatky items do.
 	/// </summary>
 	[ClipperCallingConvention(new string[] { })]
 	public virtual __Usual OtvorPoplatok(params __Usual[] x)
@@ -95,6 +96,10 @@ public partial class ShellOkno
 			cSql += " where " + cWhere;
 		}
 		cSql += " order by " + (Core.AllTrim(SQL_BYORDER).Length != 0 ? SQL_BYORDER : "tmst");
+		if (!oEvidOkno.CheckBox2)
+		{
+			AktualizujDoklady(oEvidOkno.FIELDGET("rodcis"));
+		}
 		PrehladOkno oOkno = new PrehladOkno(this, "[" + G_FORMAT_BEZ_ROK[0] + "]", cSql);
 		oAktualneOkno = oOkno;
 		oOkno.Show();

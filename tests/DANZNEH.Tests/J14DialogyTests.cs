@@ -35,10 +35,13 @@ namespace DANZNEH.Tests
 					oDlg.Form.Show(); // laid out as on the screen: the bold word, then the rest
 					System.Windows.Forms.Application.DoEvents();
 					cText = oDlg.Caption + ": " + (string)oDlg.GetControl("HelpText").TextValue;
+					var oBox = (System.Windows.Forms.RichTextBox)oDlg.Form.Controls.Find("HelpText", true)[0];
+					oBox.Select(0, 5);
+					cText += oBox.SelectionFont.Bold ? " (bold)" : "";
 					oDlg.btnOK();
 				});
 				Assert.True((bool)Program.Menu("Pomoc"));
-				Assert.Equal("Help: Pomoc k programu", cText);
+				Assert.Equal("Help: Pomoc k programu (bold)", cText);
 			}
 			Assert.Equal(nSpravy, GuiSeam.Messages.Count);
 		}

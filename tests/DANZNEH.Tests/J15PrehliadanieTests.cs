@@ -139,10 +139,11 @@ namespace DANZNEH.Tests
 				try
 				{
 					InfoDokladyOkno oPanel = (InfoDokladyOkno)oInfoDoklady;
+					foreach (string cMenu in new[] { "Odpady006", "OtvorPoplatok" })
 					foreach (string cPoplatnik in new[] { "1531 Výmer A|Upomienka A", "1532 Výmer B" })
 					{
 						Poplatnik(int.Parse(cPoplatnik.Substring(0, 4)));
-						Program.Menu("Odpady006");
+						Program.Menu(cMenu);
 						Zatvor();
 						Assert.Equal("Doklady poplatníka " + cPoplatnik, oPanel.Caption + " " + string.Join("|",
 							((ListView)oPanel.GetControl("Doklady")).GetAllItems().Select(o => (string)XSharp.RT.Functions.Send(o, "GetText", "POPIS"))));

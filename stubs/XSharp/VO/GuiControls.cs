@@ -186,13 +186,23 @@ namespace VO
 			public override void Add(object key, object value) => this[key] = value;
 		}
 
-		internal override WF.Control Create() => new WF.RichTextBox { Width = 460, Height = 110 };
+		string rtf;
+
+		internal override WF.Control Create()
+		{
+			var r = new WF.RichTextBox { Width = 460, Height = 110 };
+			r.VisibleChanged += (s, e) => { if (rtf != null) SetText(rtf); };
+			return r;
+		}
+
 		internal override bool IsEdit => true;
 
-		/// <summary>Text in RTF is shown formatted.</summary>
+		/// <summary>Text in RTF is shown formatted: Mono keeps the formatting only when the box is on the screen, so it is applied once it is.</summary>
 		internal override void SetText(string s)
 		{
-			if (s == null || !s.StartsWith("{\\rtf")) { base.SetText(s); return; }
+			if (s == null || !s.StartsWith("{\\rtf")) { rtf = null; base.SetText(s); return; }
+			rtf = wc.Visible ? null : s;
+			if (rtf != null) return;
 			quiet = true;
 			try { ((WF.RichTextBox)wc).Rtf = s; } catch (ArgumentException) { wc.Text = s; } finally { quiet = false; }
 		}
