@@ -1,8 +1,10 @@
 using System.Linq;
+using System.Reflection;
 using VO;
 using XSharp;
 using Xunit;
 using static Global.Functions;
+using WF = System.Windows.Forms;
 
 namespace DANZNEH.Tests
 {
@@ -63,7 +65,17 @@ namespace DANZNEH.Tests
 
 				oOkno.DoMenuCommand("Rôzne_Nová_veta");
 				Assert.Equal(2, (int)Sql.Hodnota("select max(rodcis1) from odpady" + G_ROK + " where rodcis=3702"));
+
+				// Užívateľ offers what the window answers: its Celkový prepočet, not "- všetky" that it lacks
+				WF.MenuStrip oStrip = oOkno.Form.Controls.OfType<WF.MenuStrip>().Single();
+				WF.ToolStripMenuItem oUzivatel = oStrip.Items.OfType<WF.ToolStripMenuItem>().Single(o => o.Text == "Užívateľ");
+				Assert.Equal("Celkový prepočet", string.Join("|", oUzivatel.DropDownItems.Cast<WF.ToolStripItem>().Select(o => o.Text)));
+				// a menu left with Escape stays Mono's keyboard capture; closing the window lets it go
+				var oCapture = typeof(WF.Application).GetProperty("KeyboardCapture", BindingFlags.NonPublic | BindingFlags.Static);
+				typeof(WF.ToolStripManager).GetMethod("SetActiveToolStrip", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { oStrip, true });
+				Assert.Same(oStrip, oCapture.GetValue(null));
 				oOkno.EndWindow();
+				Assert.Null(oCapture.GetValue(null));
 			}
 		}
 	}

@@ -37,6 +37,9 @@ public class Z_UPDATEMENU : Menu
 		AddItem(IDM_UPDMENU_Návrat_ID, "Návrat", "_Návrat");
 	}
 
+	/// <summary>Of the "Užívateľ" items, a window shows those that it (or its owner) answers.</summary>
+	protected override bool Offers(MenuItem it, Window w) => it.Popup != "Užívateľ" || w.Answers(it.Method);
+
 	/// <summary>The "Užívateľ" popup: the window's own commands Užívateľ__1 … Užívateľ__11.</summary>
 	protected virtual void PridajUzivatela()
 	{

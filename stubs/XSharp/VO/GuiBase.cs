@@ -282,12 +282,16 @@ namespace VO
 			foreach (var m in it.Shown) m.Enabled = on;
 		}
 
+		/// <summary>Whether window w shows the item (all are shown unless a subclass says otherwise).</summary>
+		protected virtual bool Offers(MenuItem it, Window w) => true;
+
 		internal WF.MenuStrip Build(Window w)
 		{
 			var strip = new WF.MenuStrip();
 			var popups = new Dictionary<string, WF.ToolStripMenuItem>();
 			foreach (var it in Items)
 			{
+				if (!Offers(it, w)) continue;
 				var mi = new WF.ToolStripMenuItem(it.Caption ?? it.Method) { Enabled = it.Enabled };
 				var item = it;
 				mi.Click += (s, e) => w.DoMenuCommand(item.Method ?? item.Caption);

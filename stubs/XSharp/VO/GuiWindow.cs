@@ -60,6 +60,7 @@ namespace VO
 			form.FormClosing += (s, e) =>
 			{
 				if (!closing && e.CloseReason == WF.CloseReason.UserClosing && !Gui.Logic(QueryClose(), true)) e.Cancel = true;
+				if (!e.Cancel) Release(strip);
 			};
 			FormCreated(form);
 		}
@@ -148,13 +149,24 @@ namespace VO
 			string name = Gui.Str(item);
 			var mi = (Gui.Obj(menu) as Menu)?.Find(item);
 			if (mi != null) { if (!mi.Enabled) return __Usual._NIL; name = mi.Method ?? mi.Caption; }
+			object t = Answering(name, out var m);
+			return t == null ? __Usual._NIL : Gui.Call(t, m);
+		}
+
+		/// <summary>Whether this window or one of its owners has the method of a menu command.</summary>
+		public bool Answers(string name) => Answering(name, out _) != null;
+
+		/// <summary>This window or the first of its owners with the method of a menu command (null when none has it).</summary>
+		internal object Answering(string name, out System.Reflection.MethodInfo m)
+		{
 			for (object t = this; t != null; t = (t as Window) == null ? null : Gui.Obj(((Window)t).Owner))
 			{
-				var m = Gui.Method(t, name);
-				if (m != null) return Gui.Call(t, m);
+				m = Gui.Method(t, name);
+				if (m != null) return t;
 				if (!(t is Window)) break;
 			}
-			return __Usual._NIL;
+			m = null;
+			return null;
 		}
 
 		// ---- properties ----
@@ -172,7 +184,7 @@ namespace VO
 			{
 				menu = value;
 				if (!Alive) return;
-				if (strip != null) { Form.Controls.Remove(strip); strip.Dispose(); strip = null; }
+				if (strip != null) { Release(strip); Form.Controls.Remove(strip); strip.Dispose(); strip = null; }
 				if (Gui.Obj(value) is Menu m)
 				{
 					strip = m.Build(this);
@@ -182,6 +194,15 @@ namespace VO
 					if (this is DataWindow dw && dw.grid != null) dw.grid.BringToFront();
 				}
 			}
+		}
+
+		/// <summary>
+		/// A menu left with Escape stays Mono's active menu (the keyboard capture) with an item selected;
+		/// it is dismissed before its form or a new menu disposes it, so that nothing touches it afterwards.
+		/// </summary>
+		static void Release(WF.MenuStrip s)
+		{
+			if (s != null && !s.IsDisposed) typeof(WF.ToolStrip).GetMethod("Dismiss", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, Type.EmptyTypes, null)?.Invoke(s, null);
 		}
 
 		public __Usual Background
