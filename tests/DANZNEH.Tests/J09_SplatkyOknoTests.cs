@@ -18,6 +18,9 @@ namespace DANZNEH.Tests
 			{
 				oOkno.GetControl("SUMA").UserInput(40);
 				Assert.Equal("SUMA", pFokusMenoDBFPrem);
+				oOkno.GetControl("SUMA").UserInput("abc");
+				Assert.Equal("Nesprávne číslo: abc", GuiSeam.Messages[GuiSeam.Messages.Count - 1]);
+				Assert.Equal(40.0, (double)oOkno.GetControl("SUMA").Value);
 				oOkno.GetControl("UHRADY").UserInput(10);
 				Assert.Equal("UHRADY", pFokusMenoDBFPrem);
 				__Usual nSuma = __Usual._NIL;

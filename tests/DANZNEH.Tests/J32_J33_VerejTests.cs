@@ -1,3 +1,4 @@
+using System.Linq;
 using VO;
 using XSharp;
 using Xunit;
@@ -30,6 +31,26 @@ namespace DANZNEH.Tests
 				Assert.Equal(31, (int)oOkno.GetControl("DNI").Value);
 				oOkno.DoMenuCommand("_Návrat");
 				Assert.Equal("12.00|31|186.00", Sql.Hodnota("select vymera||'|'||dni||'|'||p_dan from verej where tmst='J32A'").ToString());
+			}
+		}
+
+		[Fact]
+		public void J32_DateTypedIntoAnEmptyDateRecalculatesAndAWrongDateIsRefused()
+		{
+			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko, prav) values (3202, 'Lešenie', '.F.')");
+			Sql.Prikaz("insert into ciskoef (skratka, popis, druh, pzakl) values ('VER', 'a J32 lešenie', 'a', 0.5)");
+			Sql.Prikaz("insert into verej (tmst, rodcis, rodcis1, druh, datumod, vymera) values ('J32B', 3202, 1, 'a J32 lešenie', '2026-01-01', 10)");
+			using (new Agenda006())
+			{
+				DataWindow oOkno = J30_W_AlkoholTests.Otvor("Verej006", 3202, "J32B");
+				oOkno.ViewAs(new __Symbol("FORMVIEW"));
+				oOkno.GetControl("DATUMDO").UserInput("10.01.2026");
+				Assert.Equal(50.0, (double)oOkno.GetControl("P_DAN").Value);
+				oOkno.GetControl("DATUMDO").UserInput("31.02.2026");
+				Assert.Equal("Nesprávny dátum: 31.02.2026", GuiSeam.Messages.Last());
+				Assert.Equal("10.01.2026", XSharp.RT.Functions.DToC(oOkno.GetControl("DATUMDO").Value));
+				oOkno.DoMenuCommand("_Návrat");
+				Assert.Equal("2026-01-10|10|50.00", Sql.Hodnota("select datumdo||'|'||dni||'|'||p_dan from verej where tmst='J32B'").ToString());
 			}
 		}
 

@@ -76,13 +76,14 @@ namespace DANZNEH.Tests
 			using (new Agenda006())
 			{
 				DataWindow oOkno = J30_W_AlkoholTests.Otvor("OknoVyrub", 3402, "J34B");
+				Program.Dialogy.Enqueue(oDlg => ((PushButton)oDlg.GetControl("btnZmenene")).Click());
+				oOkno.DoMenuCommand("Kontrola");
+				Assert.Contains("3402", File.ReadAllText(Path.Combine(G_TEMP_TXT, "kontrVyrub.txt")));
+				Assert.Equal(0.0, (double)Sql.Hodnota("select p_dan from " + G_DBBYT + " where tmst='J34B'")); // the check writes nothing
 				Program.Dialogy.Enqueue(oDlg => ((PushButton)oDlg.GetControl("btnVsetky")).Click());
 				oOkno.DoMenuCommand("Užívateľ__1");
 				Assert.Equal(G_ROK + "|180.00", Sql.Hodnota("select a_ins||'|'||p_dan from " + G_DBBYT + " where tmst='J34B'").ToString());
 				Assert.Contains("3402", File.ReadAllText(Path.Combine(G_TEMP_TXT, "prepVyrub.txt")));
-				Program.Dialogy.Enqueue(oDlg => ((PushButton)oDlg.GetControl("btnZmenene")).Click());
-				oOkno.DoMenuCommand("Kontrola");
-				Assert.Contains("Bez závad", File.ReadAllText(Path.Combine(G_TEMP_TXT, "kontrVyrub.txt")));
 
 				oOkno.DoMenuCommand("_Tlač");
 				Assert.Contains("J34B", File.ReadAllText(Path.Combine(G_TEMP_TXT, "tlac.txt")));

@@ -68,28 +68,38 @@ namespace VO
 		}
 		internal static int Int(__Usual u, int dflt = 0) => Obj(u) == null ? dflt : (int)Num(Obj(u));
 
-		/// <summary>Text typed by the user, given the type of the value the control held before.</summary>
+		/// <summary>Text typed by the user, given the type of the value the control held before; NIL when it is no date or number that such a value needs (blank is the empty date, 0).</summary>
 		internal static __Usual Parse(string text, object like)
 		{
 			text = text ?? "";
+			double n;
 			switch (like)
 			{
 				case __Date _:
+					if (text.Trim().Length == 0) return __Date.NullDate();
 					return DateTime.TryParseExact(text.Trim(), new[] { "dd.MM.yyyy", "d.M.yyyy", "dd.MM.yy" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime dt)
-						? (__Usual)new __Date(dt) : (__Usual)__Date.NullDate();
+						? (__Usual)new __Date(dt) : __Usual._NIL;
 				case bool _:
 					string t = text.Trim().ToUpperInvariant();
 					return (__Usual)(t == "T" || t == ".T." || t == "Y" || t == "A" || t == "TRUE");
 				case int _: case long _: case uint _: case short _:
-					double n = Num(text);
+					if (!Number(text, out n)) return __Usual._NIL;
 					return n == Math.Floor(n) && Math.Abs(n) < int.MaxValue ? (__Usual)(int)n : (__Usual)n;
 				case __Float f:
-					return (__Usual)new __Float(Num(text), f.Digits, f.Decimals);
+					return Number(text, out n) ? (__Usual)new __Float(n, f.Digits, f.Decimals) : __Usual._NIL;
 				case double _: case decimal _: case float _:
-					return (__Usual)Num(text);
+					return Number(text, out n) ? (__Usual)n : __Usual._NIL;
 				default:
 					return (__Usual)text;
 			}
+		}
+
+		/// <summary>A number as typed, with a decimal comma or point (blank is 0); false for text that is no number.</summary>
+		static bool Number(string text, out double n)
+		{
+			n = 0;
+			string s = text.Trim().Replace(',', '.');
+			return s.Length == 0 || double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out n);
 		}
 
 		/// <summary>The public method <paramref name="name"/> (without regard to case) of the target, if it can be called with VO arguments.</summary>
@@ -115,6 +125,17 @@ namespace VO
 				ExceptionDispatchInfo.Capture(e.InnerException).Throw();
 				throw;
 			}
+		}
+
+		/// <summary>
+		/// Runs a window's event for Windows Forms; an exception is shown as an error and the program goes
+		/// on. Mono raises some events (the focus moved by Tab, a menu item chosen by keys) outside the
+		/// handler of Application.ThreadException, so that the exception would end the program.
+		/// </summary>
+		internal static void Guard(Action a)
+		{
+			try { a(); }
+			catch (Exception e) { App.ShowError(null, new System.Threading.ThreadExceptionEventArgs(e)); }
 		}
 
 		/// <summary>Shows a message through the seam (or a real box) and returns the VO button id.</summary>
@@ -290,7 +311,7 @@ namespace VO
 			{
 				var mi = new WF.ToolStripMenuItem(it.Caption ?? it.Method) { Enabled = it.Enabled };
 				var item = it;
-				mi.Click += (s, e) => w.DoMenuCommand(item.Method ?? item.Caption);
+				mi.Click += (s, e) => Gui.Guard(() => w.DoMenuCommand(item.Method ?? item.Caption));
 				it.Shown.Add(mi);
 				if (item.Popup == null) { strip.Items.Add(mi); continue; }
 				if (!popups.TryGetValue(item.Popup, out var p)) { popups[item.Popup] = p = new WF.ToolStripMenuItem(item.Popup); strip.Items.Add(p); }
@@ -312,7 +333,7 @@ namespace VO
 			WF.Application.ThreadException += ShowError;
 		}
 
-		static void ShowError(object sender, System.Threading.ThreadExceptionEventArgs e)
+		internal static void ShowError(object sender, System.Threading.ThreadExceptionEventArgs e)
 		{
 			Console.Error.WriteLine(e.Exception);
 			Gui.Message("Error", e.Exception.Message, 0x10);

@@ -30,8 +30,8 @@ namespace VO
 			wc.TextChanged += (s, e) => { if (!quiet) modified = userEdited = true; };
 			if (IsEdit)
 			{
-				wc.Enter += (s, e) => owner?.FocusChanged(this, true);
-				wc.Leave += (s, e) => owner?.FocusChanged(this, false);
+				wc.Enter += (s, e) => Gui.Guard(() => owner?.FocusChanged(this, true));
+				wc.Leave += (s, e) => Gui.Guard(() => owner?.FocusChanged(this, false));
 			}
 			owner?.AddControl(this);
 		}
@@ -60,12 +60,26 @@ namespace VO
 		/// <summary>
 		/// The value: what was assigned, or the user's text read back in the type of the value it replaced;
 		/// a control holding a date takes a text as the date it reads as, as a date FieldSpec would.
+		/// Text that is no valid date or number there is refused, as a FieldSpec's validation does: the
+		/// user is told, the control shows its value again and the edit is dropped.
 		/// </summary>
 		public virtual __Usual Value
 		{
 			get
 			{
-				if (modified) { value = Gui.Parse(wc.Text, value.Value); modified = false; }
+				if (modified)
+				{
+					modified = false;
+					__Usual v = Gui.Parse(wc.Text, value.Value);
+					if (!v.IsNil) value = v;
+					else
+					{
+						string typed = wc.Text.Trim();
+						userEdited = false;
+						SetText(Gui.Str(value));
+						Gui.Message("Upozornenie", (value.IsDate ? "Nesprávny dátum: " : "Nesprávne číslo: ") + typed, 0x30);
+					}
+				}
 				return value;
 			}
 			set { this.value = value.IsString && this.value.IsDate ? (__Usual)XSharp.RT.Functions.CToD((string)value) : value; modified = false; SetText(Gui.Str(this.value)); }
@@ -215,7 +229,7 @@ namespace VO
 	/// <summary>A click calls the owner's method named like the button, else its ButtonClick.</summary>
 	public class PushButton : TextControl
 	{
-		public PushButton(params __Usual[] x) : base(x) { wc.Click += (s, e) => owner?.Clicked(this); }
+		public PushButton(params __Usual[] x) : base(x) { wc.Click += (s, e) => Gui.Guard(Click); }
 		internal override WF.Control Create() => new WF.Button { Width = 120, Height = 26 };
 		internal override bool ShowsName => true;
 		/// <summary>Clicks the button (what a user's click does).</summary>

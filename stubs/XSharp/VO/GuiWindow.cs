@@ -135,8 +135,8 @@ namespace VO
 		{
 			if (!got && c.userEdited)
 			{
-				PreValidate();
-				Commit(c);
+				_ = c.Value; // text that is no value of the control's type is refused here, and the edit dropped
+				if (c.userEdited) { PreValidate(); Commit(c); }
 				c.userEdited = false;
 			}
 			EditFocusChange(new EditFocusChangeEvent(c, got));
@@ -326,9 +326,11 @@ namespace VO
 	/// A window over a DataServer: x[0] owner, x[1] resource id (ignored), x[2] server, x[3] extra.
 	/// Each control whose Name is a field of the server shows that field and follows the server's
 	/// record; a user's edit is written back with FIELDPUT when the control loses focus. Before the
-	/// record pointer moves and when the window closes, the fields whose controls changed (typed or
-	/// assigned by the code) go to the server, which writes the changed row to its table. The form
-	/// view (the default) shows the controls, the browse view a grid of the server's rows.
+	/// record pointer moves and when the window closes, a record that the user edited (or the code
+	/// changed with FIELDPUT) gets the fields whose controls changed (typed or assigned by the code),
+	/// and the server writes the changed row to its table; a record nobody edited is not written,
+	/// whatever the code showed in its controls. The form view (the default) shows the controls,
+	/// the browse view a grid of the server's rows.
 	/// </summary>
 	public class DataWindow : Window
 	{
@@ -337,7 +339,7 @@ namespace VO
 		readonly Dictionary<Control, string> shown = new Dictionary<Control, string>();   // what each bound control showed of its field
 		__Symbol view = new __Symbol("FORMVIEW");
 		internal WF.DataGridView grid;
-		bool sync;
+		bool sync, edited;   // edited: the user wrote an edit to the current record
 
 		public DataBrowser Browser { get; }
 		public DataServer Server => server;
@@ -369,7 +371,10 @@ namespace VO
 
 		internal override void Bind(Control c)
 		{
-			if (server != null && !string.IsNullOrEmpty(c.Name) && fields.TryGetValue(c.Name, out string f)) { c.SetQuiet(server.FIELDGET(f)); shown[c] = Gui.Str(c.Value); }
+			if (server == null || string.IsNullOrEmpty(c.Name) || !fields.TryGetValue(c.Name, out string f)) return;
+			__Usual v = server.FIELDGET(f);
+			c.SetQuiet(v.IsNil ? server.EmptyOf(f) : v); // a date or number field's control holds a value of that type, NULL too
+			shown[c] = Gui.Str(c.Value);
 		}
 
 		/// <summary>Writes a user's edit to its field; the other controls keep what they show (a recalculation may have set them).</summary>
@@ -380,18 +385,21 @@ namespace VO
 			sync = true;
 			try { server.FIELDPUT(f, c.Value); } finally { sync = was; }
 			shown[c] = Gui.Str(c.Value);
+			edited = true;
 			if (IsBrowse && grid != null) UpdateRow();
 		}
 
-		/// <summary>The controls whose value changed since they showed their field write it to the server; the server writes (and commits) the changed row.</summary>
+		/// <summary>On an edited record, the controls whose value changed since they showed their field write it to the server; the server writes (and commits) the changed row.</summary>
 		void Save()
 		{
 			if (server == null || sync) return;
 			sync = true;
 			try
 			{
-				foreach (var c in controls)
-					if (fields.TryGetValue(c.Name ?? "", out string f) && shown.TryGetValue(c, out string s) && s != Gui.Str(c.Value)) { server.FIELDPUT(f, c.Value); shown[c] = Gui.Str(c.Value); }
+				if (edited || server.Changed || controls.Any(c => c.userEdited && shown.ContainsKey(c)))
+					foreach (var c in controls)
+						if (fields.TryGetValue(c.Name ?? "", out string f) && shown.TryGetValue(c, out string s) && s != Gui.Str(c.Value)) { server.FIELDPUT(f, c.Value); shown[c] = Gui.Str(c.Value); }
+				edited = false;
 				if (IsBrowse && grid != null) UpdateRow();
 				if (server.Changed) server.Commit();
 			}
@@ -463,7 +471,7 @@ namespace VO
 				SelectionMode = WF.DataGridViewSelectionMode.FullRowSelect, MultiSelect = false, Visible = false,
 				RowHeadersVisible = false
 			};
-			grid.SelectionChanged += (s, e) => GridMoved();
+			grid.SelectionChanged += (s, e) => Gui.Guard(GridMoved);
 			grid.CellDoubleClick += (s, e) => MouseButtonDoubleClick(new MouseEvent());
 			f.FormClosing += (s, e) => { if (!e.Cancel) Save(); };
 			f.Controls.Add(grid);

@@ -224,6 +224,15 @@ namespace VO
 			}
 		}
 
+		/// <summary>The empty value of a date or numeric field (a numeric one with its decimals), else NIL.</summary>
+		internal __Usual EmptyOf(string f)
+		{
+			int i = ColIndex(f);
+			var c = i < 0 ? null : DsColumns[i];
+			if (c == null || (c.Type != "D" && c.Type != "N")) return __Usual._NIL;
+			return c.Type == "N" && !c.IsInt ? new __Float(0, c.Exact ? c.Len : 0, c.Dec) : Blank(c);
+		}
+
 		static int Scale(decimal m) => (decimal.GetBits(m)[3] >> 16) & 0xFF;
 
 		/// <summary>A PostgreSQL value as a VO value: text as given, integers as LONG, numeric/float as FLOAT, dates as DATE, NULL as NIL.</summary>
