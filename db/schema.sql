@@ -636,7 +636,7 @@ end $$;
 
 -- 006_Z23pelnevik (J36-J42): the coefficient lists (NaplnKoef), the fee tables of waste (odpady in the
 -- layout InsOdpadyTelvanex writes by position, odpady_zemne in InsOdpadyZemne's, odpady_zoznam the
--- person list), graves (InsHrobZemne) and sewage of the year; for the transfer of sewage payments
+-- person list) and graves (InsHrobZemne) of this year and the last, sewage of the year; for the transfer of sewage payments
 -- (NaplnUhrady) the sewage and payment tables, the accounting database's payments and the work
 -- journal of each year from 2012. Dates are dd.mm.yyyy text and logicals .T./.F., as the code writes them.
 -- The person list has the seven columns btnPridat writes by position first, then the stay dates
@@ -664,29 +664,29 @@ begin
       'poplatok numeric(14,2) default 0, cfaktury varchar(20) default '''', pocetnadob integer default 0, ' ||
       'poplatok_predch_rok numeric(14,2) default 0, vyuctovanie_predch_rok numeric(14,2) default 0, pocetosob numeric(14,2) default 0, ' ||
       'id_ulica integer default 0)', t);
+    execute format('create table if not exists %I (idzoznam serial primary key, vla_tmst varchar(30) default '''', priezv varchar(40) default '''', ' ||
+      'meno varchar(30) default '''', datnar varchar(10) default '''', rc varchar(12) default '''', ulica varchar(60) default '''', ' ||
+      'poznamka varchar(100) default '''', datumod1 varchar(10) default '''', datumdo1 varchar(10) default '''')', 'odpady_zoznam' || y);
+    execute format('create table if not exists %I (tmst varchar(30) primary key, rodcis integer default 0, meno varchar(30) default '''', ' ||
+      'ks varchar(10) default '''', prav varchar(3) default ''.F.'', rodcis1 integer default 0, a_rok varchar(4) default '''', ' ||
+      'ulica varchar(60) default '''', pocet integer default 0, typ_odpad varchar(60) default '''', supcis integer default 0, ' ||
+      'mnozstvo numeric(12,2) default 0, stolicky numeric(12,2) default 0, sadzba numeric(14,5) default 0, sadzba1 numeric(12,4) default 0, ' ||
+      'p_dan numeric(14,2) default 0, uhrp_dan numeric(14,2) default 0, zvysp_dan numeric(14,2) default 0, priezvisko varchar(40) default '''', ' ||
+      'druh varchar(10) default '''', datvyst varchar(10) default '''', ulava numeric(14,2) default 0, poplatok numeric(14,2) default 0, ' ||
+      'od1 varchar(10) default '''', do1 varchar(10) default '''', spolu numeric(14,2) default 0, pocetnadob integer default 0, ' ||
+      'pozn varchar(250) default '''', pokuty numeric(14,2) default 0, uhrpok numeric(14,2) default 0, zvyspok numeric(14,2) default 0, ' ||
+      'datstorno varchar(10) default '''', korekcia varchar(3) default ''.F.'', pocetosob numeric(14,2) default 0, osobodni integer default 0, ' ||
+      'poplatok_predch_rok numeric(14,2) default 0, vyuctovanie_predch_rok numeric(14,2) default 0, poznamka varchar(100) default '''', ' ||
+      'cfaktury varchar(20) default '''', id_upvs varchar(50) default '''')', 'odpady_zemne' || y);
+    execute format('create table if not exists %I (tmst varchar(30) primary key, rodcis integer default 0, priezvisko varchar(40) default '''', ' ||
+      'ks varchar(10) default '''', prav varchar(3) default ''.F.'', rodcis1 integer default 0, ulica varchar(60) default '''', ' ||
+      'zosnuly varchar(60) default '''', datnar varchar(10) default '''', datumr varchar(10) default '''', c_hrobu integer default 0, ' ||
+      'rad varchar(20) default '''', miesto varchar(20) default '''', typ_hrobu varchar(20) default '''', pocet integer default 0, ' ||
+      'sadzba numeric(14,5) default 0, p_dan numeric(14,2) default 0, datvyst varchar(10) default '''', a_rok varchar(4) default '''', ' ||
+      'uhrp_dan numeric(14,2) default 0, zvysp_dan numeric(14,2) default 0, ulava numeric(14,2) default 0, poplatok numeric(14,2) default 0, ' ||
+      'spolu numeric(14,2) default 0, pokuty numeric(14,2) default 0, uhrpok numeric(14,2) default 0, pozn varchar(250) default '''', ' ||
+      'korekcia varchar(3) default ''.F.'', datstorno varchar(10) default '''', zvyspok numeric(14,2) default 0)', 'hroby' || y);
   end loop;
-  execute format('create table if not exists %I (idzoznam serial primary key, vla_tmst varchar(30) default '''', priezv varchar(40) default '''', ' ||
-    'meno varchar(30) default '''', datnar varchar(10) default '''', rc varchar(12) default '''', ulica varchar(60) default '''', ' ||
-    'poznamka varchar(100) default '''', datumod1 varchar(10) default '''', datumdo1 varchar(10) default '''')', 'odpady_zoznam' || r);
-  execute format('create table if not exists %I (tmst varchar(30) primary key, rodcis integer default 0, meno varchar(30) default '''', ' ||
-    'ks varchar(10) default '''', prav varchar(3) default ''.F.'', rodcis1 integer default 0, a_rok varchar(4) default '''', ' ||
-    'ulica varchar(60) default '''', pocet integer default 0, typ_odpad varchar(60) default '''', supcis integer default 0, ' ||
-    'mnozstvo numeric(12,2) default 0, stolicky numeric(12,2) default 0, sadzba numeric(14,5) default 0, sadzba1 numeric(12,4) default 0, ' ||
-    'p_dan numeric(14,2) default 0, uhrp_dan numeric(14,2) default 0, zvysp_dan numeric(14,2) default 0, priezvisko varchar(40) default '''', ' ||
-    'druh varchar(10) default '''', datvyst varchar(10) default '''', ulava numeric(14,2) default 0, poplatok numeric(14,2) default 0, ' ||
-    'od1 varchar(10) default '''', do1 varchar(10) default '''', spolu numeric(14,2) default 0, pocetnadob integer default 0, ' ||
-    'pozn varchar(250) default '''', pokuty numeric(14,2) default 0, uhrpok numeric(14,2) default 0, zvyspok numeric(14,2) default 0, ' ||
-    'datstorno varchar(10) default '''', korekcia varchar(3) default ''.F.'', pocetosob numeric(14,2) default 0, osobodni integer default 0, ' ||
-    'poplatok_predch_rok numeric(14,2) default 0, vyuctovanie_predch_rok numeric(14,2) default 0, poznamka varchar(100) default '''', ' ||
-    'cfaktury varchar(20) default '''', id_upvs varchar(50) default '''')', 'odpady_zemne' || r);
-  execute format('create table if not exists %I (tmst varchar(30) primary key, rodcis integer default 0, priezvisko varchar(40) default '''', ' ||
-    'ks varchar(10) default '''', prav varchar(3) default ''.F.'', rodcis1 integer default 0, ulica varchar(60) default '''', ' ||
-    'zosnuly varchar(60) default '''', datnar varchar(10) default '''', datumr varchar(10) default '''', c_hrobu integer default 0, ' ||
-    'rad varchar(20) default '''', miesto varchar(20) default '''', typ_hrobu varchar(20) default '''', pocet integer default 0, ' ||
-    'sadzba numeric(14,5) default 0, p_dan numeric(14,2) default 0, datvyst varchar(10) default '''', a_rok varchar(4) default '''', ' ||
-    'uhrp_dan numeric(14,2) default 0, zvysp_dan numeric(14,2) default 0, ulava numeric(14,2) default 0, poplatok numeric(14,2) default 0, ' ||
-    'spolu numeric(14,2) default 0, pokuty numeric(14,2) default 0, uhrpok numeric(14,2) default 0, pozn varchar(250) default '''', ' ||
-    'korekcia varchar(3) default ''.F.'', datstorno varchar(10) default '''', zvyspok numeric(14,2) default 0)', 'hroby' || r);
   for y in 2012 .. r loop
     execute format('create table if not exists %I (tmst varchar(30) primary key, rodcis integer default 0, priezvisko varchar(40) default '''', ' ||
       'ks varchar(10) default '''', prav varchar(3) default ''.F.'', rodcis1 integer default 0, a_rok varchar(4) default '''', ' ||

@@ -34,7 +34,7 @@ public partial class ShellOkno
 	/// <summary>
 	/// The agenda of a fee: its table, its format (F2_CaseFormat), which is its code in kody (CCODE),
 	/// the register's current payer, and the fee codes of its format's cispristup rows of the year
-	/// (G_INDKS, G_KSYMBOL, G_KSPodmienkaUhrady), which stay as they are when it has none.
+	/// (G_INDKS, G_KSYMBOL, G_KSPodmienka, G_KSPodmienkaUhrady), which stay as they are when it has none.
 	/// </summary>
 	void Agenda006(string cTabulka, string cFormat)
 	{
@@ -54,6 +54,7 @@ public partial class ShellOkno
 		{
 			G_INDKS = aKody;
 			G_KSYMBOL = (string)aKody[0];
+			G_KSPodmienka = "(" + (string)KSPodmienkaPoc() + ")";
 			G_KSPodmienkaUhrady = "(" + (string)KSPodmienkaPoc(true) + ")";
 		}
 	}

@@ -16,7 +16,7 @@ namespace DANZNEH.Tests
 	{
 		readonly __Usual uFormat = G_FORMAT[0], uBezRoku = G_FORMAT_BEZ_ROK[0];
 		readonly string cFormatName = FORMATNAME, cKs = G_KSYMBOL, cRok = G_ROK, cARok = A_ROK, cVerzia = G_VERSION;
-		readonly string cPodmienka = G_PODMIENKA, cKod = CCODE, cOpbk = G_OPBK, cUhrady = G_DBUHRADY, cKsUhrady = G_KSPodmienkaUhrady;
+		readonly string cPodmienka = G_PODMIENKA, cKod = CCODE, cOpbk = G_OPBK, cUhrady = G_DBUHRADY, cKsUhrady = G_KSPodmienkaUhrady, cKsPodmienka = G_KSPodmienka;
 		readonly __Array aIndks = G_INDKS;
 		readonly int nRodcis = G_RODCIS, nRozdel = G_ROZDEL;
 		readonly bool lDzn = G_DANZNEHN;
@@ -38,6 +38,7 @@ namespace DANZNEH.Tests
 			G_DANZNEHN = lDzn;
 			G_DBUHRADY = cUhrady;
 			G_KSPodmienkaUhrady = cKsUhrady;
+			G_KSPodmienka = cKsPodmienka;
 			G_INDKS = aIndks;
 			foreach (WF.Form oForm in oShellOkno.Form.MdiChildren.Where(f => f.Text.Contains("-oprava]")))
 			{

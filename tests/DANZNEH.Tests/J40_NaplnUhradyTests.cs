@@ -47,6 +47,8 @@ namespace DANZNEH.Tests
 			Sql.Prikaz("insert into samo.trans_dc" + G_ROK + " (idpar, iddc, varsymdc, datum, evcdc, suma, menodc, popisdc) values ('P4002', 'D4002', 'F4002', '20.05." + G_ROK + "', 'E4002', 12.5, 'J40 Stočný', 'Stočné')");
 			// a waste payment of the same fee object is no sewage payment
 			Sql.Prikaz("insert into " + G_DBUHRADY + " (id, rodcis, rodcis1, kspopl, suma) values ('J40O', 4002, 1, '05', 7)");
+			// a waste document of the payer is not among the sewage documents that a new one is numbered after
+			Sql.Prikaz("insert into doklady (tmst, rodcis, rodcis1, ks, a_rok) values ('J40D', 4002, 5, '05', '" + G_ROK + "')");
 			using (new Agenda006())
 			{
 				try
@@ -58,7 +60,7 @@ namespace DANZNEH.Tests
 					((Window)__Usual.ToObject(Program.Menu("Stocne006"))).EndWindow();
 					Assert.Equal("12.50|17.50", Sql.Hodnota("select uhrp_dan||'|'||zvysp_dan from stocne" + G_ROK + " where tmst='J40T'").ToString());
 					string cTmst = (string)VsMenu.Spusti("NovyDoklad", "4002", "10");
-					Assert.Equal("06", Sql.Hodnota("select ks from doklady where tmst='" + cTmst + "'").ToString());
+					Assert.Equal("06|1", Sql.Hodnota("select ks||'|'||rodcis1 from doklady where tmst='" + cTmst + "'").ToString());
 				}
 				finally
 				{
