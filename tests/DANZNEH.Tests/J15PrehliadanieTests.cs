@@ -144,6 +144,8 @@ namespace DANZNEH.Tests
 					{
 						Poplatnik(int.Parse(cPoplatnik.Substring(0, 4)));
 						Program.Menu(cMenu);
+						Assert.DoesNotContain(oAktualneOkno.Form.Controls.OfType<WF.MenuStrip>(), // the fee window's menu stays clickable
+							m => oPanel.Form.Bounds.IntersectsWith(m.RectangleToScreen(m.ClientRectangle)));
 						Zatvor();
 						Assert.Equal("Doklady poplatníka " + cPoplatnik, oPanel.Caption + " " + string.Join("|",
 							((ListView)oPanel.GetControl("Doklady")).GetAllItems().Select(o => (string)XSharp.RT.Functions.Send(o, "GetText", "POPIS"))));

@@ -63,24 +63,37 @@ namespace DANZNEH.Tests
 		{
 			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko) values (2611, 'J26 Notifikácia')");
 			Sql.Prikaz("insert into odpady (tmst, rodcis, id_upvs, typ_ws, popis_ws, caspodania) values ('J26-2611', 2611, 'UPVS-2611', '07', 'Priznanie', '10:15')");
-			J15PrehliadanieTests.Poplatnik(2611);
-			try
+			// the year tables of the agendas that Poplatky chooses hold the submission too
+			foreach (string cTabulka in new[] { "odpady", "stocne" })
 			{
-				Program.Menu("OtvorPoplatok");
-				string cText = "";
-				Program.Dialogy.Enqueue(oOkno =>
-				{
-					Utilities.W_Notifikacia oDlg = (Utilities.W_Notifikacia)oOkno;
-					cText = (string)oDlg.GetControl("rtfNotifikacia").TextValue;
-					oDlg.btnOK();
-				});
-				Utilities.W_Notifikacia oNotifikacia = (Utilities.W_Notifikacia)__Usual.ToObject(Program.Menu("Notifikacia"));
-				Assert.StartsWith("Typ podania: 07\r\nPopis podania: Priznanie", cText);
-				Assert.Equal("OK", oNotifikacia.E_Prijatie);
+				Sql.Prikaz("insert into " + cTabulka + G_ROK + " (tmst, rodcis, id_upvs, typ_ws, popis_ws, datumpodania, caspodania, datumprevzatia) " +
+					"values ('J26-" + cTabulka + "', 2611, 'UPVS-" + cTabulka + "', '08', '" + cTabulka + "', '02.03.2026', '09:30', '04.03.2026')");
 			}
-			finally
+			J15PrehliadanieTests.Poplatnik(2611);
+			using (new Agenda006())
 			{
-				J15PrehliadanieTests.Zatvor();
+				foreach (string cMenu in new[] { "OtvorPoplatok|07\r\nPopis podania: Priznanie", "Odpady006|08\r\nPopis podania: odpady\r\nDátum podania: 02.03.2026       Čas podania:09:30\r\nDátum prevzatia: 04.03.2026",
+					"Stocne006|08\r\nPopis podania: stocne" })
+				{
+					try
+					{
+						Program.Menu(cMenu.Split('|')[0]);
+						string cText = "";
+						Program.Dialogy.Enqueue(oOkno =>
+						{
+							Utilities.W_Notifikacia oDlg = (Utilities.W_Notifikacia)oOkno;
+							cText = (string)oDlg.GetControl("rtfNotifikacia").TextValue;
+							oDlg.btnOK();
+						});
+						Utilities.W_Notifikacia oNotifikacia = (Utilities.W_Notifikacia)__Usual.ToObject(Program.Menu("Notifikacia"));
+						Assert.StartsWith("Typ podania: " + cMenu.Split('|')[1], cText);
+						Assert.Equal("OK", oNotifikacia.E_Prijatie);
+					}
+					finally
+					{
+						J15PrehliadanieTests.Zatvor();
+					}
+				}
 			}
 
 			Program.Dialogy.Enqueue(oOkno =>

@@ -18,6 +18,7 @@ public class InfoDokladyOkno : DialogWindow
 	{
 		Caption = "Doklady";
 		Size = new Dimension(730, 260);
+		Origin = new Point(700, 764);
 		oDCDoklady = new ListView(this, 100, "Doklady");
 		oDCDoklady.AddColumn("DATUM", 10, "Dátum");
 		oDCDoklady.AddColumn("DRUHDOKL", 6, "Druh");
