@@ -28,7 +28,7 @@ namespace DANZNEH.Tests
 			{
 				DataWindow oOkno = J30_W_AlkoholTests.Otvor("OknoVyrub", 3401, "J34A");
 				oOkno.DoMenuCommand("Rôzne_Nová_veta");
-				Assert.Equal("_INS|Bytový|Hlavná 1", Sql.Hodnota("select a_ins||'|'||priezvisko||'|'||ulica from " + G_DBBYT + " where rodcis=3401 and rodcis1=2").ToString());
+				Assert.Equal("_INS|Bytový|Hlavná 1|" + A_ROK, Sql.Hodnota("select a_ins||'|'||priezvisko||'|'||ulica||'|'||a_rok from " + G_DBBYT + " where rodcis=3401 and rodcis1=2").ToString());
 				WF.Form oOprava = J30_W_AlkoholTests.Formular("[Vyrub-oprava]");
 				Assert.Equal("2", oOprava.Controls.Find("RODCIS1", true)[0].Text);
 				oOkno.EndWindow();

@@ -9,7 +9,7 @@ namespace GardaFen
 	{
 		/// <summary>
 		/// A new property-tax (výrub) record of the current payer (G_RODCIS, G_PRIEZV, G_KSYMBOL,
-		/// G_PRAV, G_ULICA) in G_DBBYT, numbered nRodcis1 and marked A_INS='_INS' until it is first
+		/// G_PRAV, G_ULICA) of the year A_ROK in G_DBBYT, numbered nRodcis1 and marked A_INS='_INS' until it is first
 		/// saved: its tmst, or "" when it could not be written. The caller commits or rolls back.
 		/// </summary>
 		[ClipperCallingConvention(new string[] { "nRodcis1" })]
@@ -31,6 +31,7 @@ namespace GardaFen
 				oSel.FIELDPUT("ks", G_KSYMBOL);
 				oSel.FIELDPUT("prav", G_PRAV);
 				oSel.FIELDPUT("ulica", G_ULICA);
+				oSel.FIELDPUT("a_rok", A_ROK);
 				oSel.FIELDPUT("a_ins", "_INS");
 				lOk = oSel.Update();
 			}
