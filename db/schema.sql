@@ -282,8 +282,7 @@ create table if not exists zmluvy (
   p_dan numeric(12,2) default 0,
   spolu numeric(12,2) default 0,
   platnod varchar(10) default '',
-  platndo varchar(10) default '',
-  id_upvs varchar(50) default '', typ_ws varchar(50) default '', popis_ws varchar(254) default '', datumpodania varchar(10), caspodania varchar(8) default '', datumprevzatia varchar(10)
+  platndo varchar(10) default ''
 );
 create table if not exists ciszml05 (popis varchar(60) default '');
 create table if not exists cispredmet05 (popis varchar(60) default '');
@@ -486,8 +485,7 @@ begin
     foreach t in array array['byt', 'stavby', 'pozemky'] loop
       execute format('create table if not exists %I (tmst varchar(30) primary key, rodcis integer default 0, ulica varchar(60) default '''', ' ||
         'id_ulica integer default 0, p_dan numeric(14,2) default 0, dop_vym varchar(3) default ''.F.'', pov_rodcis integer default 0, ' ||
-        'id_mcasti integer default 0, id_upvs varchar(50) default '''', ' ||
-        'typ_ws varchar(50) default '''', popis_ws varchar(254) default '''', datumpodania varchar(10), caspodania varchar(8) default '''', datumprevzatia varchar(10))', t || r);
+        'id_mcasti integer default 0, id_upvs varchar(50) default '''')', t || r);
     end loop;
     -- the work journal (P_Zurnal) and the fee rates (NaplnFillUsing)
     execute format('create table if not exists %I (id serial primary key, tmst varchar(30) default '''', kod varchar(20) default '''', ' ||
@@ -596,8 +594,7 @@ create table if not exists alkohol (
   predcena numeric(14,2) default 0, alk_10 numeric(14,2) default 0, tabak numeric(14,2) default 0, tabak_10 numeric(14,2) default 0,
   ulava_perc integer default 0, ulava numeric(14,2) default 0, zaloha numeric(14,2) default 0, p_dan numeric(14,2) default 0,
   spolu numeric(14,2) default 0, pokuty numeric(14,2) default 0, uhrp_dan numeric(14,2) default 0, uhrpok numeric(14,2) default 0,
-  zvysp_dan numeric(14,2) default 0, zvyspok numeric(14,2) default 0, pozn varchar(250) default '',
-  id_upvs varchar(50) default '', typ_ws varchar(50) default '', popis_ws varchar(254) default '', datumpodania varchar(10), caspodania varchar(8) default '', datumprevzatia varchar(10)
+  zvysp_dan numeric(14,2) default 0, zvyspok numeric(14,2) default 0, pozn varchar(250) default ''
 );
 create table if not exists verej (
   tmst varchar(30) primary key,
@@ -606,8 +603,7 @@ create table if not exists verej (
   datumod date, datumdo date, dni integer default 0, vymera numeric(12,2) default 0, sadzba numeric(12,4) default 0,
   ma_dat numeric(14,2) default 0, fyz_sadzba numeric(12,4) default 0, fyz_ma_dat numeric(14,2) default 0, perc numeric(6,2) default 0,
   ulava numeric(14,2) default 0, p_dan numeric(14,2) default 0, uhrp_dan numeric(14,2) default 0, zvysp_dan numeric(14,2) default 0,
-  pokuty numeric(14,2) default 0, uhrpok numeric(14,2) default 0, zvyspok numeric(14,2) default 0, spolu numeric(14,2) default 0,
-  id_upvs varchar(50) default '', typ_ws varchar(50) default '', popis_ws varchar(254) default '', datumpodania varchar(10), caspodania varchar(8) default '', datumprevzatia varchar(10)
+  pokuty numeric(14,2) default 0, uhrpok numeric(14,2) default 0, zvyspok numeric(14,2) default 0, spolu numeric(14,2) default 0
 );
 create table if not exists verejzb (like verej including all);
 do $$
@@ -667,8 +663,7 @@ begin
       'datstorno varchar(10) default '''', zvysp_dan numeric(14,2) default 0, spolu numeric(14,2) default 0, ulava numeric(14,2) default 0, ' ||
       'poplatok numeric(14,2) default 0, cfaktury varchar(20) default '''', pocetnadob integer default 0, ' ||
       'poplatok_predch_rok numeric(14,2) default 0, vyuctovanie_predch_rok numeric(14,2) default 0, pocetosob numeric(14,2) default 0, ' ||
-      'id_ulica integer default 0, ' ||
-      'id_upvs varchar(50) default '''', typ_ws varchar(50) default '''', popis_ws varchar(254) default '''', datumpodania varchar(10), caspodania varchar(8) default '''', datumprevzatia varchar(10))', t);
+      'id_ulica integer default 0)', t);
     execute format('create table if not exists %I (idzoznam serial primary key, vla_tmst varchar(30) default '''', priezv varchar(40) default '''', ' ||
       'meno varchar(30) default '''', datnar varchar(10) default '''', rc varchar(12) default '''', ulica varchar(60) default '''', ' ||
       'poznamka varchar(100) default '''', datumod1 varchar(10) default '''', datumdo1 varchar(10) default '''')', 'odpady_zoznam' || y);
@@ -682,8 +677,7 @@ begin
       'pozn varchar(250) default '''', pokuty numeric(14,2) default 0, uhrpok numeric(14,2) default 0, zvyspok numeric(14,2) default 0, ' ||
       'datstorno varchar(10) default '''', korekcia varchar(3) default ''.F.'', pocetosob numeric(14,2) default 0, osobodni integer default 0, ' ||
       'poplatok_predch_rok numeric(14,2) default 0, vyuctovanie_predch_rok numeric(14,2) default 0, poznamka varchar(100) default '''', ' ||
-      'cfaktury varchar(20) default '''', id_upvs varchar(50) default '''', ' ||
-      'typ_ws varchar(50) default '''', popis_ws varchar(254) default '''', datumpodania varchar(10), caspodania varchar(8) default '''', datumprevzatia varchar(10))', 'odpady_zemne' || y);
+      'cfaktury varchar(20) default '''', id_upvs varchar(50) default '''')', 'odpady_zemne' || y);
     execute format('create table if not exists %I (tmst varchar(30) primary key, rodcis integer default 0, priezvisko varchar(40) default '''', ' ||
       'ks varchar(10) default '''', prav varchar(3) default ''.F.'', rodcis1 integer default 0, ulica varchar(60) default '''', ' ||
       'zosnuly varchar(60) default '''', datnar varchar(10) default '''', datumr varchar(10) default '''', c_hrobu integer default 0, ' ||
@@ -691,8 +685,7 @@ begin
       'sadzba numeric(14,5) default 0, p_dan numeric(14,2) default 0, datvyst varchar(10) default '''', a_rok varchar(4) default '''', ' ||
       'uhrp_dan numeric(14,2) default 0, zvysp_dan numeric(14,2) default 0, ulava numeric(14,2) default 0, poplatok numeric(14,2) default 0, ' ||
       'spolu numeric(14,2) default 0, pokuty numeric(14,2) default 0, uhrpok numeric(14,2) default 0, pozn varchar(250) default '''', ' ||
-      'korekcia varchar(3) default ''.F.'', datstorno varchar(10) default '''', zvyspok numeric(14,2) default 0, ' ||
-      'id_upvs varchar(50) default '''', typ_ws varchar(50) default '''', popis_ws varchar(254) default '''', datumpodania varchar(10), caspodania varchar(8) default '''', datumprevzatia varchar(10))', 'hroby' || y);
+      'korekcia varchar(3) default ''.F.'', datstorno varchar(10) default '''', zvyspok numeric(14,2) default 0)', 'hroby' || y);
   end loop;
   for y in 2012 .. r loop
     execute format('create table if not exists %I (tmst varchar(30) primary key, rodcis integer default 0, priezvisko varchar(40) default '''', ' ||
@@ -706,8 +699,7 @@ begin
       'vodsto1 numeric(14,2) default 0, vodsto numeric(14,2) default 0, korekcia varchar(3) default ''.F.'', sctk varchar(3) default ''.F.'', ' ||
       'p_dan numeric(14,2) default 0, uhrp_dan numeric(14,2) default 0, zvysp_dan numeric(14,2) default 0, pokuty numeric(14,2) default 0, ' ||
       'uhrpok numeric(14,2) default 0, zvyspok numeric(14,2) default 0, spolu numeric(14,2) default 0, cfaktury varchar(20) default '''', ' ||
-      'cfaktury1 varchar(20) default '''', cfaktury2 varchar(20) default '''', cfaktury3 varchar(20) default '''', ' ||
-      'id_upvs varchar(50) default '''', typ_ws varchar(50) default '''', popis_ws varchar(254) default '''', datumpodania varchar(10), caspodania varchar(8) default '''', datumprevzatia varchar(10))', 'stocne' || y);
+      'cfaktury1 varchar(20) default '''', cfaktury2 varchar(20) default '''', cfaktury3 varchar(20) default '''')', 'stocne' || y);
     -- the payments (G_DBUHRADY) in the order NaplnUhrady writes them; from 2013 byty, stavby, pozemky, from
     -- 2015 id_upvs; then the shares of dogs and vehicles that RozdelenieUhrad2013 sets
     execute format('create table if not exists %I (id varchar(30) default '''', datuhr varchar(10) default '''', datprev varchar(10) default '''', ' ||
@@ -733,5 +725,19 @@ declare c int := extract(year from current_date)::int; y int;
 begin
   for y in c - 1 .. c loop
     execute format('alter table %I add column if not exists a_rok varchar(4) default ''''', 'byt' || y);
+  end loop;
+end $$;
+-- the submission (ÚPVS) columns of odpady, which Notifikácia reads from the agenda's table G_FORMAT[0], in the
+-- fee tables that a Poplatky or Zmluvy item makes it: waste, flats, buildings, land, graves and waste of the
+-- soil of this year and the last, sewage of each year from 2012, and the tables without a year
+do $$
+declare c int := extract(year from current_date)::int; t text;
+begin
+  for t in select unnest(array['alkohol', 'verej', 'verejzb', 'zmluvy'])
+      union all select n || y from unnest(array['odpady', 'byt', 'stavby', 'pozemky', 'hroby', 'odpady_zemne']) n, generate_series(c - 1, c) y
+      union all select 'stocne' || y from generate_series(2012, c) y loop
+    execute format('alter table %I add column if not exists id_upvs varchar(50) default '''', add column if not exists typ_ws varchar(50) default '''', ' ||
+      'add column if not exists popis_ws varchar(254) default '''', add column if not exists datumpodania varchar(10), ' ||
+      'add column if not exists caspodania varchar(8) default '''', add column if not exists datumprevzatia varchar(10)', t);
   end loop;
 end $$;
