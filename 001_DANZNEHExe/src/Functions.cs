@@ -94,9 +94,9 @@ namespace DANZNEH.Exe
 					return false;
 				}
 
-				// SELECT INTO fails if odpady2012_pred_ulica already exists, which makes this step
-				// return false on every later run until that table is dropped.
-				cPrikaz = "select * into odpady2012_pred_ulica from odpady";
+				// The backup copy is made only if odpady2012_pred_ulica does not exist yet, so later
+				// runs keep the first copy.
+				cPrikaz = "if object_id('odpady2012_pred_ulica') is null select * into odpady2012_pred_ulica from odpady";
 
 				if (!(bool)RT.Send(uOkno, "StmtExec", cPrikaz))
 				{
@@ -190,9 +190,9 @@ namespace DANZNEH.Exe
 
 			cPrikaz = "update evidpopl";
 			// The flat number is left-padded to two characters between pov_ucel and poschodie. For
-			// example, "B", 7 and "2" give "B 72". A flat number longer than two digits makes the
-			// space length negative.
-			cPrikaz += " set fax=(select rtrim(pov_ucel)+space(2-len(rtrim(ltrim(str(cisbyt)))))+rtrim(ltrim(str(cisbyt)))+rtrim(ltrim(poschodie)) ";
+			// example, "B", 7 and "2" give "B 72". A flat number longer than two digits gets no
+			// padding.
+			cPrikaz += " set fax=(select rtrim(pov_ucel)+space(case when len(rtrim(ltrim(str(cisbyt))))<2 then 2-len(rtrim(ltrim(str(cisbyt)))) else 0 end)+rtrim(ltrim(str(cisbyt)))+rtrim(ltrim(poschodie)) ";
 			cPrikaz += " from " + G_DBNAJOM + " where rodcis=evidpopl.rodcis)";
 			cPrikaz += " where rodcis in (select rodcis from " + G_DBNAJOM + ")";
 

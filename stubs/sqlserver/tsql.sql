@@ -139,6 +139,7 @@ CREATE OR REPLACE FUNCTION public.hashbytes(alg text, val text) RETURNS bytea
     WHEN 'SHA2_256' THEN sha256(convert_to(val, 'WIN1250'))
     WHEN 'SHA2_512' THEN sha512(convert_to(val, 'WIN1250')) END $$;
 
+CREATE OR REPLACE FUNCTION public.object_id(text) RETURNS integer LANGUAGE sql STABLE AS 'SELECT to_regclass($1)::oid::integer';
 CREATE OR REPLACE FUNCTION public.newid() RETURNS uuid LANGUAGE sql VOLATILE AS 'SELECT gen_random_uuid()';
 CREATE OR REPLACE FUNCTION public.serverproperty(text) RETURNS text LANGUAGE sql STABLE AS $$
   SELECT CASE upper($1) WHEN 'SERVERNAME' THEN 'localhost' WHEN 'MACHINENAME' THEN 'localhost'

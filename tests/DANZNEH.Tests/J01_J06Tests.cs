@@ -95,6 +95,14 @@ namespace DANZNEH.Tests
 			Program.Odpoved = 6;
 			Assert.True((bool)Program.Menu("AktualizujUlicuZEvidpopl"));
 			Assert.Equal("Hlavná 1", (string)Sql.Hodnota("select ulica from odpady where rodcis=201"));
+
+			// over 20 mismatches a copy of odpady is kept first; a later run keeps that copy and still corrects
+			Sql.Prikaz("insert into evidpopl (rodcis, ulica) select n, 'Nová ' || n from generate_series(202, 222) n");
+			Sql.Prikaz("insert into odpady (rodcis, ulica) select n, 'Stará' from generate_series(202, 222) n");
+			Assert.True((bool)Program.Menu("AktualizujUlicuZEvidpopl"));
+			Sql.Prikaz("update odpady set ulica='Stará' where rodcis between 202 and 222");
+			Assert.True((bool)Program.Menu("AktualizujUlicuZEvidpopl"));
+			Assert.Equal("0", Sql.Hodnota("select count(*) from odpady where rodcis between 202 and 222 and ulica='Stará'").ToString());
 		}
 
 		[Fact]
@@ -109,12 +117,13 @@ namespace DANZNEH.Tests
 		[Fact]
 		public void J04_FlatDesignationGoesToPayerRegister()
 		{
-			Sql.Prikaz("insert into evidpopl (rodcis) values (401), (402)");
-			Sql.Prikaz("insert into najom (tmst, rodcis, pov_ucel, cisbyt, poschodie) values (401, 401, 'B', 7, '2')");
+			Sql.Prikaz("insert into evidpopl (rodcis) values (401), (402), (403)");
+			Sql.Prikaz("insert into najom (tmst, rodcis, pov_ucel, cisbyt, poschodie) values (401, 401, 'B', 7, '2'), (403, 403, 'C', 112, '1')");
 			Sql.Prikaz("insert into eskratka (rodcis, ks) values (402, '05')");
 			Assert.True((bool)Program.Menu("CisloBytuDoFaxp"));
 			Assert.Equal("B 72", (string)Sql.Hodnota("select fax from evidpopl where rodcis=401"));
 			Assert.Equal("X", (string)Sql.Hodnota("select fax from evidpopl where rodcis=402"));
+			Assert.Equal("C1121", (string)Sql.Hodnota("select fax from evidpopl where rodcis=403"));
 		}
 
 		[Fact]

@@ -331,10 +331,11 @@ namespace VO
 			t.Insert(ne, new T(K.Raw, " (" + cols + ")"));
 		}
 
-		// IF cond BEGIN ... END [ELSE BEGIN ... END]: a select of CASE when both sides are one-value selects, else a DO block
+		// IF cond BEGIN ... END [ELSE BEGIN ... END] or IF cond statement: a select of CASE when both sides are one-value
+		// selects, else a DO block
 		static string If(List<T> t, int f, Func<string, string> ic, string db)
 		{
-			int b = ScopeEnd(t, f + 1, new HashSet<string> { "begin" });
+			int b = ScopeEnd(t, f + 1, new HashSet<string> { "begin", "select", "insert", "update", "delete" });
 			string cond = Emit(t, f + 1, b).Trim();
 			var (b1, r) = Block(t, b);
 			string b2 = null;
