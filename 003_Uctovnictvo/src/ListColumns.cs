@@ -3,7 +3,7 @@ using XSharp;
 /// <summary>
 /// The symbols of the monthly transfer windows: the columns of their lists and the fields of cispopl
 /// they read. Several names stand for one column: Amount and _suma, ConstantSymbol and _ks,
-/// Description and _popis, FeeCode, FeeConstantSymbol and _kspopl, _evc and _avc.
+/// Description and _popis, FeeCode, FeeConstantSymbol and _kspopl.
 /// </summary>
 internal static class ListColumns
 {
@@ -17,7 +17,6 @@ internal static class ListColumns
 	internal static readonly __Symbol FeeCode = _kspopl;
 	internal static readonly __Symbol FeeConstantSymbol = _kspopl;
 	internal static readonly __Symbol _evc = new __Symbol("EVC");
-	internal static readonly __Symbol _avc = _evc;
 	internal static readonly __Symbol _datum = new __Symbol("DATUM");
 	internal static readonly __Symbol _stav = new __Symbol("STAV");
 	internal static readonly __Symbol _p_udal = new __Symbol("P_UDAL");
