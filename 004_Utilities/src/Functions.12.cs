@@ -76,7 +76,10 @@ namespace Utilities
                 // The dialog returns its choice through globals. IndexBUTTON holds the button and
                 // PodmTried holds "_Zrus_index" when the sort is being cancelled.
                 if (Global.Functions.IndexBUTTON == "END")
+                {
+                    Global.Functions.PodmTried = (string)povodnaTried;
                     return (__Usual)false;
+                }
                 else if (Global.Functions.PodmTried == "_Zrus_index")
                 {
                     Global.Functions.SQL_BYORDER = "";
