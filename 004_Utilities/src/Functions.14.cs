@@ -61,7 +61,8 @@ namespace Utilities
             if (RT.SubStr(condition, 1, 1) == "&") {
                 expression = (string)RT.Evaluate(RT.SubStr(condition, 2));
             } else if (RT.SubStr(condition, 1, 1) == "(") {
-                __Usual length = checked(Core.At(")", condition) - 2u);
+                uint closePos = Core.At(")", condition);
+                __Usual length = closePos == 0 ? (uint)(condition.Length - 1) : checked(closePos - 2u);
                 expression = RT.SubStr(condition, 2, length);
             } else {
                 expression = condition;

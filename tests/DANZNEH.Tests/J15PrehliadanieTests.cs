@@ -103,6 +103,15 @@ namespace DANZNEH.Tests
 				Program.Odpoved = 6;
 				Program.Menu("Rôzne_Vyplň");
 				Assert.Equal(2L, (long)Sql.Hodnota("select count(*) from odpady where rodcis=1511 and ulica='Nová 7'"));
+				// a bracket left open takes the rest of the expression
+				Stlpec(oAktualneOkno, "ULICA");
+				Program.Dialogy.Enqueue(oOkno =>
+				{
+					((VyplnOkno)oOkno).GetControl("Vyraz").UserInput("(Nová 8");
+					((VyplnOkno)oOkno).Vypln();
+				});
+				Program.Menu("Rôzne_Vyplň");
+				Assert.Equal(2L, (long)Sql.Hodnota("select count(*) from odpady where rodcis=1511 and ulica='Nová 8'"));
 
 				Program.Menu("KopiaZaznamu");
 				Assert.Equal(3L, (long)Sql.Hodnota("select count(*) from odpady where rodcis=1511"));
