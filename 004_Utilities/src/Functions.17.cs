@@ -126,7 +126,7 @@ namespace Utilities
 			{
 				pdruhdokl = "";
 			}
-			cAs = Global.Functions.G_RokPodmienka + " and rodcis=" + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(Global.Functions.G_RODCIS));
+			cAs = Global.Functions.G_RokPodmienka + " and rodcis=" + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(prodcis));
 			if (Global.Functions.G_KSPodsubor)
 			{
 				cAs = cAs + " and " + Global.Functions.G_KSPodmienkaHlavny;
@@ -137,8 +137,8 @@ namespace Utilities
 			}
 			// The next sequence number is the highest rodcis1 in the current year and symbol scope
 			// plus one; with no rows the max is 0 and numbering starts at 1, e.g. max 7 gives 8.
-			// The scope uses G_RODCIS, not prodcis, so a caller passing a different prodcis still
-			// numbers within G_RODCIS.
+			// The scope uses prodcis, which defaults to G_RODCIS, so numbering follows the person
+			// being inserted.
 			nCislo = (int) Utilities.Functions.SelectValueNumeric("doklady", "Max(rodcis1) as maxrodcis1", cAs);
 			if (nCislo == 0)
 			{
