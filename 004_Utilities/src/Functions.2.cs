@@ -177,9 +177,9 @@ namespace Utilities
             }
             if (!(bool)oSelect.BoF)
             {
-                oSelect.Fetch();
                 // The IF/ELSE always returns one row whose value is 1 or 0.
                 exists = (int)oSelect.FIELDGET(1);
+                oSelect.Fetch();
                 if (exists == 1)
                 {
                     result = true;
@@ -221,7 +221,7 @@ namespace Utilities
             ListViewItem oItem = (ListViewItem)__Usual.ToObject(RT.Send(pListWindow, "GetSelectedItem"));
             if (oItem != null)
             {
-                return oItem.GetText(pvalue);
+                return oItem.GetValue(pvalue);
             }
             else
             {
