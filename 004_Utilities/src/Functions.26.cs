@@ -372,6 +372,7 @@ namespace Utilities
                 {
                     Send(new __Usual(oHodinyOkno), "Info", "Filter", "");
                     UnicavoFilter = PodmFilter;
+                    Send(IVarGet(__Usual.ToObject(oOkno), "owner"), "ReopenOkno", oOkno, IVarGet(__Usual.ToObject(IVarGet(__Usual.ToObject(oOkno), "Server")), "rodcis"));
                     Send(new __Usual(oHodinyOkno), "hide");
                     return true;
                 }
