@@ -318,7 +318,11 @@ namespace Utilities {
 				}
 
 				cAddSel = "select PoplSuma=SUM(p_dan),PresnaSuma=SUM(zvysp_dan) from " + cTable;
-				cAddSel = cAddSel + " where rodcis=" + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(p_rodcis));
+				if (__Usual.__InexactEquals(p_rodcis, __Usual._NIL)) {
+					cAddSel = cAddSel + " where rodcis IN  (" + Global.Functions.EvidStmt + ")";
+				} else {
+					cAddSel = cAddSel + " where rodcis=" + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(p_rodcis));
+				}
 
 				if (__Usual.__InexactNotEquals(p_rodcis1, __Usual._NIL)) {
 					cAddSel = cAddSel + " and rodcis1=" + XSharp.Core.Functions.AllTrim(XSharp.RT.Functions.Str(p_rodcis1));
