@@ -300,7 +300,7 @@ public static partial class Functions
 
 		if (!Empty(VYB_PARAM("AutomatickeVytvorenieDokladu",t)))
 		{
-			Global.Functions.GAutomatickeVytvorenieDokladu=false;
+			Global.Functions.GAutomatickeVytvorenieDokladu=__Usual.__InexactEquals(VYB_PARAM("AutomatickeVytvorenieDokladu",t),"ano");
 		}
 
 		if (!Empty(VYB_PARAM("KontrolaSplatnosti",t)))
