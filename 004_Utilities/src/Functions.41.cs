@@ -159,12 +159,12 @@ namespace Utilities
                 // tu je dan ze splatky
                 else if (pAktualny)
                 {
-                    // Tax here is the remaining instalment balance. The row filter does not apply
-                    // G_KSPodmienka, but the sum does.
+                    // Tax here is the remaining instalment balance. Both the row filter and the
+                    // sum apply G_KSPodmienka.
                     cSQLStmt = "update " + G_VYMERC + " set dan=";
                     cSQLStmt += "(select SUM(splzvysok) from splatky where rodcis=" + G_VYMERC + ".rodcis" +
                         " and " + G_RokPodmienka + " and " + G_KSPodmienka + ")";
-                    cSQLStmt += " where rodcis in (select rodcis from splatky where " + G_RokPodmienka + " and splzvysok<>0)";
+                    cSQLStmt += " where rodcis in (select rodcis from splatky where " + G_RokPodmienka + " and splzvysok<>0 and " + G_KSPodmienka + ")";
                     if (!(bool)RT.Send(oShellOkno, "StmtExec", cSQLStmt))
                     {
                         RT.Send(oShellOkno, "Rollback");
@@ -747,7 +747,7 @@ namespace Utilities
                 // Each zeroed column is added with a leading comma, so the first one sits right
                 // after "set ". For example, "set ,urok=0,penale=0" becomes "set urok=0,penale=0".
                 cSQLStmt = RT.StrTran(cSQLStmt, "set ,", "set ");
-                if (!(bool)RT.Send(oShellOkno, "StmtExec", cSQLStmt))
+                if (!cSQLStmt.EndsWith("set ") && !(bool)RT.Send(oShellOkno, "StmtExec", cSQLStmt))
                 {
                     RT.Send(oShellOkno, "Rollback");
                     oUtil.EndWindow();
