@@ -266,7 +266,7 @@ namespace Utilities
                     {
                         __Usual fieldType = ((__Array)columns.StructTyp)[checked((int)i) - 1];
                         // Only the C, N, D and L types are written. Any other type is logged again
-                        // for every row and adds no cell to the line.
+                        // for every row and adds an empty cell to the line.
                         if (fieldType == "C")
                         {
                             csv += AllTrim((string)select.FIELDGET(i)) + ";";
@@ -288,6 +288,7 @@ namespace Utilities
                         else
                         {
                             LogMessage("Chyba", "Neznámy typ StructTyp[pocc]=" + fieldType);
+                            csv += ";";
                         }
                     }
 
