@@ -120,7 +120,7 @@ namespace Utilities
                         IVarPut(__Usual.ToObject(IVarGet(__Usual.ToObject(IVarGet(oFormMeta, "Body")), "Adresat")), "Meno", G_MENO);
                         IVarPut(__Usual.ToObject(IVarGet(__Usual.ToObject(IVarGet(oFormMeta, "Body")), "Adresat")), "Priezvisko", G_PRIEZV);
                         IVarPut(__Usual.ToObject(IVarGet(__Usual.ToObject(IVarGet(oFormMeta, "Body")), "Adresat")), "RodnePriezvisko", "");
-                        IVarPut(__Usual.ToObject(IVarGet(__Usual.ToObject(IVarGet(oFormMeta, "Body")), "Adresat")), "DatumNarodenia", "8.8.1951");
+                        IVarPut(__Usual.ToObject(IVarGet(__Usual.ToObject(IVarGet(oFormMeta, "Body")), "Adresat")), "DatumNarodenia", UDatumNarodeniazRC(G_RC));
                         IVarPut(__Usual.ToObject(IVarGet(__Usual.ToObject(IVarGet(oFormMeta, "Body")), "Adresat")), "RodneCislo", G_RC);
                         IVarPut(__Usual.ToObject(IVarGet(__Usual.ToObject(IVarGet(oFormMeta, "Body")), "Adresat")), "ObchodneMenoNazov", "ObchodneMenoNazov");
                         IVarPut(__Usual.ToObject(IVarGet(__Usual.ToObject(IVarGet(oFormMeta, "Body")), "Adresat")), "MenoZastupcu", "MenoZastupcu");
