@@ -157,10 +157,9 @@ namespace Utilities
                 }
             } else {
                 if (Global.Functions.GDatumVS2012lib < CToD("14.09.2022")) {
-                    // Unlike every other call here, this pre-2022 FO call has no empty string
-                    // between eDeskID and personalID, so personalID goes in the third position
-                    // instead of the fourth.
-                    rObj = __Usual.ToObject(__InternalSend(new __Usual(rUMClass), "VratZoznamEDesk", new __Usual[] { "FO", eDeskID, personalID, givenName, familyName, corporateBodyID, prekurzor_kod }));
+                    // Like every other call here, this pre-2022 FO call has an empty string
+                    // between eDeskID and personalID, so personalID goes in the fourth position.
+                    rObj = __Usual.ToObject(__InternalSend(new __Usual(rUMClass), "VratZoznamEDesk", new __Usual[] { "FO", eDeskID, "", personalID, givenName, familyName, corporateBodyID, prekurzor_kod }));
                 } else {
                     rObj = __Usual.ToObject(__InternalSend(new __Usual(rUMClass), "VratZoznamEDesk", new __Usual[] { "FO", eDeskID, "", personalID, "", givenName, familyName, corporateBodyID, prekurzor_kod }));
                 }
