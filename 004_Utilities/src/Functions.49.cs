@@ -132,7 +132,7 @@ namespace Utilities
             csql += "'" + SqlText(pPRIEZVISKO) + "',";
             csql += "'',";
             // In GDPR mode the street and its leading part are blanked here and written to KIRT
-            // after the commit.
+            // before the commit.
             if (__StringEquals(G_UCT_GDPR, "ANO"))
                 csql += "'',";
             else
@@ -195,10 +195,9 @@ namespace Utilities
             csql += "0,";
             csql += "'',";
             csql += "'')";
-            // The ADRESAR row is committed before the KIRT row is written.
+            // In GDPR mode the ADRESAR row is committed together with the KIRT row.
             if (Send(oShellOkno, "StmtExec", csql))
             {
-                Send(oShellOkno, "Commit");
                 if (G_THINK || __StringEquals(Lower(SQL_KOD_LOGIN), "devuser"))
                 {
                     LogMessage("THINK/devuser-INSERT INTO SAMONEUR.DBO.ADRESAR", csql);
@@ -220,6 +219,10 @@ namespace Utilities
                         Send(oShellOkno, "Rollback");
                         return "";
                     }
+                }
+                else
+                {
+                    Send(oShellOkno, "Commit");
                 }
                 return AllTrim(Str(wID_ADR + 1));
             }
