@@ -530,6 +530,7 @@ for (i=1; i<=RT.IVarGet(__Usual.ToObject(pListWindow), "ItemCount"); i++)
         }
     }
 }
+RT.__InternalSend(pListWindow, "show");
 OZT(pvalue, "Zadaná hodnota sa nenašla");
 return 1;
 }
@@ -558,12 +559,17 @@ if(RT.Empty(pSeconds))
 else
 {
     // The loop compares against Seconds(), which counts from midnight, so a wait that crosses
-    // midnight only ends after the next day's count goes above start + pSeconds.
+    // midnight adds a full day to the count after it resets.
     start = Core.Seconds();
     for(;;)
     {
         i++;
-        if(Core.Seconds() > start + pSeconds)
+        var now = Core.Seconds();
+        if(now < start)
+        {
+            now += 86400;
+        }
+        if(now > start + pSeconds)
         {
             break;
         }
