@@ -79,7 +79,7 @@ namespace Utilities
 			}
 			// Falls back to the street list when no register row exists or its street name is
 			// blank. A row reported as duplicate returns above and never reaches the fallback.
-			if (Empty(aArray[0]))
+			if (Len(aArray) == 0 || Empty(aArray[0]))
 			{
 				aArray = new __Array(new __Usual[0]);
 				cCommand = "select * from CISULIC where id_ulica=" + AllTrim(Str(pid_ulica));
