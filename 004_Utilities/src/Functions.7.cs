@@ -30,7 +30,7 @@ namespace Utilities
             if (__Usual.__InexactEquals(pErrOznam, __Usual._NIL)) { pErrOznam = (__Usual)(true); };
             if (__Usual.__InexactEquals(pZG_ROK, __Usual._NIL)) { pZG_ROK = (__Usual)(false); };
             int result;
-            if (__Usual.__InexactEquals(DatumOd, (__Usual)__Date.NullDate()) || __Usual.__InexactEquals(DatumDo, (__Usual)__Date.NullDate()))
+            if (__Usual.__InexactEquals(DatumOd, (__Usual)__Date.NullDate()) != __Usual.__InexactEquals(DatumDo, (__Usual)__Date.NullDate()))
             {
                 result = 0;
             }
