@@ -115,18 +115,15 @@ namespace Utilities
                     return __Usual._NIL;
                 }
                 server = select;
-                // An empty result ends the whole check here, including the range check below.
-                if ((bool)server.EoF && (bool)server.BoF)
+                // An empty result lists nothing here; the range check below still runs.
+                if (!((bool)server.EoF && (bool)server.BoF))
                 {
-                    server.Close();
-                    return __Usual._NIL;
-                }
-
-                summary += "\r\n";
-                while (!(bool)server.EoF)
-                {
-                    summary += FormatRow(server);
-                    server.Skip();
+                    summary += "\r\n";
+                    while (!(bool)server.EoF)
+                    {
+                        summary += FormatRow(server);
+                        server.Skip();
+                    }
                 }
                 server.Close();
             }

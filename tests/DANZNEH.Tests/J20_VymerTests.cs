@@ -53,6 +53,20 @@ namespace DANZNEH.Tests
 				U.btnRozdelenieABC_2022(false);
 			}
 			Assert.Equal("3|2|4", (string)Sql.Hodnota("select string_agg(pom_ind::text, '|' order by rodcis) from evidpopl where rodcis between 2021 and 2023"));
+
+			// a payer with no pom_ind yet does not stop the check: a wrongly split payer is still set right
+			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko, pom_ind) values (2024, 'Bílá', null)");
+			Sql.Prikaz("insert into eskratka (rodcis, ks, rozdel) values (2024, '02', 2)");
+			Sql.Prikaz("update evidpopl set pom_ind=4 where rodcis=2022");
+			using (new Agenda006())
+			{
+				G_DANZNEHN = true;
+				G_ROZDEL = 2;
+				G_PODMIENKA = "pom_ind=1";
+				Program.Odpoved = 6;
+				U.btnRozdelenieABC_2022(false);
+			}
+			Assert.Equal(2, (int)Sql.Hodnota("select pom_ind from evidpopl where rodcis=2022"));
 		}
 
 		[Fact]
