@@ -108,11 +108,11 @@ namespace Utilities
 					return false;
 				}
 
-				// The second pass fills only rows still without an id, so it does not overwrite
-				// the ids set by the first pass.
+				// The second pass handles only rows without an orientation-number match, so it does
+				// not overwrite the ids set by the first pass.
 				sql = "update sub_pes" + Global.Functions.G_ROK + " set id_chovpr=(select id_ulica from " + Global.Functions.G_EVIDOBYV + ".dbo.eo_ulica where RTRIM(ulica)+' '+RTRIM(sup_cislo)=rtrim(sub_pes" + Global.Functions.G_ROK + ".chovpr) and or_cislo=0)";
 				sql = sql + " where tmst in " + tmstList;
-				sql = sql + " and (id_chovpr=0 or id_chovpr is null)";
+				sql = sql + " and not exists (select 1 from " + Global.Functions.G_EVIDOBYV + ".dbo.eo_ulica where RTRIM(ulica)+' '+RTRIM(or_cislo)+RTRIM(or_cislo1)=rtrim(sub_pes" + Global.Functions.G_ROK + ".chovpr))";
 				sql = sql + " and chovpr in (select RTRIM(ulica)+' '+RTRIM(sup_cislo) from " + Global.Functions.G_EVIDOBYV + ".dbo.eo_ulica where or_cislo=0)";
 				if (!(bool)XSharp.RT.Functions.Send(Global.Functions.oShellOkno, "StmtExec", sql))
 				{
