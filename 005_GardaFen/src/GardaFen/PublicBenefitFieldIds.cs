@@ -91,7 +91,7 @@ namespace GardaFen
 		internal const int W_VEREJPB_TXTTOVZNACKA = 172;
 		internal const int W_VEREJPB_TXTCISPREUKAZ = 173;
 		/// <summary>
-		/// 171 to 200 are the electronic filing, customer and parking-zone ids. Their values
+		/// 171 to 202 are the electronic filing, customer and parking-zone ids. Their values
 		/// interleave with their source order, so a new id needs a check against the whole list.
 		/// </summary>
 		internal const int W_VEREJPB_ID_UPVS = 175;
@@ -125,10 +125,10 @@ namespace GardaFen
 		/// declared at the end.
 		/// </summary>
 		internal const int W_VEREJPB_PARKZONA = 112;
-		internal const int W_VEREJPB_ZAKAZNIK = 199;
+		internal const int W_VEREJPB_ZAKAZNIK = 201;
 		internal const int W_VEREJPB_ZAKAZNIKTEXT = 200;
 		internal const int W_VEREJPB_UMIESTNENIE2 = 110;
-		internal const int W_VEREJPB_UMIESTNENIE2TEXT = 200;
+		internal const int W_VEREJPB_UMIESTNENIE2TEXT = 202;
 	#endregion
 	}
 }
