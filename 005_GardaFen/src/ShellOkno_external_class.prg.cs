@@ -303,7 +303,7 @@ public partial class ShellOkno_external_class : ShellOkno
 								nSpl = (__Float)((DataServer)oSel2).FIELDGET("spl" + cPom);
 								// An installment with no due date is always counted, whatever the
 								// period.
-								if (!Rt.Empty(dSpl) ? (dSpl >= Global.Functions.G_DATUMOD && dSpl <= Global.Functions.G_DATUMDO) : true)
+								if (!Rt.Empty(dSpl) ? (dSpl >= Global.Functions.G_DATUMOD && (Rt.Empty(Global.Functions.G_DATUMDO) || dSpl <= Global.Functions.G_DATUMDO)) : true)
 								{
 									upoc = (__Usual)((__Float)upoc + nSpl); nSuma = nSuma + nSpl;
 								}
@@ -323,12 +323,12 @@ public partial class ShellOkno_external_class : ShellOkno
 					{
 						dat = Rt.CToD((string)((DataServer)oSQLSelect).FIELDGET(ControlSymbols._platnod));
 						d = Rt.CToD((string)((DataServer)oSQLSelect).FIELDGET(ControlSymbols._platndo));
-						if (!(Rt.Empty(dat) && Rt.Empty(dat)))
+						if (!(Rt.Empty(dat) && Rt.Empty(d)))
 						{
 							// The contract is skipped when the period ends before its validity
 							// starts or begins after it ends. Example: validity 01.03 to 31.12
 							// with a period of 01.01 to 28.02 is skipped.
-							if (Global.Functions.G_DATUMDO < dat || Global.Functions.G_DATUMOD > d)
+							if ((!Rt.Empty(Global.Functions.G_DATUMDO) && Global.Functions.G_DATUMDO < dat) || (!Rt.Empty(d) && Global.Functions.G_DATUMOD > d))
 							{
 								((DataServer)oSQLSelect).Skip();
 								continue;
@@ -687,7 +687,11 @@ public partial class ShellOkno_external_class : ShellOkno
 						}
 						if (__Usual.__InexactEquals(((__Array)nedopl1)[i - 1], __Usual._NIL))
 						{
-							((__Array)nedopl1)[i - 1] = 0; ((__Array)rodcis1)[i - 1] = " "; ((__Array)pl)[i - 1] = 0;
+							((__Array)nedopl1)[i - 1] = 0; ((__Array)rodcis1)[i - 1] = " ";
+						}
+						if (__Usual.__InexactEquals(((__Array)pl)[i - 1], __Usual._NIL))
+						{
+							((__Array)pl)[i - 1] = 0;
 						}
 					}
 					for (i = 1; (__Usual)i <= nPoc; i++)

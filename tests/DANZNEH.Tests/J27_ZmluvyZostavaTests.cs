@@ -125,6 +125,16 @@ namespace DANZNEH.Tests
 			Assert.Equal($"|Zmluvná2705 Eva Ing.|Z2705|90.00|40.00|01.04.{Rok}|50.00|7|20.00|10.00|01.06.{Rok}|10.00|60.00|60.00",
 				Riadok("select trim(varsym)||'|'||trim(poplatnik)||'|'||trim(evc)||'|'||predpis||'|'||trim(uhrada)||'|'||trim(datuhr)||'|'||zvysok||'|'||trim(polozka)||'|'||suma_polozky||'|'||uhrada_polozky||'|'||trim(datuhr_polozky)||'|'||trim(zvysok_polozky)||'|'||trim(saldo)||'|'||saldo1 from zmluvyzost where rodcis=2705"));
 			Assert.Contains(GuiSeam.Messages, m => m.StartsWith("Zostava:"));
+
+			// a period with no end takes a contract valid from a date and with no end date
+			Sql.Prikaz("update zmluvy set platnod='01.02." + Rok + "' where rodcis=2705");
+			Program.Dialogy.Enqueue(oOkno =>
+			{
+				oOkno.GetControl("DatumOd").UserInput("01.03." + Rok);
+				oOkno.GetControl("btnOK").UserInput(true);
+			});
+			Assert.True((bool)Zostava("BuildContractStatement005"));
+			Assert.Equal($"Zmluvná2705 Eva Ing.|90.00", Riadok("select trim(poplatnik)||'|'||predpis from zmluvyzost where rodcis=2705"));
 		}
 	}
 }
