@@ -169,7 +169,7 @@ public partial class W_Verej : DataWindow
                     }
                     else
                     {
-                        if (oDCDNI.Value > 180)
+                        if (oDCDNI.Value >= 180)
                         {
                             oDCSADZBA.Value = Global.Functions.G_A_OBYV[(int)poz - 1];
                         }
@@ -256,7 +256,7 @@ public partial class W_Verej : DataWindow
                     }
                     else
                     {
-                        if (oDCDNI.Value > 180)
+                        if (oDCDNI.Value >= 180)
                         {
                             oDCSADZBA.Value = Global.Functions.G_A_OBYV[(int)poz - 1];
                         }

@@ -31,6 +31,15 @@ namespace DANZNEH.Tests
 				Assert.Equal(31, (int)oOkno.GetControl("DNI").Value);
 				oOkno.DoMenuCommand("_Návrat");
 				Assert.Equal("12.00|31|186.00", Sql.Hodnota("select vymera||'|'||dni||'|'||p_dan from verej where tmst='J32A'").ToString());
+
+				// Obrovel: a kind-b space taken for 180 days or more has the long-term rate
+				Sql.Prikaz("insert into ciskoef (skratka, popis, druh, pzakl, param1, param2, pobyv) values ('VER', 'b J32 kiosk', 'b', 0.5, 1, 2, 3)");
+				Sql.Prikaz("insert into verej (tmst, rodcis, rodcis1, druh, datumod, datumdo, vymera) values ('J32C', 3201, 2, 'b J32 kiosk', '2026-01-01', '2026-06-29', 10)");
+				G_VERSION = "Obrovel";
+				DataWindow oKiosk = J30_W_AlkoholTests.Otvor("Verej006", 3201, "J32C");
+				Assert.Equal(5400.0, Poplatok(oKiosk, 10));
+				Assert.Equal(180, (int)oKiosk.GetControl("DNI").Value);
+				oKiosk.DoMenuCommand("_Návrat");
 			}
 		}
 
