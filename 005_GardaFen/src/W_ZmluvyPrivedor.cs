@@ -97,7 +97,7 @@ public partial class W_ZmluvyPrivedor : VO.DataWindow
 					cComm += ",0,-sumadokl";
 				}
 				cComm += ",StavRegZaznamu";
-				cComm += " from DOKLADY where " + G_RokPodmienka + " and rodcis=" + Core.AllTrim(RT.Str(G_RODCIS));
+				cComm += " from DOKLADY where " + G_RokPodmienka + " and KS='" + SqlText((string)G_INDKS[0]) + "' and rodcis=" + Core.AllTrim(RT.Str(G_RODCIS));
 				cComm += " and rodcis2=" + Core.AllTrim(RT.Str(nRodcis2));
 				cComm += " and sumadokl=" + RT.StrTran(RT.Str(nSumadokl, 12, 2), ",", ".");
 				cComm += " and druhpredpisu='6'";       // predpis sa da ulozit dopredu ( akonjak vznikol )

@@ -15,6 +15,7 @@ namespace DANZNEH.Tests
 			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko, prav) values (3101, 'Výčap', '.F.')");
 			Sql.Prikaz("insert into alkohol (tmst, a_rok, rodcis, rodcis1, datumod, datumdo, p_dan) values ('J31A', '" + G_ROK + "', 3101, 1, '2026-01-01', '2026-12-31', 50)");
 			Sql.Prikaz("insert into doklady (tmst, a_rok, ks, rodcis, rodcis1, rodcis2, popis, sumadokl, druhpredpisu) values ('J31D', '" + G_ROK + "', '" + G_INDKS[0] + "', 3101, 7, 1, 'J31 výmer', 50, '6')");
+			Sql.Prikaz("insert into doklady (tmst, a_rok, ks, rodcis, rodcis1, rodcis2, popis, sumadokl, druhpredpisu) values ('J31E', '" + G_ROK + "', 'J9', 3101, 3, 1, 'J31 iný', 50, '6')");
 			Control oCelkovo = oEvidOkno.GetControl("CheckBox2");
 			// the register shows its rows as a browse; the overall view's box stands above them
 			Assert.Single(oEvidOkno.Form.Controls.Find("CheckBox2", false));
@@ -26,6 +27,9 @@ namespace DANZNEH.Tests
 				Program.Odpoved = 6;
 				oOkno.DoMenuCommand("Užívateľ__9");
 				Assert.Equal(-3101, (int)Sql.Hodnota("select rodcis from alkohol where tmst='J31A'"));
+				// a document of another fee code with the same keys and amount is not offset
+				Assert.Equal("1", Sql.Hodnota("select count(*) from doklady where rodcis=3101 and sumadokl<0").ToString());
+				Sql.Prikaz("delete from doklady where tmst='J31E'");
 				Assert.Equal("J31 výmer|-50.00|8|-50.00", Sql.Hodnota("select popis||'|'||sumadokl||'|'||rodcis1||'|'||sumazost from doklady where rodcis=3101 and tmst<>'J31D'").ToString());
 
 				J30_W_AlkoholTests.Najdi(oOkno, "J31A");
