@@ -210,6 +210,7 @@ public partial class W_OdpadyTelvanex : VO.DataWindow {
 		bool PZmena;
 		// Read before the update, the stored p_dan decides whether a journal entry is written and
 		// is passed to it as the old value. After the update it would equal the control.
+		XSharp.__Usual StaraDan = RT.IVarGet(XSharp.__Usual.ToObject(PPOIN), "p_dan");
 		PZmena = !(RT.IVarGet(XSharp.__Usual.ToObject(PPOIN), "p_dan") == oDCP_DAN.Value);
 		cSqlOdpStr = "update " + (string)Global.Functions.G_FORMAT[0] + " set rodcis=" + Core.AllTrim(RT.Str(oDCRODCIS.Value));
 		cSqlOdpStr += ",priezvisko='" + EscapeSqlText(Core.AllTrim((string)oDCPRIEZVISKO.Value)) + "'";
@@ -274,7 +275,7 @@ public partial class W_OdpadyTelvanex : VO.DataWindow {
 		// cleared so a second save does not journal again.
 		if (this.BolaZmena) {
 			if (PZmena) {
-				RT.Send(this.Owner, "P_Zurnal", RT.IVarGet(XSharp.__Usual.ToObject(PPOIN), "tmst"), Global.Functions.CCODE, this.oDCRODCIS.Value, "U", "M", "odpady", this.oDCP_DAN.Value, XSharp.__Usual._NIL, RT.IVarGet(XSharp.__Usual.ToObject(PPOIN), "p_dan"));
+				RT.Send(this.Owner, "P_Zurnal", RT.IVarGet(XSharp.__Usual.ToObject(PPOIN), "tmst"), Global.Functions.CCODE, this.oDCRODCIS.Value, "U", "M", "odpady", this.oDCP_DAN.Value, XSharp.__Usual._NIL, StaraDan);
 			}
 			this.BolaZmena = false;
 		}
