@@ -54,7 +54,7 @@ create table samo.paramsam (
 insert into samo.paramsam (kod, hodnota) values ('HASH_LOGIN', 'NIE'), ('KOHESDL', '6');
 insert into samo.a_user (uzivatel, heslo) values ('SPRAVCA', 'Start2026');
 
--- vs (J24, DMS and ÚPVS): the DMS register in the accounting database, the link from a submission
+-- vs (DMS and ÚPVS): the DMS register in the accounting database, the link from a submission
 -- to its documents, and the submission columns of the fee table (G_FORMAT[0])
 create table if not exists samo.dms_metadata (
   id integer primary key,
@@ -154,7 +154,7 @@ create table if not exists posta.r_zaznam (
 );
 create table if not exists posta.paramsam (kod varchar(20) primary key, hodnota varchar(254) default '');
 
--- 002_POMOCNE (J7-J10): the tables of the documents, penalty, instalment and interest windows
+-- 002_POMOCNE: the tables of the documents, penalty, instalment and interest windows
 -- The first 40 columns in the order of the original table: InsertIntoDoklady (004) and the
 -- W_Verej copy (005) write rows by position.
 create table if not exists doklady (
@@ -216,7 +216,7 @@ create table if not exists penale (
   zuhrady numeric(12,2) default 0,
   pozn varchar(60) default ''
 );
--- J8: the ECB rates that the penalty window's panel PnlSadzbaECB lists, newest first.
+-- The ECB rates that the penalty window's panel PnlSadzbaECB lists, newest first.
 create table if not exists sadzbaecb (platnaod date primary key, sadzba numeric(6,2) not null);
 -- splatky: AktPocetSplatokDovyrub2013 writes its 66 columns by position (c03, c51-c55, c62, c66: no code names them)
 create table if not exists splatky (
@@ -266,7 +266,7 @@ create table if not exists urok (
   urok numeric(12,2) default 0
 );
 
--- 005_GardaFen (J27, J28): the overall contract reports and the NextForm import. The contract
+-- 005_GardaFen: the overall contract reports and the NextForm import. The contract
 -- table (G_FORMAT[0] of the contract agenda), its code lists (ciszml/cispredmet + G_INDKS[0]),
 -- arrears, payments (G_DBUHRADY), fines, interest, later assessments, instalments, the
 -- assessment table G_VYMERC and the report table zmluvyzost; zmluvyzost<KS> the reports make.
@@ -388,7 +388,7 @@ create table if not exists zmluvyzost (
   saldo1 numeric(14,2) default 0
 );
 
--- 003_Uctovnictvo (J11, J12): the monthly transfer of prescriptions to accounting. Its work table
+-- 003_Uctovnictvo: the monthly transfer of prescriptions to accounting. Its work table
 -- (the windows drop and create it again), the accounting database's fee codes of the year and the
 -- prescriptions with their items that the transfer posts (zapisFAK writes 48 values by position,
 -- zapPOLFAK 27; r31 and r39-r48 take the zero and the blanks zapisFAK writes without naming them).
@@ -436,7 +436,7 @@ create table if not exists samo.polozky (
   valuta numeric(12,2), mena varchar(3), akcia varchar(20), dphupl varchar(5), ico varchar(12), cispol varchar(20)
 );
 
--- 004_Utilities (J13, J16-J22, J25): the services, street checks, address book, sums, register
+-- 004_Utilities: the services, street checks, address book, sums, register
 -- maintenance, documents, exports and code lists. The year tables (<name><year>) are made for the
 -- current year, the year the program starts in, and the year before.
 alter table evidpopl add column if not exists obecp integer default 0;
@@ -495,7 +495,7 @@ begin
       'ks varchar(10) default '''', poplatok numeric(12,2) default 0, cspisu numeric(12,2) default 0)', 'spravpop_cisel' || r);
   end loop;
 end $$;
--- the library calls of J16-J22, J25: the register's row key, the population register's
+-- the library calls of 004_Utilities: the register's row key, the population register's
 -- streets (G_EVIDOBYV), the saved parameters of an agenda, the services, the cadastre's owners (G_IKNtext),
 -- a document's split, the registry's workflow, and the year's dog and vending-machine tables with their
 -- sub_ tables; e_skratka<year> is the payer-to-code table G_DBESKRATKA under the year's name
@@ -581,7 +581,7 @@ create table if not exists samo.adresar (
 );
 create table if not exists samo.kirt (kiri integer primary key, ulica varchar(60) default '', ulica_nazov varchar(60) default '');
 
--- 005_GardaFen windows (okna005, J30-J35): the alcohol and tobacco fee, the public-space fees (W_Verej,
+-- 005_GardaFen windows (okna005): the alcohol and tobacco fee, the public-space fees (W_Verej,
 -- W_VerejZB) and the property tax of flats (VyrubOkno on G_DBBYT = byt<year>). SQL Server reads the
 -- program's 'dd.mm.yyyy' date texts day first (Slovak dateformat dmy); the database does the same.
 do $$ begin execute format('alter database %I set datestyle = %L', current_database(), 'ISO, DMY'); end $$;
@@ -634,7 +634,7 @@ begin
   end loop;
 end $$;
 
--- 006_Z23pelnevik (J36-J42): the coefficient lists (NaplnKoef), the fee tables of waste (odpady in the
+-- 006_Z23pelnevik: the coefficient lists (NaplnKoef), the fee tables of waste (odpady in the
 -- layout InsOdpadyTelvanex writes by position, odpady_zemne in InsOdpadyZemne's, odpady_zoznam the
 -- person list) and graves (InsHrobZemne) of this year and the last, sewage of the year; for the transfer of sewage payments
 -- (NaplnUhrady) the sewage and payment tables, the accounting database's payments and the work

@@ -7,7 +7,7 @@ using RT = XSharp.RT.Functions;
 using Core = XSharp.Core.Functions;
 
 /// <summary>
-/// The shell's items for 004_Utilities (jobs J13, J16-J22, J25) and the shell methods the 004
+/// The shell's items for 004_Utilities and the shell methods the 004
 /// functions send it: the tax of a payer's objects, the work journal, the instalments, and the
 /// update of everything before the overall assessment.
 /// </summary>
@@ -109,21 +109,21 @@ public partial class ShellOkno
 
 	// ---- the menu items of the 004 jobs
 
-	/// <summary>J13: the error protocol of the bulk print (dbo.oztwrite, kind 3) as a text file.</summary>
+	/// <summary>The error protocol of the bulk print (dbo.oztwrite, kind 3) as a text file.</summary>
 	[ClipperCallingConvention(new string[] { })]
 	public __Usual ProtokolChybTlace(params __Usual[] x)
 	{
 		return ZobrazOztWrite(3);
 	}
 
-	/// <summary>J16: the street ids of the waste fee table repaired from the street register CISULIC.</summary>
+	/// <summary>The street ids of the waste fee table repaired from the street register CISULIC.</summary>
 	[ClipperCallingConvention(new string[] { })]
 	public __Usual OpravaIdUlicOdpady(params __Usual[] x)
 	{
 		return KontrolaIdUlicaCisUlic(false);
 	}
 
-	/// <summary>J17: the payer asked for goes to the accounting address book; its address id is shown.</summary>
+	/// <summary>The payer asked for goes to the accounting address book; its address id is shown.</summary>
 	[ClipperCallingConvention(new string[] { })]
 	public __Usual PoplatnikDoAdresara(params __Usual[] x)
 	{
@@ -140,7 +140,7 @@ public partial class ShellOkno
 		return cIdAdr;
 	}
 
-	/// <summary>J18: an amount asked for, rounded in the ways the fees use.</summary>
+	/// <summary>An amount asked for, rounded in the ways the fees use.</summary>
 	[ClipperCallingConvention(new string[] { })]
 	public __Usual ZaokruhlenieSumy(params __Usual[] x)
 	{
@@ -158,7 +158,7 @@ public partial class ShellOkno
 		return cText;
 	}
 
-	/// <summary>J19: how many records the payer asked for has in the fee, tax and payment tables.</summary>
+	/// <summary>How many records the payer asked for has in the fee, tax and payment tables.</summary>
 	[ClipperCallingConvention(new string[] { })]
 	public __Usual ZaznamyPoplatnika(params __Usual[] x)
 	{
@@ -173,14 +173,14 @@ public partial class ShellOkno
 		return cText;
 	}
 
-	/// <summary>J20: the overall assessment table G_VYMERC computed anew for every payer.</summary>
+	/// <summary>The overall assessment table G_VYMERC computed anew for every payer.</summary>
 	[ClipperCallingConvention(new string[] { })]
 	public __Usual CelkovyVymer(params __Usual[] x)
 	{
 		return AktualizujVymer();
 	}
 
-	/// <summary>J21: a document of the amount asked for, for the payer asked for, with its journal row.</summary>
+	/// <summary>A document of the amount asked for, for the payer asked for, with its journal row.</summary>
 	[ClipperCallingConvention(new string[] { })]
 	public __Usual NovyDoklad(params __Usual[] x)
 	{
@@ -199,14 +199,14 @@ public partial class ShellOkno
 			RT.DToC(RT.Today()), "Doklad", "", __Usual._NIL);
 	}
 
-	/// <summary>J22: the payer register exported to poplatnici.csv in the temporary folder.</summary>
+	/// <summary>The payer register exported to poplatnici.csv in the temporary folder.</summary>
 	[ClipperCallingConvention(new string[] { })]
 	public __Usual ExportPoplatnikov(params __Usual[] x)
 	{
 		return SQLExportDoCSV(G_TEMP_TXT + "\\poplatnici", "select rodcis,priezvisko,ulica from evidpopl order by rodcis");
 	}
 
-	/// <summary>J25: the fee rates of the agenda's payment code (SpravPop_cisel of the year).</summary>
+	/// <summary>The fee rates of the agenda's payment code (SpravPop_cisel of the year).</summary>
 	[ClipperCallingConvention(new string[] { })]
 	public __Usual SadzbyPoplatku(params __Usual[] x)
 	{

@@ -150,7 +150,7 @@ public partial class ShellOkno
 		return Core.AllTrim(nOrder < 0 ? cWhere : cWhere.Substring(0, nOrder));
 	}
 
-	// ---- the browse commands (J15)
+	// ---- the browse commands
 	/// <summary>The register and the overall assessment take a new ordering or filter when opened again; the fee window reopened itself.</summary>
 	__Usual Obnov(DataWindow oOkno)
 	{
@@ -216,7 +216,7 @@ public partial class ShellOkno
 		return F_Návrat(__Usual._NIL, Aktualne());
 	}
 
-	// ---- the simple dialogs and the help (J14)
+	// ---- the simple dialogs and the help
 	[ClipperCallingConvention(new string[] { })]
 	public virtual __Usual ZadajHodnotu(params __Usual[] x)
 	{
@@ -259,7 +259,7 @@ public partial class ShellOkno
 		return btnHelp("danzneh.rtf");
 	}
 
-	// ---- the 004 windows (J26)
+	// ---- the 004 windows
 	[ClipperCallingConvention(new string[] { })]
 	public virtual __Usual Posta(params __Usual[] x)
 	{

@@ -6,7 +6,7 @@ using static Utilities.Functions;
 using RT = XSharp.RT.Functions;
 
 /// <summary>
-/// J23 (barcodes and QR codes) and J24 (DMS, ÚPVS, IRSP and identity services) on the shell's
+/// The barcodes and QR codes and the DMS, ÚPVS, IRSP and identity services on the shell's
 /// menu: each item asks for its values and calls the 004 function, which reaches the maker's
 /// library through GOLEAutoObjectTrimel / GOLEAutoObjectFenrevia.
 /// </summary>
