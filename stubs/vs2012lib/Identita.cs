@@ -75,7 +75,7 @@ namespace vs2012lib
 	/// <summary>VratZoznamEDesk as TUCS and IRSP2 answer it.</summary>
 	public abstract class EDeskKlient : SluzbaKlient
 	{
-		// The argument lists the program uses (Functions.46): 8 (older) and 9 (newer) values.
+		// The argument lists the program uses (VratIdentitu_IRSP2 and VratIdentitu_RB_TEAM): 8 (older) and 9 (newer) values.
 		public Vysledok VratZoznamEDesk(object typ, object eDeskID, object x, object rc, object meno, object priezvisko, object ico, object prekurzor) =>
 			Zoznam(eDeskID, meno, priezvisko, rc, ico);
 		public Vysledok VratZoznamEDesk(object typ, object eDeskID, object x, object rc, object y, object meno, object priezvisko, object ico, object prekurzor) =>
