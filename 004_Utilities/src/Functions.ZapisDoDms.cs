@@ -22,7 +22,7 @@ namespace Utilities
 			object oMetadata;
 			__Usual oDms;
 			__Usual ores;
-			SQLSelect oSQLDripitky;
+			SQLSelect oSQLZaznam;
 			int nID;
 			string mServerName;
 			string mSQLprikaz;
@@ -87,10 +87,10 @@ namespace Utilities
 				// Single quotes in the id are doubled to keep it inside the SQL literal; the year
 				// is concatenated unquoted.
 				mSQLprikaz = "select * from " + G_POSTA_DATABAZA + ".dbo.r_zaznam where rok_dennik=" + mEVC_rok + " and id_zaznam='" + AsString(pID_ZAZNAM).Replace("'", "''") + "'";
-				oSQLDripitky = new SQLSelect(mSQLprikaz, oSpojenie1);
-				oSQLDripitky.Execute();
+				oSQLZaznam = new SQLSelect(mSQLprikaz, oSpojenie1);
+				oSQLZaznam.Execute();
 				// On a query error nothing is sent to the DMS.
-				if (!(bool)ShowSelError_xide(false, false, oSQLDripitky))
+				if (!(bool)ShowSelError_xide(false, false, oSQLZaznam))
 				{
 					LogMessage("WS_ZapisDoDMS", mSQLprikaz);
 					return __Usual._NIL;
@@ -100,19 +100,19 @@ namespace Utilities
 				IVarPut(oMetadata, "VZNIK", "Vlastný");
 				IVarPut(oMetadata, "DRUH", "Pošta");
 
-				mSmerPosty = (string)oSQLDripitky.FIELDGET(DbColumnNames._smer_posty);
-				mNazov = (string)oSQLDripitky.FIELDGET(DbColumnNames._vec);
-				mCislo_zaznamu = (string)oSQLDripitky.FIELDGET(DbColumnNames._cislo_konania);
+				mSmerPosty = (string)oSQLZaznam.FIELDGET(DbColumnNames._smer_posty);
+				mNazov = (string)oSQLZaznam.FIELDGET(DbColumnNames._vec);
+				mCislo_zaznamu = (string)oSQLZaznam.FIELDGET(DbColumnNames._cislo_konania);
 				// Detail fields are cut to 20 characters, the note below to 100.
-				mDetail1 = SubStr(oSQLDripitky.FIELDGET(DbColumnNames._druh_posty1), 1, 20);
-				mDetail2 = SubStr(oSQLDripitky.FIELDGET(DbColumnNames._druh_posty2), 1, 20);
-				nEVCZaznam_rok = (int)oSQLDripitky.FIELDGET(DbColumnNames._evc_zaznam_rok);
+				mDetail1 = SubStr(oSQLZaznam.FIELDGET(DbColumnNames._druh_posty1), 1, 20);
+				mDetail2 = SubStr(oSQLZaznam.FIELDGET(DbColumnNames._druh_posty2), 1, 20);
+				nEVCZaznam_rok = (int)oSQLZaznam.FIELDGET(DbColumnNames._evc_zaznam_rok);
 				// Direction "O" takes the assigned-to fields; any other direction takes the
 				// sent-by fields.
-				mPozn = SubStr((__Usual.__InexactEquals(oSQLDripitky.FIELDGET(DbColumnNames._smer_posty), "O") ? oSQLDripitky.FIELDGET(DbColumnNames._pridelene_popis) : oSQLDripitky.FIELDGET(DbColumnNames._odoslane_popis)), 1, 100);
-				mAutor_nazov = (string)(__Usual.__InexactEquals(oSQLDripitky.FIELDGET(DbColumnNames._smer_posty), "O") ? oSQLDripitky.FIELDGET(DbColumnNames._pridelene_komu) : oSQLDripitky.FIELDGET(DbColumnNames._odoslane_kto));
-				mOstatny_udaj = (string)oSQLDripitky.FIELDGET(DbColumnNames._druh_media);
-				nRok = (int)oSQLDripitky.FIELDGET(DbColumnNames._rok_dennik);
+				mPozn = SubStr((__Usual.__InexactEquals(oSQLZaznam.FIELDGET(DbColumnNames._smer_posty), "O") ? oSQLZaznam.FIELDGET(DbColumnNames._pridelene_popis) : oSQLZaznam.FIELDGET(DbColumnNames._odoslane_popis)), 1, 100);
+				mAutor_nazov = (string)(__Usual.__InexactEquals(oSQLZaznam.FIELDGET(DbColumnNames._smer_posty), "O") ? oSQLZaznam.FIELDGET(DbColumnNames._pridelene_komu) : oSQLZaznam.FIELDGET(DbColumnNames._odoslane_kto));
+				mOstatny_udaj = (string)oSQLZaznam.FIELDGET(DbColumnNames._druh_media);
+				nRok = (int)oSQLZaznam.FIELDGET(DbColumnNames._rok_dennik);
 				IVarPut(oMetadata, "TYP", mSmerPosty);
 				IVarPut(oMetadata, "NAZOV", AllTrim(mNazov));
 				IVarPut(oMetadata, "POPIS", AllTrim(mCislo_zaznamu));
@@ -123,7 +123,7 @@ namespace Utilities
 				IVarPut(oMetadata, "AUTOR_NAZ", AllTrim(mPozn));
 				// AUTOR_IDADR is set only for rows whose interna flag is "N", as the numeric value
 				// of the chosen person field.
-				if (__Usual.__InexactEquals(oSQLDripitky.FIELDGET(DbColumnNames._interna), "N"))
+				if (__Usual.__InexactEquals(oSQLZaznam.FIELDGET(DbColumnNames._interna), "N"))
 				{
 					IVarPut(oMetadata, "AUTOR_IDADR", Val(mAutor_nazov));
 				}
@@ -133,7 +133,7 @@ namespace Utilities
 
 				IVarPut(oMetadata, "PRISTUP", "xxxx");
 
-				oSQLDripitky.Close();
+				oSQLZaznam.Close();
 			}
 			else if (__Usual.__InexactEquals(pDruh, "iba DMS"))
 			{
