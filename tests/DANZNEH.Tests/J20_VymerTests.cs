@@ -39,11 +39,9 @@ namespace DANZNEH.Tests
 			}
 		}
 
-		[Fact]
-		public void J20_PayersAreSplitAmongClerksBySurname()
+		/// <summary>The split by surname on the property-tax agenda (rozdel 2), its repair confirmed.</summary>
+		static void Rozdel()
 		{
-			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko, pom_ind) values (2021, 'Novák', 0), (2022, 'Horváth', 1), (2023, 'Tóth', 4)");
-			Sql.Prikaz("insert into eskratka (rodcis, ks, rozdel) values (2021, '02', 2), (2022, '02', 2), (2023, '02', 2)");
 			using (new Agenda006())
 			{
 				G_DANZNEHN = true;
@@ -52,20 +50,21 @@ namespace DANZNEH.Tests
 				Program.Odpoved = 6;
 				U.btnRozdelenieABC_2022(false);
 			}
+		}
+
+		[Fact]
+		public void J20_PayersAreSplitAmongClerksBySurname()
+		{
+			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko, pom_ind) values (2021, 'Novák', 0), (2022, 'Horváth', 1), (2023, 'Tóth', 4)");
+			Sql.Prikaz("insert into eskratka (rodcis, ks, rozdel) values (2021, '02', 2), (2022, '02', 2), (2023, '02', 2)");
+			Rozdel();
 			Assert.Equal("3|2|4", (string)Sql.Hodnota("select string_agg(pom_ind::text, '|' order by rodcis) from evidpopl where rodcis between 2021 and 2023"));
 
 			// a payer with no pom_ind yet does not stop the check: a wrongly split payer is still set right
 			Sql.Prikaz("insert into evidpopl (rodcis, priezvisko, pom_ind) values (2024, 'Bílá', null)");
 			Sql.Prikaz("insert into eskratka (rodcis, ks, rozdel) values (2024, '02', 2)");
 			Sql.Prikaz("update evidpopl set pom_ind=4 where rodcis=2022");
-			using (new Agenda006())
-			{
-				G_DANZNEHN = true;
-				G_ROZDEL = 2;
-				G_PODMIENKA = "pom_ind=1";
-				Program.Odpoved = 6;
-				U.btnRozdelenieABC_2022(false);
-			}
+			Rozdel();
 			Assert.Equal(2, (int)Sql.Hodnota("select pom_ind from evidpopl where rodcis=2022"));
 		}
 
