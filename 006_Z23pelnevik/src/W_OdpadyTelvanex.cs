@@ -74,18 +74,18 @@ public partial class W_OdpadyTelvanex : VO.DataWindow
 		// on the same record.
 		XSharp.__Usual ii = XSharp.RT.Functions.IVarGet(XSharp.__Usual.ToObject(XSharp.RT.Functions.IVarGet(oAktBrowser, "server")), "RECNO");
 		XSharp.RT.Functions.Send(new XSharp.__Usual((object)Global.Functions.oHodinyOkno), "Info", "OK", XSharp.RT.Functions.IVarGet(XSharp.__Usual.ToObject(XSharp.RT.Functions.IVarGet(oAktBrowser, "server")), "Name"));
-		UpdOdpady();
-
-		XSharp.RT.Functions.Send(new XSharp.__Usual((object)Global.Functions.oHodinyOkno), "hide");
-		BolaZmena = false;
-		// Relief without a cancellation/relief date keeps the window open. The save above has
-		// already run at this point.
+		// Relief without a cancellation/relief date keeps the window open, before anything is
+		// saved.
 		if (XSharp.__Usual.__InexactEquals(oDCdatstorno.Value, (XSharp.__Usual)XSharp.__Date.NullDate()) && XSharp.__Usual.__InexactNotEquals(oDCulava.Value, (XSharp.__Usual)0))
 		{
 			XSharp.RT.Functions.Send(new XSharp.__Usual((object)Global.Functions.oHodinyOkno), "Hide");
 			Utilities.Functions.OZT("Upozornenie", "Nezadaný dátum storna/úľavy");
 			return XSharp.__Usual._NIL;
 		}
+		UpdOdpady();
+
+		XSharp.RT.Functions.Send(new XSharp.__Usual((object)Global.Functions.oHodinyOkno), "hide");
+		BolaZmena = false;
 
 		this.EndWindow();
 

@@ -75,6 +75,12 @@ namespace DANZNEH.Tests
 				// part of a year is charged by the day: 0.1 x 184 days x 2 containers
 				Assert.Equal(36.8, (double)oOprava.GetControl("P_DAN").Value);
 
+				// a relief without its date is refused before anything is saved
+				oOprava.GetControl("ULAVA").UserInput(5);
+				oOprava.DoMenuCommand("OK");
+				Assert.Equal("0.00|0.00", Sql.Hodnota("select p_dan||'|'||ulava from " + G_FORMAT[0] + " where rodcis=3601").ToString());
+				oOprava.GetControl("ULAVA").UserInput(0);
+
 				oOprava.DoMenuCommand("OK");
 				Assert.Equal("36.80|184|a", Sql.Hodnota("select p_dan||'|'||pocet||'|'||druh from " + G_FORMAT[0] + " where rodcis=3601").ToString());
 				oOkno.EndWindow();
