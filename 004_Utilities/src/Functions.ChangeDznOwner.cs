@@ -141,9 +141,6 @@ namespace Utilities
                         Send(new __Usual(oShellOkno), "Rollback");
                         return pSELF;
                     }
-                    // The rename is committed here, so a Rollback further down only reverts
-                    // statements issued after this point.
-                    Send(new __Usual(oShellOkno), "Commit");
 
                     // zmena aktual pocet splatok a zoradenia
                     cSqlSub = "select * from sub_" + cServer + " where tmst='" + SqlText(mtmst) + "'";
@@ -155,6 +152,7 @@ namespace Utilities
                     oSel1.Execute();
                     if (!(bool)ShowSelError_xide(false, false, new __Usual(oSel1)))
                     {
+                        Send(new __Usual(oShellOkno), "Rollback");
                         return pSELF;
                     }
 
