@@ -59,7 +59,6 @@ namespace Utilities
 						RT.Send(new __Usual((object)oShellOkno), "Rollback");
 						return false;
 					}
-					RT.Send(new __Usual((object)oShellOkno), "Commit");
 				}
 				else
 				{
@@ -122,6 +121,7 @@ namespace Utilities
 			//NASTALO VYRUSENIE SPLATOK
 			if (RT.ALen(alSplatky) == 0)
 			{
+				RT.Send(new __Usual((object)oShellOkno), "Commit");
 				return true;
 			}
 
