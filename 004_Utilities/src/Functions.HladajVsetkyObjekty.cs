@@ -79,7 +79,7 @@ namespace Utilities
                         cDatOd = cIcislo;   // datum od
                         cDatDo = cVIcislo;  // datum do
                         cVyrobCisla = lcStaticIcis;
-                        cUlava = Str(aData.FIELDGET("ulava", 12, 2));
+                        cUlava = Str(aData.FIELDGET("ulava"), 12, 2);
                         cAdresaPrev = cAdresa;
 
                         pPocetPreVymer = AllTrim(Str(lnPorcis));  // PORCIS
@@ -92,7 +92,7 @@ namespace Utilities
                         cDatOd = cDatOd + "\r\n" + cIcislo;
                         cDatDo = cDatDo + "\r\n" + cVIcislo;
                         cVyrobCisla = cVyrobCisla + "\r\n" + lcStaticIcis;
-                        cUlava = cUlava + "\r\n" + Str(aData.FIELDGET("ulava", 12, 2));
+                        cUlava = cUlava + "\r\n" + Str(aData.FIELDGET("ulava"), 12, 2);
                         // adresa na prevzatie
                         cAdresaPrev = cAdresaPrev + "\r\n" + cAdresa;
 
@@ -271,7 +271,7 @@ namespace Utilities
                     }
                     if (G_KSPodsubor && __Usual.__InexactNotEquals(pFormat, "EVIDPOPL"))
                     {
-                        VyhSQL = VyhSQL + " and " + G_KSPodmienka;
+                        VyhSQL = VyhSQL + (__Usual.__InexactEquals(prodcis, __Usual._NIL) ? " where " : " and ") + G_KSPodmienka;
                     }
                 }
                 aData = new SQLSelect(VyhSQL, new __Usual(oSpojenie1));

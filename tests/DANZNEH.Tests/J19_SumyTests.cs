@@ -20,6 +20,21 @@ namespace DANZNEH.Tests
 			string cText = (string)VsMenu.Spusti("ZaznamyPoplatnika", "1901");
 			Assert.Equal("  2 Poplatok za odpad\r\n-----------------------\r\n  1 doklady\r\n  1 uhrady\r\n", cText);
 			Assert.Equal(1901, G_RODCIS);
+			// the rows of a fee code in a whole table
+			Sql.Prikaz("insert into odpady" + G_ROK + " (tmst, rodcis, ks) values ('J19E', 1902, '97'), ('J19F', 1903, '97')");
+			using (new Agenda006())
+			{
+				G_KSPodmienka = "ks='97'";
+				G_KSPodsubor = true;
+				try
+				{
+					Assert.Equal("2", (string)U.PocetObjPreRodcis(__Usual._NIL, "odpady"));
+				}
+				finally
+				{
+					G_KSPodsubor = false;
+				}
+			}
 		}
 
 		[Fact]
@@ -64,7 +79,7 @@ namespace DANZNEH.Tests
 			string cRok = G_ROK;
 			Sql.Prikaz("insert into sub_pes" + cRok + " (rodcis, porcis, znamka, datumod, datumdo, druh, drzanie_od, sadzba, predpis) values " +
 				"(1913, 1, 'Z-1', '01.01." + cRok + "', '31.12." + cRok + "', 'pes', '01.05.2020', 10, 10), (1913, 2, 'Z-2', '01.01." + cRok + "', '31.12." + cRok + "', 'pes', '01.06.2021', 3.5, 3.5)");
-			Sql.Prikaz("insert into sub_autpred" + cRok + " (rodcis, porcis, predpis, sadzba, ident_cislo, vyrob_cislo, adresa_prev) values (1913, 1, 150, 150, 'I-1', 'V-1', 'Hlavná 1')");
+			Sql.Prikaz("insert into sub_autpred" + cRok + " (rodcis, porcis, predpis, sadzba, ident_cislo, vyrob_cislo, adresa_prev, ulava) values (1913, 1, 150, 150, 'I-1', 'V-1', 'Hlavná 1', 12.5)");
 			__Usual[] aPes = { "sub_pes" + cRok, "rodcis=1913", 0, "", "", "" };
 			Assert.True((bool)U.CalculateDogTax(aPes));
 			Assert.Equal(13.5, (double)aPes[2]);
@@ -73,7 +88,7 @@ namespace DANZNEH.Tests
 			__Usual[] aAut = { "sub_autpred" + cRok, "rodcis=1913", 0, "", "", "" };
 			Assert.True((bool)U.DatumAutomaty(aAut));
 			Assert.Equal(150.0, (double)aAut[2]);
-			Assert.Equal("I-1|V-1|Hlavná 1", (string)G_aAutpredRozhodnutie[0] + "|" + (string)G_aAutpredRozhodnutie[3] + "|" + (string)G_aAutpredRozhodnutie[5]);
+			Assert.Equal("I-1|V-1|Hlavná 1|       12.50", (string)G_aAutpredRozhodnutie[0] + "|" + (string)G_aAutpredRozhodnutie[3] + "|" + (string)G_aAutpredRozhodnutie[5] + "|" + (string)G_aAutpredRozhodnutie[4]);
 		}
 	}
 }
