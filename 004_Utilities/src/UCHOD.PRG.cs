@@ -32,15 +32,13 @@ namespace Utilities
                         ks = "35";
                     }
                 }
-                // G_PLIMIT is cleared for every value of poc but refilled only for poc 0, so after
-                // a call with 1 or 2 it stays empty.
-                G_PLIMIT = new __Array(new __Usual[0]);
-
                 // poc picks which list is rebuilt: 0 for A_FillUsing, 1 for A_FillUsing1, 2 for
-                // A_FillUsing2. Any other value is reported and nothing is loaded.
+                // A_FillUsing2. Any other value is reported and nothing is loaded. G_PLIMIT holds
+                // the limits of A_FillUsing, so only poc 0 rebuilds it.
                 if (poc == 0)
                 {
                     A_FillUsing = new __Array(new __Usual[0]);
+                    G_PLIMIT = new __Array(new __Usual[0]);
                 }
                 else if (poc == 1)
                 {
@@ -77,14 +75,16 @@ namespace Utilities
                     }
                     while (!(bool)oSqlSel.EoF)
                     {
-                        RT.AAdd(A_FillUsing, new __Array(new __Usual[] { oSqlSel.FIELDGET(DbColumnNames._popis), oSqlSel.FIELDGET(DbColumnNames._poplatok) }));
-                        RT.AAdd(G_PLIMIT, oSqlSel.FIELDGET(DbColumnNames._cspisu));
+                        RT.AAdd(poc == 0 ? A_FillUsing : poc == 1 ? A_FillUsing1 : A_FillUsing2, new __Array(new __Usual[] { oSqlSel.FIELDGET(DbColumnNames._popis), oSqlSel.FIELDGET(DbColumnNames._poplatok) }));
+                        if (poc == 0)
+                        {
+                            RT.AAdd(G_PLIMIT, oSqlSel.FIELDGET(DbColumnNames._cspisu));
+                        }
                         oSqlSel.Skip();
                     }
                     oSqlSel.Close();
 
-                    // The split listing always fills A_FillUsing and G_PLIMIT, even when poc is 1
-                    // or 2.
+                    // The section 7 entries go to the same list, after the others.
                     oSqlSel = new SQLSelect("select * from SpravPop_cisel" + (!RT.__StringEquals(G_ROK, "2011") ? G_ROK : "") + " " +
                         "where left(popis,2)='§7' and ks='" +
                         SqlText((string)ks) + "' order by popis", oSpojenie1);
@@ -97,8 +97,11 @@ namespace Utilities
                     }
                     while (!(bool)oSqlSel.EoF)
                     {
-                        RT.AAdd(A_FillUsing, new __Array(new __Usual[] { oSqlSel.FIELDGET(DbColumnNames._popis), oSqlSel.FIELDGET(DbColumnNames._poplatok) }));
-                        RT.AAdd(G_PLIMIT, oSqlSel.FIELDGET(DbColumnNames._cspisu));
+                        RT.AAdd(poc == 0 ? A_FillUsing : poc == 1 ? A_FillUsing1 : A_FillUsing2, new __Array(new __Usual[] { oSqlSel.FIELDGET(DbColumnNames._popis), oSqlSel.FIELDGET(DbColumnNames._poplatok) }));
+                        if (poc == 0)
+                        {
+                            RT.AAdd(G_PLIMIT, oSqlSel.FIELDGET(DbColumnNames._cspisu));
+                        }
                         oSqlSel.Skip();
                     }
                     oSqlSel.Close();

@@ -14,6 +14,14 @@ namespace DANZNEH.Tests
 			Sql.Prikaz("insert into spravpop_cisel" + G_ROK + " (tmst, popis, ks, poplatok) values ('J25A', 'Rodinný dom', '05', 20), ('J25B', 'Byt', '05', 15.5), ('J25C', 'Pes', '31', 10)");
 			Assert.Equal("Rodinný dom - 20.00\r\nByt - 15.50\r\n", (string)Program.Menu("SadzbyPoplatku"));
 			Assert.Equal(2, (int)XSharp.RT.Functions.ALen(A_FillUsing));
+			// the list asked for gets the split listing of its version
+			Sql.Prikaz("insert into spravpop_cisel" + G_ROK + " (tmst, popis, popis1, ks, poplatok) values ('J25H', '§7 Reklama', '', '35', 5), ('J25I', 'Stánok', '', '35', 3)");
+			using (new Agenda006())
+			{
+				G_VERSION = "ElmeTia";
+				Utilities.Functions.NaplnFillUsing(1, "35");
+			}
+			Assert.Equal("2|2|2", XSharp.RT.Functions.ALen(A_FillUsing1) + "|" + XSharp.RT.Functions.ALen(A_FillUsing) + "|" + XSharp.RT.Functions.ALen(G_PLIMIT));
 		}
 
 		[Fact]
