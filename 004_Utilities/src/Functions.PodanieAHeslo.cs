@@ -356,9 +356,8 @@ namespace Utilities
             if ((bool)SQLnasiel(Global.Functions.SQL_UCTZDROJ + ".dbo.PARAMSAM",
                     "KOD='HASH_LOGIN' and HODNOTA='ANO'"))
             {
-                pom1 = (string)SQLnajdi_master("convert(varchar, HashBytes('MD5', '" +
-                    Core.AllTrim((string)SqlText(nacitane_HESLO)) + "')," +
-                    " 2)");
+                pom1 = (string)SQLnajdi_master("convert(varchar, HashBytes('MD5', ?), 2)",
+                    Core.AllTrim((string)nacitane_HESLO));
 
                 if (Core.AllTrim(pom1) != Core.AllTrim(pom))
                 {

@@ -15,7 +15,8 @@ namespace Utilities
             VO.SQLSelect tbl;
             string hodn = "";
             tbl = new VO.SQLSelect((XSharp.__Usual)"Select hodn=" + xprikaz, Global.Functions.oSpojenie1);
-            tbl.Execute();
+            // Further arguments are the values of the ? markers in prikaz.
+            tbl.Execute(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Skip(x, 1)));
             if ( !((bool)tbl.BoF) )
             {
                 if ( XSharp.RT.Functions.ValType(tbl.FIELDGET(DbColumnNames._hodn)) == "C" )
