@@ -81,13 +81,13 @@ namespace Utilities
             sqldaD.Pridaj("Samoneur",Global.Functions.SQL_UCTZDROJ);
             sqldaD.Pridaj("DaP",Global.Functions.SQL_DATABAZA);
             if(cSQLServerName == "devhost.example\\SQLEXPRESS"){
-                    XSharp.RT.Functions.Send(Global.Functions.GOLEAutoObjectTrimel,"NastavPrihlasovacieUdaje",cSQLServerName,"sa","<password>",new XSharp.__Usual((object)sqldaD));
+                    XSharp.RT.Functions.Send(Global.Functions.GOLEAutoObjectTrimel,"NastavPrihlasovacieUdaje",cSQLServerName,Global.Functions.SQL_KOD,Global.Functions.SQL_HESLO,new XSharp.__Usual((object)sqldaD));
             } else if(cSQLServerName == "devhost.example\\SQL2016"){
-                    XSharp.RT.Functions.Send(Global.Functions.GOLEAutoObjectTrimel,"NastavPrihlasovacieUdaje",cSQLServerName,"sa","<password>",new XSharp.__Usual((object)sqldaD));
+                    XSharp.RT.Functions.Send(Global.Functions.GOLEAutoObjectTrimel,"NastavPrihlasovacieUdaje",cSQLServerName,Global.Functions.SQL_KOD,Global.Functions.SQL_HESLO,new XSharp.__Usual((object)sqldaD));
             } else if(cSQLServerName == "devhost.example"){
-                    XSharp.RT.Functions.Send(Global.Functions.GOLEAutoObjectTrimel,"NastavPrihlasovacieUdaje",cSQLServerName,"sa","<password>",new XSharp.__Usual((object)sqldaD));  
+                    XSharp.RT.Functions.Send(Global.Functions.GOLEAutoObjectTrimel,"NastavPrihlasovacieUdaje",cSQLServerName,Global.Functions.SQL_KOD,Global.Functions.SQL_HESLO,new XSharp.__Usual((object)sqldaD));  
 			} else if(Global.Functions.GTrimelOwner){
-					XSharp.RT.Functions.Send(Global.Functions.GOLEAutoObjectTrimel,"NastavPrihlasovacieUdaje",cSQLServerName,"<user>","<password>",new XSharp.__Usual((object)sqldaD));
+					XSharp.RT.Functions.Send(Global.Functions.GOLEAutoObjectTrimel,"NastavPrihlasovacieUdaje",cSQLServerName,Global.Functions.SQL_KOD,Global.Functions.SQL_HESLO,new XSharp.__Usual((object)sqldaD));
 			} else {
 					XSharp.RT.Functions.Send(Global.Functions.GOLEAutoObjectTrimel,"NastavPrihlasovacieUdaje",cSQLServerName,"","",new XSharp.__Usual((object)sqldaD));
 			};
