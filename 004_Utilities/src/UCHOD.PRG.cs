@@ -60,6 +60,7 @@ namespace Utilities
                 // A_FillUsing.
                 if (RT.__StringEquals(G_VERSION, "ElmeTia") && __Usual.__InexactEquals(ks, "35"))
                 {
+                    __Array aZoznam = poc == 0 ? A_FillUsing : poc == 1 ? A_FillUsing1 : A_FillUsing2;
                     // The 2011 table has no year suffix; every later year appends G_ROK to the
                     // table name.
                     oSqlSel = new SQLSelect("select * from SpravPop_cisel" + (!RT.__StringEquals(G_ROK, "2011") ? G_ROK : "") + " " +
@@ -75,7 +76,7 @@ namespace Utilities
                     }
                     while (!(bool)oSqlSel.EoF)
                     {
-                        RT.AAdd(poc == 0 ? A_FillUsing : poc == 1 ? A_FillUsing1 : A_FillUsing2, new __Array(new __Usual[] { oSqlSel.FIELDGET(DbColumnNames._popis), oSqlSel.FIELDGET(DbColumnNames._poplatok) }));
+                        RT.AAdd(aZoznam, new __Array(new __Usual[] { oSqlSel.FIELDGET(DbColumnNames._popis), oSqlSel.FIELDGET(DbColumnNames._poplatok) }));
                         if (poc == 0)
                         {
                             RT.AAdd(G_PLIMIT, oSqlSel.FIELDGET(DbColumnNames._cspisu));
@@ -97,7 +98,7 @@ namespace Utilities
                     }
                     while (!(bool)oSqlSel.EoF)
                     {
-                        RT.AAdd(poc == 0 ? A_FillUsing : poc == 1 ? A_FillUsing1 : A_FillUsing2, new __Array(new __Usual[] { oSqlSel.FIELDGET(DbColumnNames._popis), oSqlSel.FIELDGET(DbColumnNames._poplatok) }));
+                        RT.AAdd(aZoznam, new __Array(new __Usual[] { oSqlSel.FIELDGET(DbColumnNames._popis), oSqlSel.FIELDGET(DbColumnNames._poplatok) }));
                         if (poc == 0)
                         {
                             RT.AAdd(G_PLIMIT, oSqlSel.FIELDGET(DbColumnNames._cspisu));
